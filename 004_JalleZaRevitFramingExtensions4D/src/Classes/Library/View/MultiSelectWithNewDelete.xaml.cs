@@ -1,0 +1,22 @@
+using JalleZa.WPF.Converters;
+using System.Windows;
+using System.Windows.Controls;
+using JalleZa.Revit.FramingExtensions4D.Classes.Library.Model;
+
+namespace JalleZa.Revit.FramingExtensions4D.Classes.Library.View
+{
+    public partial class MultiSelectWithNewDelete : UserControl
+    {
+
+        /// <summary>
+        /// Layout lives in the paired markup file; this class only loads it, so controls and
+        /// bindings are defined there.
+        /// </summary>
+        public MultiSelectWithNewDelete()
+        {
+            // InitializeComponent must run first; named markup elements are null before it.
+            InitializeComponent();
+        }
+
+    }
+}

@@ -1,0 +1,35 @@
+using JalleZa.Revit.SmartViews.Core;
+using JalleZa.Revit.SmartViews.Starts;
+using Autodesk.Revit.Attributes;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+// ReSharper disable InconsistentNaming
+
+namespace JalleZa.Revit.SmartViews.Commands
+{
+    /// <summary>
+    /// Class to catch command from ribbon item definitioncommand
+    /// </summary>
+    [Regeneration(RegenerationOption.Manual)]
+    [Transaction(TransactionMode.ReadOnly)]
+    internal class cSmartViewsForStackElements : IExternalCommand
+    {
+        /// <summary>
+        /// Method of IExternalCommand Interface.
+        /// The method is called by Revit software once the command is started.
+        /// </summary>
+        /// <param name="commandData">An input argument of Revit application.</param>
+        /// <param name="message">an output argument that represent a message if you want to show up if an error occurred.</param>
+        /// <param name="elements">A set of elements which will be shown if an error occurred and you want to show it to the user.</param>
+        /// <returns>The result of the process</returns>
+        public Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)
+        {
+            // This is the same generator as the normal smart views command, but the true flag
+            // selects stacked elements. Both commands must keep their flags distinct for the two
+            // ribbon items to behave differently.
+            Core.Core core = new Core.Core(commandData.Application, new SmartViewsGenerate(true));
+            core.Start();
+            return core.Result;
+        }
+    }
+}

@@ -1,0 +1,55 @@
+using Autodesk.Revit.DB;
+
+namespace JalleZa.Revit.Extentions.Forms
+{
+	/// <summary>
+	/// Plain holder for a picked element's placement data; no validation, so any field may be null
+	/// or unset.
+	/// </summary>
+	public class SelectedElementsInfo
+	{
+		private ElementId _id;
+		private XYZ _insertionPoint;
+		private Element _host;
+		private XYZ _facingOrientation;
+		private XYZ _handOrientation;
+		/// <summary>
+		/// Units are whatever the caller supplies; nothing here converts.
+		/// </summary>
+		private double _rotation;
+
+		public XYZ HandOrientation { get => _handOrientation; set => _handOrientation = value; }
+		public XYZ FacingOrientation { get => _facingOrientation; set => _facingOrientation = value; }
+		public double Rotation { get => _rotation; set => _rotation = value; }
+
+		public Element Host
+        {
+            get => _host;
+            set => _host = value;
+        }
+
+        public SelectedElementsInfo(ElementId id, XYZ insertionPoint, Element host)
+        {
+            _id = id;
+            _insertionPoint = insertionPoint;
+            _host = host;
+        }
+
+		/// <summary>
+		/// Use this overload when orientations are needed; the shorter one leaves FacingOrientation
+		/// and HandOrientation null and Rotation zero.
+		/// </summary>
+		public SelectedElementsInfo(ElementId id, XYZ insertionPoint, Element host, XYZ facing, double rotation, XYZ handOrientation)
+		{
+			_id = id;
+			_insertionPoint = insertionPoint;
+			_host = host;
+			_facingOrientation = facing;
+			_rotation = rotation;
+			_handOrientation = handOrientation;
+		}
+
+        public XYZ InsertionPoint { get => _insertionPoint; set => _insertionPoint = value; }
+        public ElementId Id { get => _id; set => _id = value; }
+    }
+}

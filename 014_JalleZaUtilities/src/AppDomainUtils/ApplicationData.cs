@@ -1,0 +1,794 @@
+using JalleZa.Utilities.SerializationUtils;
+using Autodesk.Revit.UI;
+using System;
+using System.Collections.Generic;
+using System.IO;
+
+namespace JalleZa.Utilities.AppDomainUtils
+{
+    /// <summary>
+    /// Builds per-user paths under the roaming and local application-data folders. The folder names
+    /// come from AppDomain values set through ConfigAppDomain, or from resource defaults when no
+    /// value is set.
+    /// </summary>
+    public class ApplicationData
+    {
+        /// <summary>
+        /// What to do when the target file already exists. None returns the existing path
+        /// unchanged.
+        /// </summary>
+        public enum FileExistsAction
+        {
+            None,
+            Delete,
+            DeleteOrAddIndex,
+            AddIndex
+        }
+
+        public static string GetFileName(string FileName, bool DeleteIfExist)
+        {
+            return GetFileName(FileName, DeleteIfExist ? FileExistsAction.Delete : FileExistsAction.None);
+        }
+
+        public static string GetFileNameInToolsFolder(string FileName, bool DeleteIfExist)
+        {
+            return GetFileNameInToolsFolder(FileName, DeleteIfExist ? FileExistsAction.Delete : FileExistsAction.None);
+        }
+
+        public static string GetApplicationDataAndToolFolder()
+        {
+            string folderPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+            string product = Properties.Resources.ApplicationData_ProductG26;
+            string subProduct = Properties.Resources.ApplicationData_SubProductG26;
+            // An AppDomain value overrides the resource default. The _HACK key, read afterwards,
+            // overrides both for the sub-folder.
+            string value = ConfigAppDomain.GetValue("ApplicationData_ProductG26", product);
+            string value2 = ConfigAppDomain.GetValue("ApplicationData_SubProductG26", subProduct);
+            value2 = ConfigAppDomain.GetValue("ApplicationData_SubProductG26_HACK", value2);
+            string path = Path.Combine(value, value2);
+            return Path.Combine(folderPath, path);
+        }
+
+        public static string GetFolderInApplicationDataAndToolFolder(string folderName, bool createIfNotExist = true)
+        {
+            string applicationDataAndToolFolder = GetApplicationDataAndToolFolder();
+            applicationDataAndToolFolder = Path.Combine(applicationDataAndToolFolder, folderName);
+            if (createIfNotExist && !InputOutputUtilities.DirectoryExists(applicationDataAndToolFolder))
+            {
+                InputOutputUtilities.CreateDirectory(applicationDataAndToolFolder);
+            }
+
+            return applicationDataAndToolFolder;
+        }
+
+        public static string GetApplicationDataAndToolFolder(string toolName, bool createIfNotExist = false)
+        {
+            string folderPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+            string product = Properties.Resources.ApplicationData_ProductG26;
+            string value = ConfigAppDomain.GetValue("ApplicationData_ProductG26", product);
+            string path = toolName;
+            string path2 = Path.Combine(value, path);
+            string text = Path.Combine(folderPath, path2);
+            if (createIfNotExist && !InputOutputUtilities.DirectoryExists(text))
+            {
+                InputOutputUtilities.CreateDirectory(text);
+            }
+
+            return text;
+        }
+
+        /// <summary>
+        /// Uses both names as given. This overload reads no AppDomain value and creates no folder.
+        /// </summary>
+        public static string GetApplicationDataAndToolFolder(string t4rName, string toolWithVersionName)
+        {
+            string folderPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+            return Path.Combine(folderPath, t4rName, toolWithVersionName);
+        }
+
+        public static string GetApplicationData()
+        {
+            string folderPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+            string product = Properties.Resources.ApplicationData_ProductG26;
+            string value = ConfigAppDomain.GetValue("ApplicationData_ProductG26", product);
+            return Path.Combine(folderPath, value);
+        }
+
+        /// <summary>
+        /// Returns a path under AppData\product\subproduct. FileName may hold sub-folders, and
+        /// every missing folder level is created first.
+        /// </summary>
+        public static string GetFileName(string FileName, FileExistsAction fileExistsAction)
+        {
+            FileName = StringUtils.PrepareFileName(FileName);
+            string folderPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+            string product = Properties.Resources.ApplicationData_ProductG26;
+            string subProduct = Properties.Resources.ApplicationData_SubProductG26;
+            string value = ConfigAppDomain.GetValue("ApplicationData_ProductG26", product);
+            string value2 = ConfigAppDomain.GetValue("ApplicationData_SubProductG26", subProduct);
+            // CLT, OAK and DOCUMENTATION modes use the StaticFolder key. The resource default is
+            // still the fallback, and _HACK still takes precedence over it.
+            if (ConfigAppDomain.IsWoodFramingCltOrSmartDocumentation())
+            {
+                value2 = ConfigAppDomain.GetValue("ApplicationData_SubProductG26StaticFolder", subProduct);
+            }
+
+            value2 = ConfigAppDomain.GetValue("ApplicationData_SubProductG26_HACK", value2);
+            string text = Path.Combine(value, value2);
+            string path = Path.Combine(text, FileName);
+            // FileName may carry a relative sub-path, so name and directory are split again after
+            // combining.
+            string fileName = Path.GetFileName(path);
+            text = Path.GetDirectoryName(path);
+            string text2 = Path.Combine(folderPath, text);
+            if (!Directory.Exists(text2))
+            {
+                // Creates one level at a time by splitting on backslash. A forward-slash path is
+                // not split here.
+                string[] array = text.Split('\\');
+                string text3 = folderPath;
+                string[] array2 = array;
+                foreach (string str in array2)
+                {
+                    text3 = Path.Combine(text3, str);
+                    if (!Directory.Exists(text3))
+                    {
+                        Directory.CreateDirectory(text3);
+                    }
+                }
+            }
+
+            string text4 = text2 + "\\" + fileName;
+            if (File.Exists(text4))
+            {
+                switch (fileExistsAction)
+                {
+                    case FileExistsAction.Delete:
+                        InputOutputUtilities.DeleteFile(text4);
+                        break;
+                    case FileExistsAction.DeleteOrAddIndex:
+                        // A delete that fails (for example because the file is locked) falls back
+                        // to numbering, so the caller still gets a writable name.
+                        try
+                        {
+                            File.Delete(text4);
+                        }
+                        catch (Exception)
+                        {
+                            int num2 = 1;
+                            do
+                            {
+                                // The index goes between the base name and the extension: "a.xml"
+                                // becomes "a1.xml", "a2.xml" and so on, using the first name that
+                                // does not exist. Any sub-folder in FileName is dropped from the
+                                // numbered name.
+                                string fileName3 = Path.GetFileNameWithoutExtension(FileName) + num2 + Path.GetExtension(FileName);
+                                text4 = Path.Combine(text2, fileName3);
+                                num2++;
+                            }
+                            while (File.Exists(text4));
+                        }
+
+                        break;
+                    case FileExistsAction.AddIndex:
+                        {
+                            int num = 1;
+                            do
+                            {
+                                string fileName2 = Path.GetFileNameWithoutExtension(FileName) + num + Path.GetExtension(FileName);
+                                text4 = Path.Combine(text2, fileName2);
+                                num++;
+                            }
+                            while (File.Exists(text4));
+                            break;
+                        }
+                }
+            }
+
+            return text4;
+        }
+
+        /// <summary>
+        /// Only Delete is handled here. The other actions return the existing path.
+        /// </summary>
+        public static string GetFileNameInUserLocal(string Folder, string FileName, FileExistsAction fileExistsAction)
+        {
+            string folderPath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+            string text = Path.Combine(folderPath, Folder);
+            if (!Directory.Exists(text))
+            {
+                string[] array = Folder.Split('\\');
+                string text2 = folderPath;
+                for (int i = 0; i <= array.Length - 1; i++)
+                {
+                    text2 = text2 + "\\" + array[i];
+                    if (!Directory.Exists(text2))
+                    {
+                        Directory.CreateDirectory(text2);
+                    }
+                }
+            }
+
+            string text3 = Path.Combine(text, FileName);
+            // Delete applies only when the file exists. Any other action leaves it in place.
+            if (File.Exists(text3) && fileExistsAction == FileExistsAction.Delete)
+            {
+                InputOutputUtilities.DeleteFile(text3);
+            }
+
+            return text3;
+        }
+
+        public static string GetFileNameInFolder(string FileName, string Folder, FileExistsAction fileExistsAction)
+        {
+            string text = Folder;
+            if (!Directory.Exists(text))
+            {
+                // Builds the folders from FileName's own directory part, not from Folder. Folder
+                // itself is created as the first level.
+                string[] array = (Path.GetDirectoryName(FileName) ?? string.Empty).Split('\\');
+                string text2 = Folder;
+                for (int i = 0; i <= array.Length - 1; i++)
+                {
+                    text2 = text2 + "\\" + array[i];
+                    if (!Directory.Exists(text2))
+                    {
+                        Directory.CreateDirectory(text2);
+                    }
+                }
+            }
+
+            string text3 = text + "\\" + FileName;
+            if (File.Exists(text3))
+            {
+                switch (fileExistsAction)
+                {
+                    case FileExistsAction.Delete:
+                        InputOutputUtilities.DeleteFile(text3);
+                        break;
+                    case FileExistsAction.DeleteOrAddIndex:
+                        try
+                        {
+                            File.Delete(text3);
+                        }
+                        catch (Exception)
+                        {
+                            int num2 = 1;
+                            do
+                            {
+                                string fileName = Path.GetFileNameWithoutExtension(FileName) + num2 + Path.GetExtension(FileName);
+                                text3 = Path.Combine(text, fileName);
+                                num2++;
+                            }
+                            while (File.Exists(text3));
+                        }
+
+                        break;
+                    case FileExistsAction.AddIndex:
+                        {
+                            int num = 1;
+                            do
+                            {
+                                string fileName2 = Path.GetFileNameWithoutExtension(FileName) + num + Path.GetExtension(FileName);
+                                text3 = Path.Combine(text, fileName2);
+                                num++;
+                            }
+                            while (File.Exists(text3));
+                            break;
+                        }
+                }
+            }
+
+            return text3;
+        }
+
+        public static string GetToolNameFolderName()
+        {
+            string product = Properties.Resources.ApplicationData_ProductG26;
+            return ConfigAppDomain.GetValue("ApplicationData_ProductG26", product);
+        }
+
+        /// <summary>
+        /// fileExistsAction is not used. The folder is only created when missing.
+        /// </summary>
+        public static string GetFolderNameInFolder(string FolderName, string Folder, FileExistsAction fileExistsAction)
+        {
+            string text = Path.Combine(Folder, FolderName);
+            if (!Directory.Exists(text))
+            {
+                string[] array = FolderName.Split('\\');
+                string text2 = Folder;
+                for (int i = 0; i <= array.Length - 1; i++)
+                {
+                    text2 = text2 + "\\" + array[i];
+                    if (!Directory.Exists(text2))
+                    {
+                        Directory.CreateDirectory(text2);
+                    }
+                }
+            }
+
+            return text;
+        }
+
+        public static string GetFileNameInToolsFolder(string FileName, FileExistsAction fileExistsAction)
+        {
+            string folderPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+            string product = Properties.Resources.ApplicationData_ProductG26;
+            string value = ConfigAppDomain.GetValue("ApplicationData_ProductG26", product);
+            string path = Path.Combine(folderPath, value);
+            if (!Directory.Exists(path))
+            {
+                string[] array = value.Split('\\');
+                string text = folderPath;
+                for (int i = 0; i <= array.Length - 1; i++)
+                {
+                    text = text + "\\" + array[i];
+                    if (!Directory.Exists(text))
+                    {
+                        Directory.CreateDirectory(text);
+                    }
+                }
+            }
+
+            string text2 = path + "\\" + FileName;
+            if (File.Exists(text2))
+            {
+                switch (fileExistsAction)
+                {
+                    case FileExistsAction.Delete:
+                        InputOutputUtilities.DeleteFile(text2);
+                        break;
+                    case FileExistsAction.DeleteOrAddIndex:
+                        try
+                        {
+                            File.Delete(text2);
+                        }
+                        catch (Exception)
+                        {
+                            int num2 = 1;
+                            do
+                            {
+                                string fileName = Path.GetFileNameWithoutExtension(FileName) + num2 + Path.GetExtension(FileName);
+                                text2 = Path.Combine(path, fileName);
+                                num2++;
+                            }
+                            while (File.Exists(text2));
+                        }
+
+                        break;
+                    case FileExistsAction.AddIndex:
+                        {
+                            int num = 1;
+                            do
+                            {
+                                string fileName2 = Path.GetFileNameWithoutExtension(FileName) + num + Path.GetExtension(FileName);
+                                text2 = Path.Combine(path, fileName2);
+                                num++;
+                            }
+                            while (File.Exists(text2));
+                            break;
+                        }
+                }
+            }
+
+            return text2;
+        }
+
+        public static void SerializeXml(object oSerializationObject, string sFileName)
+        {
+            string text = GetFileName(sFileName, true);
+            Serializer.SerializeXml(oSerializationObject, text);
+        }
+
+        public static void SerializeXml(object oSerializationObject, string sFileName, string productFolder, string subProductFolder)
+        {
+            string path = Path.Combine(productFolder, subProductFolder);
+            string folderPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+            string text = Path.Combine(folderPath, path);
+            if (!Directory.Exists(text))
+            {
+                string[] array = path.Split('\\');
+                string text2 = folderPath;
+                for (int i = 0; i <= array.Length - 1; i++)
+                {
+                    text2 = text2 + "\\" + array[i];
+                    if (!Directory.Exists(text2))
+                    {
+                        Directory.CreateDirectory(text2);
+                    }
+                }
+            }
+
+            // The sub-folders were created just above, so Delete here only clears an old file
+            // before writing.
+            string fullPath = GetFullPath(text, sFileName, FileExistsAction.Delete);
+            Serializer.SerializeXml(oSerializationObject, fullPath);
+        }
+
+        public static void DeleteFile(string sFileName)
+        {
+            InputOutputUtilities.DeleteFile(GetFileName(sFileName, true));
+        }
+
+        public static object DeserializeXml(Type oSerializationClass, string sFileName)
+        {
+            // false means an existing file is kept. The result is null when there is nothing to
+            // read.
+            string fileName = GetFileName(sFileName, false);
+            if (File.Exists(fileName))
+            {
+                return Serializer.DeserializeXml(oSerializationClass, fileName, false, false);
+            }
+
+            return null;
+        }
+
+        public static object DeserializeXml(Type oSerializationClass, string sFileName, string productFolder, string subProductFolder)
+        {
+            string path = Path.Combine(productFolder, subProductFolder);
+            // Nothing is created or deleted, so a missing folder simply leads to null.
+            string text = GetFullPath(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), path), sFileName, FileExistsAction.None);
+            if (File.Exists(text))
+            {
+                return Serializer.DeserializeXml(oSerializationClass, text, false, false);
+            }
+
+            return null;
+        }
+
+        public static string GetFilePath(string sFileName, string productFolder, string subProductFolder)
+        {
+            string path = Path.Combine(productFolder, subProductFolder);
+            return GetFullPath(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), path), sFileName, FileExistsAction.None);
+        }
+
+        /// <summary>
+        /// Does not create the folder. The caller must make sure it exists.
+        /// </summary>
+        public static string GetFullPath(string folder, string FileName, FileExistsAction fileExistsAction)
+        {
+            string text = folder + "\\" + FileName;
+            if (File.Exists(text))
+            {
+                switch (fileExistsAction)
+                {
+                    case FileExistsAction.Delete:
+                        InputOutputUtilities.DeleteFile(text);
+                        break;
+                    case FileExistsAction.DeleteOrAddIndex:
+                        try
+                        {
+                            File.Delete(text);
+                        }
+                        catch (Exception)
+                        {
+                            int num2 = 1;
+                            do
+                            {
+                                string fileName = Path.GetFileNameWithoutExtension(FileName) + num2 + Path.GetExtension(FileName);
+                                text = Path.Combine(folder, fileName);
+                                num2++;
+                            }
+                            while (File.Exists(text));
+                        }
+
+                        break;
+                    case FileExistsAction.AddIndex:
+                        {
+                            int num = 1;
+                            do
+                            {
+                                string fileName2 = Path.GetFileNameWithoutExtension(FileName) + num + Path.GetExtension(FileName);
+                                text = Path.Combine(folder, fileName2);
+                                num++;
+                            }
+                            while (File.Exists(text));
+                            break;
+                        }
+                }
+            }
+
+            return text;
+        }
+
+        /// <summary>
+        /// Probes the resource-default folder and ignores AppDomain overrides. When that folder is
+        /// missing, it probes AppData itself. Any exception counts as no access.
+        /// </summary>
+        public static bool CheckWritePermissionsInApplicationDataFolder()
+        {
+            string folderPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+            string product = Properties.Resources.ApplicationData_ProductG26;
+            string subProduct = Properties.Resources.ApplicationData_SubProductG26;
+            string path = Path.Combine(product, subProduct);
+            string text = Path.Combine(folderPath, path);
+            string path2 = text + "\\test_Permissions.txt";
+            if (Directory.Exists(text))
+            {
+                try
+                {
+                    using (FileStream stream = new FileStream(path2, FileMode.Create))
+                    {
+                        using (TextWriter textWriter = new StreamWriter(stream))
+                        {
+                            textWriter.WriteLine("some text");
+                        }
+                    }
+
+                    File.Delete(path2);
+                }
+                catch (UnauthorizedAccessException)
+                {
+                    return false;
+                }
+                catch (Exception)
+                {
+                    return false;
+                }
+            }
+            else
+            {
+                path2 = folderPath + "\\test_Permissions.txt";
+                try
+                {
+                    using (FileStream stream2 = new FileStream(path2, FileMode.Create))
+                    {
+                        using (TextWriter textWriter2 = new StreamWriter(stream2))
+                        {
+                            textWriter2.WriteLine("sometext");
+                        }
+                    }
+
+                    File.Delete(path2);
+                }
+                catch (UnauthorizedAccessException)
+                {
+                    return false;
+                }
+                catch (Exception)
+                {
+                    return false;
+                }
+            }
+
+            return true;
+        }
+
+        /// <summary>
+        /// A missing folder returns true without any probe.
+        /// </summary>
+        public static bool CheckWritePermissionsInApplicationDataFolder(string folder)
+        {
+            string path = folder + "\\test_Permissions.txt";
+            if (Directory.Exists(folder))
+            {
+                try
+                {
+                    using (FileStream stream = new FileStream(path, FileMode.Create))
+                    {
+                        using (TextWriter textWriter = new StreamWriter(stream))
+                        {
+                            textWriter.WriteLine("some text");
+                        }
+                    }
+
+                    File.Delete(path);
+                }
+                catch (UnauthorizedAccessException)
+                {
+                    return false;
+                }
+                catch (Exception)
+                {
+                    return false;
+                }
+            }
+
+            return true;
+        }
+
+        /// <summary>
+        /// Every exception, including deserialization errors, is swallowed and returned as null.
+        /// </summary>
+        public static object DeserializeXml(Type oSerializationClass, string sFileName, bool catchExceptions)
+        {
+            try
+            {
+                string fileName = GetFileName(sFileName, false);
+                if (File.Exists(fileName))
+                {
+                    return Serializer.DeserializeXml(oSerializationClass, fileName, false, false);
+                }
+
+                return null;
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+        }
+
+        public static object DeserializeXmlFromPath(Type oSerializationClass, string fullPath, bool useCanDeserializeToCheck = false)
+        {
+            if (File.Exists(fullPath))
+            {
+                return Serializer.DeserializeXml(oSerializationClass, fullPath, false, useCanDeserializeToCheck);
+            }
+
+            return null;
+        }
+
+        public static string GetFilePath(string sFileName)
+        {
+            return GetFileName(sFileName, false);
+        }
+
+        /// <summary>
+        /// pathNew is deleted first if present, so the copy cannot fail on an existing target. All
+        /// errors are swallowed, and the old file may stay if the copy fails.
+        /// </summary>
+        public static void RenameFile(string pathOld, string pathNew)
+        {
+            try
+            {
+                string fileName = GetFileName(pathOld, false);
+                string fileName2 = GetFileName(pathNew, true);
+                File.Copy(fileName, fileName2);
+                File.Delete(fileName);
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        public static void SerializeXmlWithPath(object oSerializationObject, string fullPath)
+        {
+            Serializer.SerializeXml(oSerializationObject, fullPath);
+        }
+
+        /// <summary>
+        /// Writes to a temp file, copies the original timestamps onto it, then copies it over the
+        /// target, so the new content keeps the old creation and write times. On any failure the
+        /// target is written directly and the times are lost.
+        /// </summary>
+        public static void SerializeXmlWithPreservedDates(object oSerializationObject, string fullPath)
+        {
+            if (File.Exists(fullPath))
+            {
+                try
+                {
+                    string fileTempName = FileUtils.FileNameUtils.GetFileTempName(fullPath);
+                    DateTime lastWriteTime = FileUtils.FileInfoUtils.GetLastWriteTime(fullPath);
+                    DateTime creationTime = FileUtils.FileInfoUtils.GetCreationTime(fullPath);
+                    Serializer.SerializeXml(oSerializationObject, fileTempName);
+                    FileUtils.FileInfoUtils.SetCreationTime(fileTempName, creationTime);
+                    FileUtils.FileInfoUtils.SetLastWriteTime(fileTempName, lastWriteTime);
+                    InputOutputUtilities.CopyFile(fileTempName, fullPath);
+                    InputOutputUtilities.DeleteFile(fileTempName);
+                }
+                catch
+                {
+                    Serializer.SerializeXml(oSerializationObject, fullPath);
+                }
+            }
+            else
+            {
+                Serializer.SerializeXml(oSerializationObject, fullPath);
+            }
+        }
+
+        public static string GetFolderPath(string productFolder, string subProductFolder)
+        {
+            string path = Path.Combine(productFolder, subProductFolder);
+            return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), path);
+        }
+
+        public static void DeleteFileByFullPath(string fullPath)
+        {
+            try
+            {
+                File.Delete(fullPath);
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        /// <summary>
+        /// Overwrites any existing destination. Returns an empty string on failure instead of
+        /// throwing.
+        /// </summary>
+        public static string CopyFile2IsolatedStorage(string sourceFullFileName, string destinationFileName)
+        {
+            string fileName = GetFileName(destinationFileName, true);
+            try
+            {
+                File.Copy(sourceFullFileName, fileName);
+                return fileName;
+            }
+            catch
+            {
+                return string.Empty;
+            }
+        }
+
+        [Obsolete("Please use UnifiedRevitInstallation Module")]
+        public static void SetLibraryPaths(UIControlledApplication application, string displayName, string libraryPath)
+        {
+            // Removes the bare, "T4B " and "T4R " entries first, so the lookup below normally
+            // finds nothing and the path is simply added.
+            RemoveFromLibraryPath(application, displayName);
+            IDictionary<string, string> libraryPaths = application.ControlledApplication.GetLibraryPaths();
+            displayName = "T4B " + displayName;
+            foreach (KeyValuePair<string, string> item in libraryPaths)
+            {
+                if (item.Key.Equals(displayName))
+                {
+                    if (!item.Value.Equals(libraryPath))
+                    {
+                        // Returns right after changing the dictionary, so the foreach loop is
+                        // never resumed on the modified collection.
+                        libraryPaths.Remove(item);
+                        libraryPaths.Add(displayName, libraryPath);
+                        application.ControlledApplication.SetLibraryPaths(libraryPaths);
+                    }
+
+                    return;
+                }
+            }
+
+            libraryPaths.Add(displayName, libraryPath);
+            application.ControlledApplication.SetLibraryPaths(libraryPaths);
+        }
+
+        [Obsolete("Please use UnifiedRevitInstallation Module")]
+        public static void RemoveLibraryPath(UIControlledApplication application, string displayName, string libraryPath)
+        {
+        }
+
+        /// <summary>
+        /// removes the available library path of a tool
+        /// </summary>
+        /// <param name="application">the revit application</param>
+        /// <param name="displayName">the display name if the tool</param>
+        [Obsolete("Please use UnifiedRevitInstallation Module")]
+        public static void RemoveFromLibraryPath(UIControlledApplication application, string displayName)
+        {
+            try
+            {
+                IDictionary<string, string> libraryPaths = application.ControlledApplication.GetLibraryPaths();
+                string key = "T4B " + displayName;
+                bool flag = false;
+                if (libraryPaths.ContainsKey(displayName))
+                {
+                    libraryPaths.Remove(displayName);
+                    flag = true;
+                }
+
+                if (libraryPaths.ContainsKey(key))
+                {
+                    libraryPaths.Remove(key);
+                    flag = true;
+                }
+
+                key = "T4R " + displayName;
+                if (libraryPaths.ContainsKey(key))
+                {
+                    libraryPaths.Remove(key);
+                    flag = true;
+                }
+
+                // Writes back only when something was removed, so the library path list is not
+                // written when nothing changed.
+                if (flag)
+                {
+                    application.ControlledApplication.SetLibraryPaths(libraryPaths);
+                }
+            }
+            catch
+            {
+            }
+        }
+    }
+}

@@ -1,0 +1,179 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Security.Cryptography;
+
+namespace JalleZa.Utilities.ColorUtilities
+{
+    /// <summary>
+    /// Holds one colour as four bytes, 0 to 255 each, and converts it to and from
+    /// System.Drawing.Color and HSL.
+    /// </summary>
+    public class ColorRGB
+    {
+        //
+        // Zusammenfassung:
+        //     RGBA representation of color.
+        public byte R;
+        //
+        // Zusammenfassung:
+        //     RGBA representation of color.
+        public byte G;
+        //
+        // Zusammenfassung:
+        //     RGBA representation of color.
+        public byte B;
+        //
+        // Zusammenfassung:
+        //     RGBA representation of color.
+        public byte A;
+
+        //
+        // Zusammenfassung:
+        //     Default constructor.
+        public ColorRGB()
+        {
+            // A new instance is opaque white, with all four channels at 255.
+            R = byte.MaxValue;
+            G = byte.MaxValue;
+            B = byte.MaxValue;
+            A = byte.MaxValue;
+        }
+
+        //
+        // Zusammenfassung:
+        //     Color Constructor
+        public ColorRGB(Color value)
+        {
+            R = value.R;
+            G = value.G;
+            B = value.B;
+            A = value.A;
+        }
+
+        //
+        // Zusammenfassung:
+        //     Converts a ColorRGB to System.Drawing.Color implicitly.
+        public static implicit operator Color(ColorRGB rgb)
+        {
+            return Color.FromArgb(rgb.A, rgb.R, rgb.G, rgb.B);
+        }
+
+        //
+        // Zusammenfassung:
+        //     Converts a System.Drawing.Color to ColorRGB explicitly.
+        public static explicit operator ColorRGB(Color c)
+        {
+            return new ColorRGB(c);
+        }
+
+        //
+        // Zusammenfassung:
+        //     Converts HSL to RGB. <param name="H">Hue</param> <param name="S">Saturation</param>
+        //     <param name="L">Lightness</param> <returns>an RGB color</returns>
+        public static ColorRGB FromHSL(double H, double S, double L)
+        {
+            // Alpha 1.0 becomes 255, so the result is always fully opaque.
+            return FromHSLA(H, S, L, 1.0);
+        }
+
+        //
+        // Zusammenfassung:
+        //     Converts an HSLA color to RGBA. <param name="H">Hue</param> <param name="S">Saturation</param>
+        //     <param name="L">Lightness</param> <param name="A">Alpha (Transparency)</param>
+        //     <returns>A color converted from a HSLA</returns>
+        public static ColorRGB FromHSLA(double H, double S, double L, double A)
+        {
+            // Only values above 1 are clamped. A negative alpha reaches Convert.ToByte and throws
+            // OverflowException.
+            if (A > 1.0)
+            {
+                A = 1.0;
+            }
+
+            double num = 0.0;
+            double num2 = L;
+            double num3 = L;
+            double num4 = L;
+            // Upper bound of the channel range. For L=0.25, S=0.5 this gives 0.25*1.5 = 0.375. For
+            // L=0.75, S=0.5 it gives 0.75+0.5-0.375 = 0.875.
+            num = ((!(L <= 0.5)) ? (L + S - L * S) : (L * (1.0 + S)));
+            // When this is zero (black, or L=0) every channel keeps L, which gives grey or black.
+            if (num > 0.0)
+            {
+                // Lower bound of the channel range, mirrored about L. For L=0.25, S=0.5 it is
+                // 0.5-0.375 = 0.125.
+                double num5 = L + L - num;
+                double num6 = (num - num5) / num;
+                // H is expected in 0..1 and is scaled to six 60-degree sectors. H=1.0 gives sector
+                // 6, which matches no case and leaves the channels at L (grey). H at or above 1,
+                // or below 0, does the same.
+                H *= 6.0;
+                int num7 = (int)H;
+                // Fraction within the sector, used to ramp the one channel that changes there.
+                double num8 = H - (double)num7;
+                double num9 = num * num6 * num8;
+                double num10 = num5 + num9;
+                double num11 = num - num9;
+                switch (num7)
+                {
+                    case 0:
+                        num2 = num;
+                        num3 = num10;
+                        num4 = num5;
+                        break;
+                    case 1:
+                        num2 = num11;
+                        num3 = num;
+                        num4 = num5;
+                        break;
+                    case 2:
+                        num2 = num5;
+                        num3 = num;
+                        num4 = num10;
+                        break;
+                    case 3:
+                        num2 = num5;
+                        num3 = num11;
+                        num4 = num;
+                        break;
+                    case 4:
+                        num2 = num10;
+                        num3 = num5;
+                        num4 = num;
+                        break;
+                    case 5:
+                        num2 = num;
+                        num3 = num5;
+                        num4 = num11;
+                        break;
+                }
+            }
+
+            // Convert.ToByte rounds to the nearest value, with midpoints going to the even number.
+            // Any channel outside 0..1 (for example from S>1) throws OverflowException.
+            return new ColorRGB
+            {
+                R = Convert.ToByte(num2 * 255.0),
+                G = Convert.ToByte(num3 * 255.0),
+                B = Convert.ToByte(num4 * 255.0),
+                A = Convert.ToByte(A * 255.0)
+            };
+        }
+
+        //
+        // Zusammenfassung:
+        //     Gets a value indicating hue.
+        public float H => ((Color)this).GetHue() / 360f;
+
+        //
+        // Zusammenfassung:
+        //     Gets a value indicating Saturation
+        public float S => ((Color)this).GetSaturation();
+
+        //
+        // Zusammenfassung:
+        //     Gets a value indicating Lightness.
+        public float L => ((Color)this).GetBrightness();
+    }
+}
