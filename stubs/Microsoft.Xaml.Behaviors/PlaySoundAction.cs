@@ -1,0 +1,10 @@
+// Plain stand-in for Microsoft.Xaml.Behaviors.Media.PlaySoundAction from the Microsoft.Xaml.Behaviors.Wpf
+// package, which is not served here. The suite only constructs it so that the assembly loads early.
+namespace Microsoft.Xaml.Behaviors.Media
+{
+    public class PlaySoundAction
+    {
+        /// <summary>The sound file the action would play.</summary>
+        public System.Uri Source { get; set; }
+    }
+}

@@ -1,0 +1,73 @@
+// Plain stand-in for the host's API (Autodesk Revit): the creation methods the suite calls.
+// NewFamilyInstance(Curve, FamilySymbol, Element host, StructuralType) is the stand-in's own: it
+// places a curve-based member that its host owns, as the framing tools need.
+using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Structure;
+
+namespace Autodesk.Revit.Creation
+{
+    public class Document
+    {
+        private readonly DB.Document _document;
+
+        internal Document(DB.Document document) { _document = document; }
+
+        public FamilyInstance NewFamilyInstance(XYZ location, FamilySymbol symbol, StructuralType structuralType)
+            => NewFamilyInstance(location, symbol, null, structuralType);
+
+        public FamilyInstance NewFamilyInstance(XYZ location, FamilySymbol symbol, Element host, StructuralType structuralType)
+            => Add(new LocationPoint(location), symbol, host, structuralType);
+
+        public FamilyInstance NewFamilyInstance(Curve curve, FamilySymbol symbol, Level level, StructuralType structuralType)
+            => Add(new LocationCurve(curve), symbol, null, structuralType);
+
+        public FamilyInstance NewFamilyInstance(Curve curve, FamilySymbol symbol, Element host, StructuralType structuralType)
+            => Add(new LocationCurve(curve), symbol, host, structuralType);
+
+        public Dimension NewDimension(View view, Line line, ReferenceArray references)
+            => NewDimension(view, line, references, null);
+
+        public Dimension NewDimension(View view, Line line, ReferenceArray references, DimensionType dimensionType)
+        {
+            if (references.Size < 2)
+            {
+                throw new Exceptions.ArgumentsInconsistentException("A dimension needs at least two references.");
+            }
+
+            Dimension dimension = new Dimension
+            {
+                Category = Category.GetCategory(_document, BuiltInCategory.OST_Dimensions),
+                OwnerViewId = view.Id,
+                Curve = line,
+                References = references,
+                Value = line.Length,
+                TypeId = dimensionType?.Id ?? ElementId.InvalidElementId,
+            };
+            return _document.Add(dimension);
+        }
+
+        public ModelCurve NewModelCurve(Curve curve)
+        {
+            ModelLine line = new ModelLine { Category = Category.GetCategory(_document, BuiltInCategory.OST_Lines), Location = new LocationCurve(curve) };
+            return _document.Add(line);
+        }
+
+        private FamilyInstance Add(Location location, FamilySymbol symbol, Element host, StructuralType structuralType)
+        {
+            if (symbol == null || symbol.Document != _document)
+            {
+                throw new Exceptions.ArgumentsInconsistentException("The family symbol is not loaded in this document.");
+            }
+
+            FamilyInstance instance = new FamilyInstance
+            {
+                Category = symbol.Category,
+                TypeId = symbol.Id,
+                HostId = host?.Id ?? ElementId.InvalidElementId,
+                StructuralType = structuralType,
+                Location = location,
+            };
+            return _document.Add(instance);
+        }
+    }
+}

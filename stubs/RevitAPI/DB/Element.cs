@@ -1,0 +1,359 @@
+// Plain stand-in for the host's API (Autodesk Revit): elements, categories and parameters, only as
+// far as the suite calls them. Every change goes through Document.Change, so that it needs an open
+// Transaction and can be rolled back.
+namespace Autodesk.Revit.DB
+{
+    public enum BuiltInCategory
+    {
+        INVALID = -1,
+        OST_Walls = -2000011,
+        OST_Windows = -2000014,
+        OST_Doors = -2000023,
+        OST_Floors = -2000032,
+        OST_Roofs = -2000035,
+        OST_Ceilings = -2000038,
+        OST_Lines = -2000051,
+        OST_GenericModel = -2000151,
+        OST_Levels = -2000240,
+        OST_Dimensions = -2000260,
+        OST_Assemblies = -2000267,
+        OST_Views = -2000279,
+        OST_TitleBlocks = -2000280,
+        OST_Viewports = -2000510,
+        OST_SWallRectOpening = -2000999,
+        OST_DetailComponents = -2002000,
+        OST_Parts = -2002001,
+        OST_Sheets = -2003100,
+        OST_StructuralFramingTags = -2005015,
+        OST_StructuralFraming = -2001320,
+        OST_StructuralColumns = -2001330,
+        OST_StructuralTruss = -2001336,
+    }
+
+    public enum StorageType
+    {
+        None = 0,
+        Integer = 1,
+        Double = 2,
+        String = 3,
+        ElementId = 4,
+    }
+
+    public class Category
+    {
+        private static readonly Dictionary<BuiltInCategory, Category> Categories = new Dictionary<BuiltInCategory, Category>();
+
+        private Category(BuiltInCategory builtInCategory)
+        {
+            BuiltInCategory = builtInCategory;
+            Id = new ElementId(builtInCategory);
+            string name = builtInCategory.ToString().Replace("OST_", "");
+            Name = System.Text.RegularExpressions.Regex.Replace(name, "([a-z])([A-Z])", "$1 $2");
+        }
+
+        public ElementId Id { get; }
+
+        public string Name { get; }
+
+        public BuiltInCategory BuiltInCategory { get; }
+
+        public static Category GetCategory(Document document, BuiltInCategory builtInCategory)
+        {
+            lock (Categories)
+            {
+                if (!Categories.TryGetValue(builtInCategory, out Category category))
+                {
+                    category = new Category(builtInCategory);
+                    Categories[builtInCategory] = category;
+                }
+
+                return category;
+            }
+        }
+
+        public static Category GetCategory(Document document, ElementId categoryId) => GetCategory(document, (BuiltInCategory)categoryId.Value);
+    }
+
+    public class Definition
+    {
+        internal Definition(string name) { Name = name; }
+
+        public string Name { get; }
+    }
+
+    public class Parameter
+    {
+        private object _value;
+
+        internal Parameter(Element element, string name, StorageType storageType, object value)
+        {
+            Element = element;
+            Definition = new Definition(name);
+            StorageType = storageType;
+            _value = value;
+        }
+
+        public Element Element { get; }
+
+        public Definition Definition { get; }
+
+        public StorageType StorageType { get; }
+
+        public bool IsReadOnly { get; internal set; }
+
+        public bool HasValue => _value != null;
+
+        internal object Value => _value;
+
+        public string AsString() => StorageType == StorageType.String ? (string)_value : null;
+
+        public double AsDouble() => _value is double d ? d : _value is int i ? i : 0;
+
+        public int AsInteger() => _value is int i ? i : 0;
+
+        public ElementId AsElementId() => _value as ElementId ?? ElementId.InvalidElementId;
+
+        public string AsValueString() => _value is double d ? d.ToString(System.Globalization.CultureInfo.InvariantCulture) : _value?.ToString();
+
+        public bool Set(string value) => StorageType == StorageType.String && SetValue(value);
+
+        public bool Set(double value) => StorageType == StorageType.Double && SetValue(value);
+
+        public bool Set(int value) => StorageType == StorageType.Integer ? SetValue(value) : StorageType == StorageType.Double && SetValue((double)value);
+
+        public bool Set(ElementId value) => StorageType == StorageType.ElementId && SetValue(value);
+
+        private bool SetValue(object value)
+        {
+            if (IsReadOnly)
+            {
+                return false;
+            }
+
+            object old = _value;
+            Element.Document?.Change(Element, $"{Definition.Name} = {Format(value)}", () => _value = old);
+            _value = value;
+            return true;
+        }
+
+        private static string Format(object value) => value is double d ? d.ToString("0.###", System.Globalization.CultureInfo.InvariantCulture) : value?.ToString();
+    }
+
+    public class Element
+    {
+        private List<Parameter> _parameters = new List<Parameter>();
+        private string _name;
+        private Location _location;
+        private ElementId _assemblyInstanceId = ElementId.InvalidElementId;
+
+        protected Element() { }
+
+        public ElementId Id { get; internal set; } = ElementId.InvalidElementId;
+
+        public Document Document { get; internal set; }
+
+        public string UniqueId => $"stub-{Id}";
+
+        public bool IsValidObject => Document != null && Document.GetElement(Id) == this;
+
+        public virtual string Name
+        {
+            get => _name ?? string.Empty;
+            set
+            {
+                string old = _name;
+                Document?.Change(this, $"name = {value}", () => _name = old);
+                _name = value;
+            }
+        }
+
+        public Category Category { get; internal set; }
+
+        public ElementId OwnerViewId { get; internal set; } = ElementId.InvalidElementId;
+
+        public ElementId AssemblyInstanceId
+        {
+            get => _assemblyInstanceId;
+            internal set
+            {
+                ElementId old = _assemblyInstanceId;
+                Document?.Change(this, $"assembly = {value}", () => _assemblyInstanceId = old);
+                _assemblyInstanceId = value;
+            }
+        }
+
+        public Location Location
+        {
+            get => _location;
+            internal set
+            {
+                _location = value;
+                if (value != null)
+                {
+                    value.Owner = this;
+                }
+            }
+        }
+
+        internal ElementId TypeId { get; set; } = ElementId.InvalidElementId;
+
+        public ElementId GetTypeId() => TypeId;
+
+        public IEnumerable<Parameter> Parameters => _parameters;
+
+        public Parameter LookupParameter(string name)
+            => _parameters.FirstOrDefault(p => p.Definition.Name == name)
+            ?? Document?.ProjectParameterFor(this, name);
+
+        /// <summary>Adds a parameter to this element; the loader and the element classes use it.</summary>
+        internal Parameter AddParameter(string name, StorageType storageType, object value)
+        {
+            Parameter parameter = new Parameter(this, name, storageType, value);
+            _parameters.Add(parameter);
+            return parameter;
+        }
+
+        public BoundingBoxXYZ get_BoundingBox(View view)
+        {
+            List<XYZ> points = new List<XYZ>();
+            if (Location is LocationCurve lc)
+            {
+                points.Add(lc.Curve.GetEndPoint(0));
+                points.Add(lc.Curve.GetEndPoint(1));
+            }
+            else if (Location is LocationPoint lp)
+            {
+                points.Add(lp.Point);
+            }
+
+            if (points.Count == 0)
+            {
+                return null;
+            }
+
+            double half = (LookupParameter("Width")?.AsDouble() ?? 0) / 2;
+            double height = LookupParameter("Height")?.AsDouble() ?? 0;
+            return new BoundingBoxXYZ
+            {
+                Min = new XYZ(points.Min(p => p.X) - half, points.Min(p => p.Y) - half, points.Min(p => p.Z)),
+                Max = new XYZ(points.Max(p => p.X) + half, points.Max(p => p.Y) + half, points.Max(p => p.Z) + height),
+            };
+        }
+
+        /// <summary>A copy with its own parameters and location, added to the document.</summary>
+        internal Element CopyTo(Document document)
+        {
+            Element copy = (Element)MemberwiseClone();
+            copy.Id = ElementId.InvalidElementId;
+            copy._parameters = _parameters.Select(p => new Parameter(copy, p.Definition.Name, p.StorageType, p.Value) { IsReadOnly = p.IsReadOnly }).ToList();
+            copy.Location = Location switch
+            {
+                LocationCurve lc => new LocationCurve(lc.Curve),
+                LocationPoint lp => new LocationPoint(lp.Point),
+                _ => null,
+            };
+            copy.OnCopied(this);
+            return document.Add(copy);
+        }
+
+        /// <summary>True when deleting the element with this id deletes this element too.</summary>
+        internal virtual bool DependsOn(ElementId id) => false;
+
+        /// <summary>Lets an element class give its copy its own state.</summary>
+        internal virtual void OnCopied(Element source)
+        {
+        }
+
+        public override string ToString() => $"{GetType().Name} {Id} '{Name}'";
+    }
+
+    public class ElementSet : IEnumerable<Element>
+    {
+        private readonly List<Element> _items = new List<Element>();
+
+        public int Size => _items.Count;
+
+        public bool IsEmpty => _items.Count == 0;
+
+        public bool Insert(Element element)
+        {
+            if (_items.Contains(element))
+            {
+                return false;
+            }
+
+            _items.Add(element);
+            return true;
+        }
+
+        public bool Contains(Element element) => _items.Contains(element);
+
+        public IEnumerator<Element> GetEnumerator() => _items.GetEnumerator();
+
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+
+    public class FilteredElementCollector : IEnumerable<Element>
+    {
+        private IEnumerable<Element> _elements;
+
+        public FilteredElementCollector(Document document)
+        {
+            _elements = document.Elements;
+        }
+
+        public FilteredElementCollector(Document document, ElementId viewId)
+        {
+            _elements = document.Elements.Where(e => !(e is ElementType) && !(e is View) && (e.OwnerViewId == ElementId.InvalidElementId || e.OwnerViewId == viewId));
+        }
+
+        public FilteredElementCollector(Document document, ICollection<ElementId> elementIds)
+        {
+            _elements = elementIds.Select(document.GetElement).Where(e => e != null);
+        }
+
+        public FilteredElementCollector OfClass(Type type) => Where(type.IsInstanceOfType);
+
+        public FilteredElementCollector OfCategory(BuiltInCategory category) => Where(e => e.Category?.BuiltInCategory == category);
+
+        public FilteredElementCollector OfCategoryId(ElementId categoryId) => Where(e => e.Category?.Id == categoryId);
+
+        public FilteredElementCollector WhereElementIsNotElementType() => Where(e => !(e is ElementType));
+
+        public FilteredElementCollector WhereElementIsElementType() => Where(e => e is ElementType);
+
+        public IList<Element> ToElements() => _elements.ToList();
+
+        public ICollection<ElementId> ToElementIds() => _elements.Select(e => e.Id).ToList();
+
+        public Element FirstElement() => _elements.FirstOrDefault();
+
+        public ElementId FirstElementId() => FirstElement()?.Id ?? ElementId.InvalidElementId;
+
+        public int GetElementCount() => _elements.Count();
+
+        public IEnumerator<Element> GetEnumerator() => _elements.ToList().GetEnumerator();
+
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
+
+        private FilteredElementCollector Where(Func<Element, bool> predicate)
+        {
+            _elements = _elements.Where(predicate);
+            return this;
+        }
+    }
+
+    public static class ElementTransformUtils
+    {
+        public static void MoveElement(Document document, ElementId elementId, XYZ translation)
+            => document.GetElement(elementId).Location.Move(translation);
+
+        /// <summary>Copies the element, its parameters and its host, moved by the translation.</summary>
+        public static ICollection<ElementId> CopyElement(Document document, ElementId elementId, XYZ translation)
+        {
+            Element copy = document.GetElement(elementId).CopyTo(document);
+            copy.Location?.Move(translation);
+            return new List<ElementId> { copy.Id };
+        }
+    }
+}

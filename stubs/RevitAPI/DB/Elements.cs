@@ -1,0 +1,491 @@
+// Plain stand-in for the host's API (Autodesk Revit): the element classes the suite names, each with
+// only the members it calls. Floors and roofs carry a line along their span, as walls do, so that
+// the framing tools have a host line to work along.
+using Autodesk.Revit.DB.Structure;
+
+namespace Autodesk.Revit.DB
+{
+    public class ElementType : Element
+    {
+        internal ElementType() { }
+
+        public string FamilyName { get; internal set; } = string.Empty;
+
+        public System.Drawing.Bitmap GetPreviewImage(System.Drawing.Size size) => new System.Drawing.Bitmap(size.Width, size.Height);
+    }
+
+    public class HostObjAttributes : ElementType
+    {
+        internal HostObjAttributes() { }
+    }
+
+    public enum WallKind
+    {
+        Unknown = -1,
+        Basic = 0,
+        Curtain = 1,
+        Stacked = 2,
+    }
+
+    public class WallType : HostObjAttributes
+    {
+        internal WallType() { }
+
+        public WallKind Kind { get; internal set; } = WallKind.Basic;
+
+        public double Width => LookupParameter("Width")?.AsDouble() ?? 0;
+    }
+
+    public class FloorType : HostObjAttributes
+    {
+        internal FloorType() { }
+    }
+
+    public class RoofType : HostObjAttributes
+    {
+        internal RoofType() { }
+    }
+
+    public class Family : Element
+    {
+        internal Family() { }
+
+        public Category FamilyCategory => Category;
+    }
+
+    public class FamilySymbol : ElementType
+    {
+        internal FamilySymbol() { }
+
+        public Family Family { get; internal set; }
+
+        public bool IsActive { get; private set; } = true;
+
+        public void Activate() => IsActive = true;
+    }
+
+    public class DimensionType : ElementType
+    {
+        internal DimensionType() { }
+    }
+
+    public enum ViewFamily
+    {
+        Invalid = 0,
+        FloorPlan = 109,
+        Section = 113,
+        Detail = 117,
+        Sheet = 120,
+        ThreeDimensional = 102,
+    }
+
+    public class ViewFamilyType : ElementType
+    {
+        internal ViewFamilyType() { }
+
+        public ViewFamily ViewFamily { get; internal set; }
+    }
+
+    public class Level : Element
+    {
+        internal Level() { }
+
+        public double Elevation { get; internal set; }
+    }
+
+    public class HostObject : Element
+    {
+        internal HostObject() { }
+    }
+
+    public class Wall : HostObject
+    {
+        internal Wall() { }
+
+        public WallType WallType => Document?.GetElement(GetTypeId()) as WallType;
+
+        public double Width => LookupParameter("Width")?.AsDouble() ?? WallType?.Width ?? 0;
+
+        public XYZ Orientation => Location is LocationCurve lc ? ((Line)lc.Curve).Direction.CrossProduct(XYZ.BasisZ) : XYZ.BasisY;
+
+        public static Wall Create(Document document, Curve curve, ElementId levelId, bool structural)
+        {
+            Wall wall = new Wall { Category = Category.GetCategory(document, BuiltInCategory.OST_Walls), Location = new LocationCurve(curve) };
+            return document.Add(wall);
+        }
+    }
+
+    public class Floor : HostObject
+    {
+        internal Floor() { }
+    }
+
+    public class Ceiling : HostObject
+    {
+        internal Ceiling() { }
+    }
+
+    public class RoofBase : HostObject
+    {
+        internal RoofBase() { }
+    }
+
+    public class FootPrintRoof : RoofBase
+    {
+        internal FootPrintRoof() { }
+    }
+
+    public class CurveElement : Element
+    {
+        internal CurveElement() { }
+
+        public Curve GeometryCurve => (Location as LocationCurve)?.Curve;
+    }
+
+    public class ModelCurve : CurveElement
+    {
+        internal ModelCurve() { }
+    }
+
+    public class ModelLine : ModelCurve
+    {
+        internal ModelLine() { }
+    }
+
+    public class DetailCurve : CurveElement
+    {
+        internal DetailCurve() { }
+    }
+
+    public class FamilyInstance : Element
+    {
+        internal FamilyInstance() { }
+
+        public FamilySymbol Symbol => Document?.GetElement(GetTypeId()) as FamilySymbol;
+
+        public Element Host => Document?.GetElement(HostId);
+
+        internal ElementId HostId { get; set; } = ElementId.InvalidElementId;
+
+        public StructuralType StructuralType { get; internal set; }
+
+        public override string Name { get => Symbol?.Name ?? base.Name; set => base.Name = value; }
+
+        internal override bool DependsOn(ElementId id) => HostId == id;
+    }
+
+    public class Opening : Element
+    {
+        internal Opening() { }
+
+        public Element Host => Document?.GetElement(HostId);
+
+        internal ElementId HostId { get; set; } = ElementId.InvalidElementId;
+
+        internal override bool DependsOn(ElementId id) => HostId == id;
+    }
+
+    public class AssemblyInstance : Element
+    {
+        private List<ElementId> _memberIds = new List<ElementId>();
+
+        internal AssemblyInstance() { }
+
+        public string AssemblyTypeName { get => Name; set => Name = value; }
+
+        public ICollection<ElementId> GetMemberIds() => _memberIds.Where(id => Document.GetElement(id) != null).ToList();
+
+        public void AddMemberIds(ICollection<ElementId> ids)
+        {
+            foreach (ElementId id in ids.Where(id => !_memberIds.Contains(id)))
+            {
+                List<ElementId> old = _memberIds.ToList();
+                Document.Change(this, $"member {id} added", () => _memberIds = old);
+                _memberIds.Add(id);
+                Document.GetElement(id).AssemblyInstanceId = Id;
+            }
+        }
+
+        public void RemoveMemberIds(ICollection<ElementId> ids)
+        {
+            foreach (ElementId id in ids.Where(_memberIds.Contains).ToList())
+            {
+                List<ElementId> old = _memberIds.ToList();
+                Document.Change(this, $"member {id} removed", () => _memberIds = old);
+                _memberIds.Remove(id);
+                Element member = Document.GetElement(id);
+                if (member != null)
+                {
+                    member.AssemblyInstanceId = ElementId.InvalidElementId;
+                }
+            }
+        }
+
+        /// <summary>Deletes the assembly and keeps its members.</summary>
+        public ICollection<ElementId> Disassemble()
+        {
+            List<ElementId> members = _memberIds.ToList();
+            RemoveMemberIds(members);
+            Document.Delete(Id);
+            return members;
+        }
+
+        public static AssemblyInstance Create(Document document, ICollection<ElementId> assemblyMemberIds, ElementId namingCategoryId)
+        {
+            if (assemblyMemberIds.Count == 0 || assemblyMemberIds.Any(id => document.GetElement(id) == null || document.GetElement(id).AssemblyInstanceId != ElementId.InvalidElementId))
+            {
+                throw new Exceptions.ArgumentsInconsistentException("The elements cannot be assembled.");
+            }
+
+            AssemblyInstance assembly = document.Add(new AssemblyInstance { Category = Category.GetCategory(document, BuiltInCategory.OST_Assemblies) });
+            assembly.Name = "Assembly " + assembly.Id;
+            assembly.AddMemberIds(assemblyMemberIds);
+            return assembly;
+        }
+
+        internal override void OnCopied(Element source) => _memberIds = new List<ElementId>();
+    }
+
+    public enum ViewType
+    {
+        Undefined = 0,
+        FloorPlan = 1,
+        Elevation = 3,
+        ThreeD = 4,
+        DrawingSheet = 6,
+        Section = 117,
+        Detail = 118,
+    }
+
+    public class View : Element
+    {
+        internal View() { }
+
+        public ViewType ViewType { get; internal set; }
+
+        public string ViewName => Name;
+
+        public bool IsTemplate => false;
+
+        public int Scale { get; set; } = 50;
+
+        public BoundingBoxXYZ CropBox { get; set; }
+
+        public XYZ ViewDirection { get; internal set; } = XYZ.BasisZ;
+    }
+
+    public class ViewPlan : View
+    {
+        internal ViewPlan() { }
+    }
+
+    public class ViewSection : View
+    {
+        internal ViewSection() { }
+
+        public static ViewSection CreateSection(Document document, ElementId viewFamilyTypeId, BoundingBoxXYZ sectionBox)
+        {
+            ViewSection view = new ViewSection
+            {
+                Category = Category.GetCategory(document, BuiltInCategory.OST_Views),
+                ViewType = ViewType.Section,
+                TypeId = viewFamilyTypeId,
+                CropBox = sectionBox,
+            };
+            document.Add(view);
+            view.Name = "Section " + view.Id;
+            return view;
+        }
+    }
+
+    public class ViewSheet : View
+    {
+        internal ViewSheet() { }
+
+        public string SheetNumber
+        {
+            get => LookupParameter("Sheet Number").AsString();
+            set => LookupParameter("Sheet Number").Set(value);
+        }
+
+        public ISet<ElementId> GetAllPlacedViews()
+            => new HashSet<ElementId>(Document.Elements.OfType<Viewport>().Where(v => v.SheetId == Id).Select(v => v.ViewId));
+
+        public ICollection<ElementId> GetAllViewports()
+            => Document.Elements.OfType<Viewport>().Where(v => v.SheetId == Id).Select(v => v.Id).ToList();
+
+        public static ViewSheet Create(Document document, ElementId titleBlockTypeId)
+        {
+            ViewSheet sheet = new ViewSheet { Category = Category.GetCategory(document, BuiltInCategory.OST_Sheets), ViewType = ViewType.DrawingSheet };
+            sheet.AddParameter("Sheet Number", StorageType.String, string.Empty);
+            document.Add(sheet);
+            string last = document.Elements.OfType<ViewSheet>().Count().ToString();
+            sheet.Name = "Unnamed";
+            sheet.SheetNumber = last;
+            return sheet;
+        }
+    }
+
+    public class Viewport : Element
+    {
+        internal Viewport() { }
+
+        public ElementId SheetId { get; private set; }
+
+        public ElementId ViewId { get; private set; }
+
+        public XYZ GetBoxCenter() => ((LocationPoint)Location).Point;
+
+        internal override bool DependsOn(ElementId id) => SheetId == id || ViewId == id;
+
+        public static bool CanAddViewToSheet(Document document, ElementId viewSheetId, ElementId viewId)
+            => document.GetElement(viewSheetId) is ViewSheet && document.GetElement(viewId) is View v && !(v is ViewSheet)
+            && !document.Elements.OfType<Viewport>().Any(p => p.ViewId == viewId);
+
+        public static Viewport Create(Document document, ElementId viewSheetId, ElementId viewId, XYZ point)
+        {
+            if (!CanAddViewToSheet(document, viewSheetId, viewId))
+            {
+                throw new Exceptions.ArgumentsInconsistentException("The view cannot be placed on the sheet.");
+            }
+
+            Viewport viewport = new Viewport
+            {
+                Category = Category.GetCategory(document, BuiltInCategory.OST_Viewports),
+                SheetId = viewSheetId,
+                ViewId = viewId,
+                OwnerViewId = viewSheetId,
+                Location = new LocationPoint(point),
+            };
+            return document.Add(viewport);
+        }
+    }
+
+    public class Dimension : Element
+    {
+        internal Dimension() { }
+
+        public View View => Document?.GetElement(OwnerViewId) as View;
+
+        public Curve Curve { get; internal set; }
+
+        public ReferenceArray References { get; internal set; } = new ReferenceArray();
+
+        public double? Value { get; internal set; }
+
+        public DimensionType DimensionType
+        {
+            get => Document?.GetElement(GetTypeId()) as DimensionType;
+            set
+            {
+                ElementId old = TypeId;
+                Document?.Change(this, $"type = {value?.Name}", () => TypeId = old);
+                TypeId = value?.Id ?? ElementId.InvalidElementId;
+            }
+        }
+
+        internal override bool DependsOn(ElementId id) => OwnerViewId == id || References.Any(r => r.ElementId == id);
+    }
+
+    public enum TagMode
+    {
+        TM_ADDBY_CATEGORY = 0,
+        TM_ADDBY_MULTICATEGORY = 1,
+        TM_ADDBY_MATERIAL = 2,
+    }
+
+    public enum TagOrientation
+    {
+        Horizontal = 0,
+        Vertical = 1,
+    }
+
+    public class IndependentTag : Element
+    {
+        private ElementId _taggedId;
+
+        internal IndependentTag() { }
+
+        public ElementId TaggedLocalElementId => _taggedId;
+
+        public ICollection<ElementId> GetTaggedLocalElementIds() => new List<ElementId> { _taggedId };
+
+        public XYZ TagHeadPosition => ((LocationPoint)Location).Point;
+
+        internal override bool DependsOn(ElementId id) => OwnerViewId == id || _taggedId == id;
+
+        public static IndependentTag Create(Document document, ElementId ownerDBViewId, Reference referenceToTag, bool addLeader, TagMode tagMode, TagOrientation tagOrientation, XYZ point)
+        {
+            IndependentTag tag = new IndependentTag
+            {
+                Category = Category.GetCategory(document, BuiltInCategory.OST_StructuralFramingTags),
+                OwnerViewId = ownerDBViewId,
+                _taggedId = referenceToTag.ElementId,
+                Location = new LocationPoint(point),
+            };
+            return document.Add(tag);
+        }
+    }
+}
+
+namespace Autodesk.Revit.DB.Structure
+{
+    public enum StructuralType
+    {
+        NonStructural = 0,
+        Beam = 1,
+        Brace = 2,
+        Column = 3,
+        Footing = 4,
+        UnknownFraming = 5,
+    }
+
+    public enum StructuralMaterialType
+    {
+        Undefined = 0,
+        Steel = 1,
+        Concrete = 2,
+        PrecastConcrete = 3,
+        Wood = 4,
+        Other = 5,
+        Aluminum = 6,
+    }
+
+    public class TrussType : FamilySymbol
+    {
+        internal TrussType() { }
+    }
+
+    /// <summary>A truss: its members are structural framing instances hosted by it.</summary>
+    public class Truss : Element
+    {
+        internal Truss() { }
+
+        public TrussType TrussType
+        {
+            get => Document?.GetElement(GetTypeId()) as TrussType;
+            set
+            {
+                ElementId old = TypeId;
+                Document?.Change(this, $"type = {value?.Name}", () => TypeId = old);
+                TypeId = value.Id;
+            }
+        }
+
+        public ICollection<ElementId> Members
+            => Document.Elements.OfType<FamilyInstance>().Where(m => m.HostId == Id).Select(m => m.Id).ToList();
+
+        public Curve Curve => (Location as LocationCurve)?.Curve;
+
+        public static Truss Create(Document document, ElementId trussTypeId, ElementId sketchPlaneId, Curve curve)
+        {
+            Truss truss = new Truss
+            {
+                Category = Category.GetCategory(document, BuiltInCategory.OST_StructuralTruss),
+                TypeId = trussTypeId,
+                Location = new LocationCurve(curve),
+            };
+            return document.Add(truss);
+        }
+    }
+}
