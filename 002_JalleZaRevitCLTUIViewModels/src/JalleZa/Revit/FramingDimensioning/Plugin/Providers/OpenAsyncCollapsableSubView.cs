@@ -1,0 +1,89 @@
+using System;
+using System.Linq;
+using System.Threading;
+using Autodesk.Revit.UI;
+
+namespace JalleZa.Revit.FramingDimensioning.Plugin.Providers
+{
+    /// <summary>
+    /// Opens a movable menu in its own window, on its own thread, so that the host stays
+    /// responsive. The menu's entries run through an external event, in the host's API context.
+    /// Where WPF is not available (under Mono), the menu is written to the console instead.
+    /// Closing the window disposes the menu's view model.
+    /// </summary>
+    public class OpenAsyncCollapsableSubView
+    {
+        private static bool _preloaded;
+        private readonly object _owner;
+
+        public OpenAsyncCollapsableSubView(UIApplication uiApp, object owner = null)
+        {
+            _owner = owner;
+        }
+
+        public void Start(UIApplication uiApp, IMovableMenuViewMainVM viewModel, bool collapsed = false, double top = 0d)
+        {
+            if (Type.GetType("System.Windows.Window, PresentationFramework, Version=4.0.0.0, Culture=neutral, PublicKeyToken=31bf3856ad364e35") == null)
+            {
+                WriteMenu(viewModel);
+                return;
+            }
+
+            Thread thread = new Thread(() => ShowWindow(viewModel, collapsed, top));
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
+            thread.Start();
+        }
+
+        private static void WriteMenu(IMovableMenuViewMainVM viewModel)
+        {
+            Console.WriteLine($"[Menu] {viewModel.Title}");
+            foreach (var group in viewModel.CreateTaskActions().GroupBy(a => a.Group))
+            {
+                Console.WriteLine($"  [{group.Key}] " + string.Join(" | ", group.Select(a => a.Label)));
+            }
+        }
+
+        private static void ShowWindow(IMovableMenuViewMainVM viewModel, bool collapsed, double top)
+        {
+            if (!_preloaded)
+            {
+                JalleZa.Wpf.Preload.Preloader.Load();
+                _preloaded = true;
+            }
+
+            MovableMenuWindow window = new MovableMenuWindow(viewModel, new TaskActionRunner(), collapsed) { Top = top };
+            window.Closed += (s, e) =>
+            {
+                (viewModel as IDisposable)?.Dispose();
+                System.Windows.Threading.Dispatcher.CurrentDispatcher.InvokeShutdown();
+            };
+            window.Show();
+            System.Windows.Threading.Dispatcher.Run();
+        }
+    }
+
+    /// <summary>
+    /// Runs a menu entry's handler in the host's API context through an external event.
+    /// </summary>
+    public class TaskActionRunner : IExternalEventHandler
+    {
+        private readonly ExternalEvent _externalEvent;
+        private TaskAction _pending;
+
+        public TaskActionRunner()
+        {
+            _externalEvent = ExternalEvent.Create(this);
+        }
+
+        public void Run(TaskAction action)
+        {
+            _pending = action;
+            _externalEvent.Raise();
+        }
+
+        public void Execute(UIApplication app) => _pending?.Action(app);
+
+        public string GetName() => "Movable menu entry";
+    }
+}

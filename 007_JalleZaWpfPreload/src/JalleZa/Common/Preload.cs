@@ -1,0 +1,9 @@
+namespace JalleZa.Common
+{
+    /// <summary>
+    /// Constructed by Preloader.Load before the first window, so that this assembly is loaded.
+    /// </summary>
+    public class Preload
+    {
+    }
+}

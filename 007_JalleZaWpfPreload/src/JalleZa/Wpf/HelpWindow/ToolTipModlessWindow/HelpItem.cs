@@ -1,0 +1,9 @@
+namespace JalleZa.Wpf.HelpWindow.ToolTipModlessWindow
+{
+    /// <summary>
+    /// An entry of the help window.
+    /// </summary>
+    public class HelpItem
+    {
+    }
+}

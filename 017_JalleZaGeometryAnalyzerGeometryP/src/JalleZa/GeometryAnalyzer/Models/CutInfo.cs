@@ -1,0 +1,9 @@
+namespace JalleZa.GeometryAnalyzer.Models
+{
+    /// <summary>
+    /// A cut found on an element.
+    /// </summary>
+    public class CutInfo
+    {
+    }
+}
