@@ -1,9 +1,9 @@
-[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
-
 using System.IO;
 using Autodesk.Revit.ApplicationServices;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Program.Tests
 {
