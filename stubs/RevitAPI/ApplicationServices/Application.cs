@@ -27,7 +27,7 @@ using Autodesk.Revit.DB.Structure;
 
 namespace Autodesk.Revit.ApplicationServices
 {
-    public class Application
+    public partial class Application
     {
         public event EventHandler<DocumentChangedEventArgs> DocumentChanged;
 
@@ -39,7 +39,7 @@ namespace Autodesk.Revit.ApplicationServices
         internal void RaiseDocumentChanged(DocumentChangedEventArgs args) => DocumentChanged?.Invoke(this, args);
     }
 
-    public class ControlledApplication
+    public partial class ControlledApplication
     {
         private IDictionary<string, string> _libraryPaths = new Dictionary<string, string>();
 

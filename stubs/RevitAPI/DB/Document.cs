@@ -5,7 +5,7 @@ using Autodesk.Revit.DB.Events;
 
 namespace Autodesk.Revit.DB
 {
-    public class Document
+    public partial class Document
     {
         private readonly Dictionary<ElementId, Element> _elements = new Dictionary<ElementId, Element>();
         private readonly List<string> _projectParameters = new List<string>();
@@ -164,7 +164,7 @@ namespace Autodesk.Revit.DB
         Proceed,
     }
 
-    public class Transaction : IDisposable
+    public partial class Transaction : IDisposable
     {
         private readonly Document _document;
         private readonly List<(Element Element, string Description, Action Undo, bool Added, bool Deleted)> _changes = new List<(Element, string, Action, bool, bool)>();
@@ -246,7 +246,7 @@ namespace Autodesk.Revit.DB
 
 namespace Autodesk.Revit.DB.Events
 {
-    public class DocumentChangedEventArgs : EventArgs
+    public partial class DocumentChangedEventArgs : EventArgs
     {
         private readonly List<(Element Element, string Description, bool Added, bool Deleted)> _changes;
         private readonly string _transactionName;

@@ -39,7 +39,7 @@ namespace Autodesk.Revit.DB
         ElementId = 4,
     }
 
-    public class Category
+    public partial class Category
     {
         private static readonly Dictionary<BuiltInCategory, Category> Categories = new Dictionary<BuiltInCategory, Category>();
 
@@ -74,14 +74,14 @@ namespace Autodesk.Revit.DB
         public static Category GetCategory(Document document, ElementId categoryId) => GetCategory(document, (BuiltInCategory)categoryId.Value);
     }
 
-    public class Definition
+    public partial class Definition
     {
         internal Definition(string name) { Name = name; }
 
         public string Name { get; }
     }
 
-    public class Parameter
+    public partial class Parameter
     {
         private object _value;
 
@@ -139,7 +139,7 @@ namespace Autodesk.Revit.DB
         private static string Format(object value) => value is double d ? d.ToString("0.###", System.Globalization.CultureInfo.InvariantCulture) : value?.ToString();
     }
 
-    public class Element
+    public partial class Element
     {
         private List<Parameter> _parameters = new List<Parameter>();
         private string _name;
@@ -267,7 +267,7 @@ namespace Autodesk.Revit.DB
         public override string ToString() => $"{GetType().Name} {Id} '{Name}'";
     }
 
-    public class ElementSet : IEnumerable<Element>
+    public partial class ElementSet : IEnumerable<Element>
     {
         private readonly List<Element> _items = new List<Element>();
 
@@ -293,7 +293,7 @@ namespace Autodesk.Revit.DB
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
-    public class FilteredElementCollector : IEnumerable<Element>
+    public partial class FilteredElementCollector : IEnumerable<Element>
     {
         private IEnumerable<Element> _elements;
 
@@ -343,7 +343,7 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public static class ElementTransformUtils
+    public static partial class ElementTransformUtils
     {
         public static void MoveElement(Document document, ElementId elementId, XYZ translation)
             => document.GetElement(elementId).Location.Move(translation);

@@ -5,7 +5,7 @@ using Autodesk.Revit.DB.Structure;
 
 namespace Autodesk.Revit.DB
 {
-    public class ElementType : Element
+    public partial class ElementType : Element
     {
         internal ElementType() { }
 
@@ -14,7 +14,7 @@ namespace Autodesk.Revit.DB
         public System.Drawing.Bitmap GetPreviewImage(System.Drawing.Size size) => new System.Drawing.Bitmap(size.Width, size.Height);
     }
 
-    public class HostObjAttributes : ElementType
+    public partial class HostObjAttributes : ElementType
     {
         internal HostObjAttributes() { }
     }
@@ -27,7 +27,7 @@ namespace Autodesk.Revit.DB
         Stacked = 2,
     }
 
-    public class WallType : HostObjAttributes
+    public partial class WallType : HostObjAttributes
     {
         internal WallType() { }
 
@@ -36,24 +36,24 @@ namespace Autodesk.Revit.DB
         public double Width => LookupParameter("Width")?.AsDouble() ?? 0;
     }
 
-    public class FloorType : HostObjAttributes
+    public partial class FloorType : HostObjAttributes
     {
         internal FloorType() { }
     }
 
-    public class RoofType : HostObjAttributes
+    public partial class RoofType : HostObjAttributes
     {
         internal RoofType() { }
     }
 
-    public class Family : Element
+    public partial class Family : Element
     {
         internal Family() { }
 
         public Category FamilyCategory => Category;
     }
 
-    public class FamilySymbol : ElementType
+    public partial class FamilySymbol : ElementType
     {
         internal FamilySymbol() { }
 
@@ -64,7 +64,7 @@ namespace Autodesk.Revit.DB
         public void Activate() => IsActive = true;
     }
 
-    public class DimensionType : ElementType
+    public partial class DimensionType : ElementType
     {
         internal DimensionType() { }
     }
@@ -79,26 +79,26 @@ namespace Autodesk.Revit.DB
         ThreeDimensional = 102,
     }
 
-    public class ViewFamilyType : ElementType
+    public partial class ViewFamilyType : ElementType
     {
         internal ViewFamilyType() { }
 
         public ViewFamily ViewFamily { get; internal set; }
     }
 
-    public class Level : Element
+    public partial class Level : Element
     {
         internal Level() { }
 
         public double Elevation { get; internal set; }
     }
 
-    public class HostObject : Element
+    public partial class HostObject : Element
     {
         internal HostObject() { }
     }
 
-    public class Wall : HostObject
+    public partial class Wall : HostObject
     {
         internal Wall() { }
 
@@ -115,49 +115,49 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public class Floor : HostObject
+    public partial class Floor : HostObject
     {
         internal Floor() { }
     }
 
-    public class Ceiling : HostObject
+    public partial class Ceiling : HostObject
     {
         internal Ceiling() { }
     }
 
-    public class RoofBase : HostObject
+    public partial class RoofBase : HostObject
     {
         internal RoofBase() { }
     }
 
-    public class FootPrintRoof : RoofBase
+    public partial class FootPrintRoof : RoofBase
     {
         internal FootPrintRoof() { }
     }
 
-    public class CurveElement : Element
+    public partial class CurveElement : Element
     {
         internal CurveElement() { }
 
         public Curve GeometryCurve => (Location as LocationCurve)?.Curve;
     }
 
-    public class ModelCurve : CurveElement
+    public partial class ModelCurve : CurveElement
     {
         internal ModelCurve() { }
     }
 
-    public class ModelLine : ModelCurve
+    public partial class ModelLine : ModelCurve
     {
         internal ModelLine() { }
     }
 
-    public class DetailCurve : CurveElement
+    public partial class DetailCurve : CurveElement
     {
         internal DetailCurve() { }
     }
 
-    public class FamilyInstance : Element
+    public partial class FamilyInstance : Element
     {
         internal FamilyInstance() { }
 
@@ -174,7 +174,7 @@ namespace Autodesk.Revit.DB
         internal override bool DependsOn(ElementId id) => HostId == id;
     }
 
-    public class Opening : Element
+    public partial class Opening : Element
     {
         internal Opening() { }
 
@@ -185,7 +185,7 @@ namespace Autodesk.Revit.DB
         internal override bool DependsOn(ElementId id) => HostId == id;
     }
 
-    public class AssemblyInstance : Element
+    public partial class AssemblyInstance : Element
     {
         private List<ElementId> _memberIds = new List<ElementId>();
 
@@ -257,7 +257,7 @@ namespace Autodesk.Revit.DB
         Detail = 118,
     }
 
-    public class View : Element
+    public partial class View : Element
     {
         internal View() { }
 
@@ -274,12 +274,12 @@ namespace Autodesk.Revit.DB
         public XYZ ViewDirection { get; internal set; } = XYZ.BasisZ;
     }
 
-    public class ViewPlan : View
+    public partial class ViewPlan : View
     {
         internal ViewPlan() { }
     }
 
-    public class ViewSection : View
+    public partial class ViewSection : View
     {
         internal ViewSection() { }
 
@@ -298,7 +298,7 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public class ViewSheet : View
+    public partial class ViewSheet : View
     {
         internal ViewSheet() { }
 
@@ -326,7 +326,7 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public class Viewport : Element
+    public partial class Viewport : Element
     {
         internal Viewport() { }
 
@@ -361,7 +361,7 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public class Dimension : Element
+    public partial class Dimension : Element
     {
         internal Dimension() { }
 
@@ -400,7 +400,7 @@ namespace Autodesk.Revit.DB
         Vertical = 1,
     }
 
-    public class IndependentTag : Element
+    public partial class IndependentTag : Element
     {
         private ElementId _taggedId;
 
@@ -451,13 +451,13 @@ namespace Autodesk.Revit.DB.Structure
         Aluminum = 6,
     }
 
-    public class TrussType : FamilySymbol
+    public partial class TrussType : FamilySymbol
     {
         internal TrussType() { }
     }
 
     /// <summary>A truss: its members are structural framing instances hosted by it.</summary>
-    public class Truss : Element
+    public partial class Truss : Element
     {
         internal Truss() { }
 

@@ -2,7 +2,7 @@
 // as the suite calls them. Lengths are in feet, as in the host.
 namespace Autodesk.Revit.DB
 {
-    public class ElementId : IEquatable<ElementId>, IComparable<ElementId>
+    public partial class ElementId : IEquatable<ElementId>, IComparable<ElementId>
     {
         public static readonly ElementId InvalidElementId = new ElementId(-1L);
 
@@ -31,7 +31,7 @@ namespace Autodesk.Revit.DB
         public override string ToString() => Value.ToString();
     }
 
-    public class XYZ
+    public partial class XYZ
     {
         public static readonly XYZ Zero = new XYZ(0, 0, 0);
         public static readonly XYZ BasisX = new XYZ(1, 0, 0);
@@ -71,11 +71,11 @@ namespace Autodesk.Revit.DB
         public override string ToString() => FormattableString.Invariant($"({X:0.######}, {Y:0.######}, {Z:0.######})");
     }
 
-    public abstract class GeometryObject
+    public abstract partial class GeometryObject
     {
     }
 
-    public abstract class Curve : GeometryObject
+    public abstract partial class Curve : GeometryObject
     {
         public abstract XYZ GetEndPoint(int index);
 
@@ -89,7 +89,7 @@ namespace Autodesk.Revit.DB
         public abstract Curve CreateTransformed(Transform transform);
     }
 
-    public class Line : Curve
+    public partial class Line : Curve
     {
         private readonly XYZ _start;
         private readonly XYZ _end;
@@ -129,7 +129,7 @@ namespace Autodesk.Revit.DB
         public override string ToString() => $"{_start} - {_end}";
     }
 
-    public class Transform
+    public partial class Transform
     {
         public static Transform CreateTranslation(XYZ vector) => new Transform { Origin = vector };
 
@@ -140,21 +140,21 @@ namespace Autodesk.Revit.DB
         public XYZ OfPoint(XYZ point) => point + Origin;
     }
 
-    public class BoundingBoxXYZ
+    public partial class BoundingBoxXYZ
     {
         public XYZ Min { get; set; } = XYZ.Zero;
         public XYZ Max { get; set; } = XYZ.Zero;
         public Transform Transform { get; set; } = Transform.Identity;
     }
 
-    public abstract class Location
+    public abstract partial class Location
     {
         internal Element Owner { get; set; }
 
         public abstract bool Move(XYZ translation);
     }
 
-    public class LocationCurve : Location
+    public partial class LocationCurve : Location
     {
         private Curve _curve;
 
@@ -178,7 +178,7 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public class LocationPoint : Location
+    public partial class LocationPoint : Location
     {
         private XYZ _point;
 
@@ -204,7 +204,7 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public class Reference
+    public partial class Reference
     {
         public Reference(Element element) { ElementId = element.Id; }
 
@@ -213,7 +213,7 @@ namespace Autodesk.Revit.DB
         public XYZ GlobalPoint { get; set; }
     }
 
-    public class ReferenceArray : IEnumerable<Reference>
+    public partial class ReferenceArray : IEnumerable<Reference>
     {
         private readonly List<Reference> _items = new List<Reference>();
 
@@ -233,28 +233,28 @@ namespace Autodesk.Revit.DB
 
 namespace Autodesk.Revit.Exceptions
 {
-    public class ApplicationException : System.Exception
+    public partial class ApplicationException : System.Exception
     {
         public ApplicationException(string message) : base(message) { }
     }
 
-    public class ArgumentsInconsistentException : ApplicationException
+    public partial class ArgumentsInconsistentException : ApplicationException
     {
         public ArgumentsInconsistentException(string message) : base(message) { }
     }
 
-    public class InvalidOperationException : ApplicationException
+    public partial class InvalidOperationException : ApplicationException
     {
         public InvalidOperationException(string message) : base(message) { }
     }
 
-    public class ModificationOutsideTransactionException : InvalidOperationException
+    public partial class ModificationOutsideTransactionException : InvalidOperationException
     {
         public ModificationOutsideTransactionException() : base("Attempt to modify the model outside of transaction.") { }
     }
 
     /// <summary>Thrown when the user cancels a pick prompt; the stand-in throws it when no selected element or picked point is left.</summary>
-    public class OperationCanceledException : ApplicationException
+    public partial class OperationCanceledException : ApplicationException
     {
         public OperationCanceledException(string message) : base(message) { }
     }

@@ -6,7 +6,7 @@ using Autodesk.Revit.ApplicationServices;
 
 namespace Autodesk.Revit.UI
 {
-    public class UIControlledApplication
+    public partial class UIControlledApplication
     {
         private readonly Dictionary<string, List<RibbonPanel>> _tabs = new Dictionary<string, List<RibbonPanel>>();
 
@@ -52,7 +52,7 @@ namespace Autodesk.Revit.UI
         public List<RibbonPanel> GetRibbonPanels(string tabName) => _tabs.TryGetValue(tabName, out List<RibbonPanel> panels) ? panels.ToList() : new List<RibbonPanel>();
     }
 
-    public class RibbonPanel
+    public partial class RibbonPanel
     {
         private readonly List<RibbonItem> _items = new List<RibbonItem>();
 
@@ -98,7 +98,7 @@ namespace Autodesk.Revit.UI
         Url = 2,
     }
 
-    public class ContextualHelp
+    public partial class ContextualHelp
     {
         public ContextualHelp(ContextualHelpType helpType, string helpPath)
         {
@@ -111,7 +111,7 @@ namespace Autodesk.Revit.UI
         public string HelpPath { get; }
     }
 
-    public abstract class RibbonItemData
+    public abstract partial class RibbonItemData
     {
         protected RibbonItemData(string name) { Name = name; }
 
@@ -140,12 +140,12 @@ namespace Autodesk.Revit.UI
         }
     }
 
-    public abstract class ButtonData : RibbonItemData
+    public abstract partial class ButtonData : RibbonItemData
     {
         protected ButtonData(string name, string text) : base(name) { Text = text; }
     }
 
-    public class PushButtonData : ButtonData
+    public partial class PushButtonData : ButtonData
     {
         public PushButtonData(string name, string text, string assemblyName, string className) : base(name, text)
         {
@@ -162,21 +162,21 @@ namespace Autodesk.Revit.UI
         internal override RibbonItem CreateItem() => Fill(new PushButton { AssemblyName = AssemblyName, ClassName = ClassName });
     }
 
-    public class PulldownButtonData : ButtonData
+    public partial class PulldownButtonData : ButtonData
     {
         public PulldownButtonData(string name, string text) : base(name, text) { }
 
         internal override RibbonItem CreateItem() => Fill(new PulldownButton());
     }
 
-    public class SplitButtonData : PulldownButtonData
+    public partial class SplitButtonData : PulldownButtonData
     {
         public SplitButtonData(string name, string text) : base(name, text) { }
 
         internal override RibbonItem CreateItem() => Fill(new SplitButton());
     }
 
-    public abstract class RibbonItem
+    public abstract partial class RibbonItem
     {
         public string Name { get; internal set; }
 
@@ -201,23 +201,23 @@ namespace Autodesk.Revit.UI
     }
 
     /// <summary>The stand-in's record of a separator between a panel's items.</summary>
-    public class RibbonSeparator : RibbonItem
+    public partial class RibbonSeparator : RibbonItem
     {
         public RibbonSeparator() { Name = "(separator)"; }
     }
 
-    public class RibbonButton : RibbonItem
+    public partial class RibbonButton : RibbonItem
     {
     }
 
-    public class PushButton : RibbonButton
+    public partial class PushButton : RibbonButton
     {
         public string AssemblyName { get; internal set; }
 
         public string ClassName { get; internal set; }
     }
 
-    public class PulldownButton : RibbonButton
+    public partial class PulldownButton : RibbonButton
     {
         private readonly List<PushButton> _items = new List<PushButton>();
 
@@ -233,7 +233,7 @@ namespace Autodesk.Revit.UI
         public IList<PushButton> GetItems() => _items.ToList();
     }
 
-    public class SplitButton : PulldownButton
+    public partial class SplitButton : PulldownButton
     {
         public PushButton CurrentButton => GetItems().FirstOrDefault();
     }
@@ -241,7 +241,7 @@ namespace Autodesk.Revit.UI
 
 namespace Autodesk.Revit.Exceptions
 {
-    public class ArgumentException : ApplicationException
+    public partial class ArgumentException : ApplicationException
     {
         public ArgumentException(string message) : base(message) { }
     }

@@ -19,7 +19,7 @@ namespace Autodesk.Revit.Attributes
     }
 
     [AttributeUsage(AttributeTargets.Class)]
-    public class RegenerationAttribute : Attribute
+    public partial class RegenerationAttribute : Attribute
     {
         public RegenerationAttribute(RegenerationOption option) { Option = option; }
 
@@ -27,7 +27,7 @@ namespace Autodesk.Revit.Attributes
     }
 
     [AttributeUsage(AttributeTargets.Class)]
-    public class TransactionAttribute : Attribute
+    public partial class TransactionAttribute : Attribute
     {
         public TransactionAttribute(TransactionMode mode) { Mode = mode; }
 
@@ -56,7 +56,7 @@ namespace Autodesk.Revit.UI
         Result OnShutdown(UIControlledApplication application);
     }
 
-    public class ExternalCommandData
+    public partial class ExternalCommandData
     {
         /// <summary>The host makes the command data for each command it runs.</summary>
         public ExternalCommandData(UIApplication application) { Application = application; }
@@ -68,7 +68,7 @@ namespace Autodesk.Revit.UI
         public View View => Application.ActiveUIDocument?.ActiveView;
     }
 
-    public class UIApplication
+    public partial class UIApplication
     {
         public UIApplication(Application application)
         {
@@ -90,7 +90,7 @@ namespace Autodesk.Revit.UI
         }
     }
 
-    public class UIDocument
+    public partial class UIDocument
     {
         public UIDocument(Document document)
         {
@@ -141,7 +141,7 @@ namespace Autodesk.Revit.UI
     }
 
     /// <summary>Prints the dialog to the console and answers with its first button (Ok when it has one).</summary>
-    public class TaskDialog
+    public partial class TaskDialog
     {
         public TaskDialog(string title) { Title = title; }
 
@@ -187,7 +187,7 @@ namespace Autodesk.Revit.UI
     }
 
     /// <summary>Raise runs the handler at once, with the host's application.</summary>
-    public class ExternalEvent : IDisposable
+    public partial class ExternalEvent : IDisposable
     {
         private readonly IExternalEventHandler _handler;
 
@@ -227,7 +227,7 @@ namespace Autodesk.Revit.UI.Selection
         bool AllowReference(Reference reference, XYZ position);
     }
 
-    public class Selection
+    public partial class Selection
     {
         private readonly Document _document;
 

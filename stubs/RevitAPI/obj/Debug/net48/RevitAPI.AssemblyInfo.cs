@@ -13,7 +13,7 @@ using System.Reflection;
 [assembly: System.Reflection.AssemblyCompanyAttribute("RevitAPI")]
 [assembly: System.Reflection.AssemblyConfigurationAttribute("Debug")]
 [assembly: System.Reflection.AssemblyFileVersionAttribute("1.0.0.0")]
-[assembly: System.Reflection.AssemblyInformationalVersionAttribute("1.0.0+d7fa4f7870067183ed20a49a20123cc845d3c18b")]
+[assembly: System.Reflection.AssemblyInformationalVersionAttribute("1.0.0+b35e247406b115e1365d9d34acd9d0895bfe3d2d")]
 [assembly: System.Reflection.AssemblyProductAttribute("RevitAPI")]
 [assembly: System.Reflection.AssemblyTitleAttribute("RevitAPI")]
 [assembly: System.Reflection.AssemblyVersionAttribute("1.0.0.0")]
