@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Windows;
+using JalleZa.Common.Excecutors.Implementations;
 
 namespace JalleZa.Revit.FramingDimensioning.Plugin.Providers
 {
@@ -8,17 +9,17 @@ namespace JalleZa.Revit.FramingDimensioning.Plugin.Providers
     /// </summary>
     public partial class MovableMenuWindow : Window
     {
-        private readonly TaskActionRunner _runner;
+        private readonly ActionExecutor _executor;
 
-        public MovableMenuWindow(IMovableMenuViewMainVM viewModel, TaskActionRunner runner, bool collapsed)
+        public MovableMenuWindow(IMovableMenuViewMainVM viewModel, ActionExecutor executor, bool collapsed)
         {
             InitializeComponent();
-            _runner = runner;
+            _executor = executor;
             DataContext = viewModel;
             Entries.ItemsSource = viewModel.CreateTaskActions().ToList();
             Body.IsExpanded = !collapsed;
         }
 
-        private void OnEntryClick(object sender, RoutedEventArgs e) => _runner.Run((TaskAction)((FrameworkElement)sender).DataContext);
+        private void OnEntryClick(object sender, RoutedEventArgs e) => _executor.Execute(((TaskAction)((FrameworkElement)sender).DataContext).Action);
     }
 }

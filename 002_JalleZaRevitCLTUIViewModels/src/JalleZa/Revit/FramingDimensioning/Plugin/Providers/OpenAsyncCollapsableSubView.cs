@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Threading;
 using Autodesk.Revit.UI;
+using JalleZa.Common.Excecutors.Implementations;
 
 namespace JalleZa.Revit.FramingDimensioning.Plugin.Providers
 {
@@ -29,7 +30,7 @@ namespace JalleZa.Revit.FramingDimensioning.Plugin.Providers
                 return;
             }
 
-            Thread thread = new Thread(() => ShowWindow(viewModel, collapsed, top));
+            Thread thread = new Thread(() => ShowWindow(uiApp, viewModel, collapsed, top));
             thread.SetApartmentState(ApartmentState.STA);
             thread.IsBackground = true;
             thread.Start();
@@ -44,7 +45,7 @@ namespace JalleZa.Revit.FramingDimensioning.Plugin.Providers
             }
         }
 
-        private static void ShowWindow(IMovableMenuViewMainVM viewModel, bool collapsed, double top)
+        private static void ShowWindow(UIApplication uiApp, IMovableMenuViewMainVM viewModel, bool collapsed, double top)
         {
             if (!_preloaded)
             {
@@ -52,7 +53,7 @@ namespace JalleZa.Revit.FramingDimensioning.Plugin.Providers
                 _preloaded = true;
             }
 
-            MovableMenuWindow window = new MovableMenuWindow(viewModel, new TaskActionRunner(), collapsed) { Top = top };
+            MovableMenuWindow window = new MovableMenuWindow(viewModel, new ActionExecutor(uiApp), collapsed) { Top = top };
             window.Closed += (s, e) =>
             {
                 (viewModel as IDisposable)?.Dispose();
@@ -61,29 +62,5 @@ namespace JalleZa.Revit.FramingDimensioning.Plugin.Providers
             window.Show();
             System.Windows.Threading.Dispatcher.Run();
         }
-    }
-
-    /// <summary>
-    /// Runs a menu entry's handler in the host's API context through an external event.
-    /// </summary>
-    public class TaskActionRunner : IExternalEventHandler
-    {
-        private readonly ExternalEvent _externalEvent;
-        private TaskAction _pending;
-
-        public TaskActionRunner()
-        {
-            _externalEvent = ExternalEvent.Create(this);
-        }
-
-        public void Run(TaskAction action)
-        {
-            _pending = action;
-            _externalEvent.Raise();
-        }
-
-        public void Execute(UIApplication app) => _pending?.Action(app);
-
-        public string GetName() => "Movable menu entry";
     }
 }
