@@ -8,8 +8,8 @@ public class StringEndNumber
 
 
 	/// <summary>
-	/// Returns "0" for a one-digit shortfall, "00" for two or more; e.g. width 4, number 7 gives
-	/// "00".
+	/// Returns the zeros that pad the number to OriginalNumberLength digits; e.g. width 4, number 7
+	/// gives "000".
 	/// </summary>
 	public string GetStringToPad(int number)
 	{
@@ -19,11 +19,9 @@ public class StringEndNumber
 			return "0";
 		}
 
-		// Caps padding at two zeros, so larger shortfalls still leave the result shorter than the
-		// original width.
 		if (OriginalNumberLength - numberString.Length > 1)
 		{
-			return "00";
+			return new string('0', OriginalNumberLength - numberString.Length);
 		}
 
 		return "";
