@@ -1,15 +1,10 @@
 using JalleZa.Common;
 using JalleZa.ElementExtentions;
-using JalleZa.ElementUtils;
 using JalleZa.Geometry;
-using JalleZa.Geometry.Extensions;
-using JalleZa.Revit.SmartDimensions.Models;
-using JalleZa.Revit.SmartDimensions.Services;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Structure;
 using System.Collections.Generic;
 using System.Diagnostics.Eventing.Reader;
-using System.Diagnostics.Metrics;
 using System.Windows.Forms;
 using static JalleZa.Revit.SmartDimensions.Forms.FormCategoryShowDataForm;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement.TrackBar;

@@ -43,11 +43,10 @@ namespace JalleZa.Revit.SmartViews.Commands
             if (SmartDimensionsAsyncMainViewVM.Disposed)
             {
                 string userFolder = JalleZa.Utilities.AppDomainUtils.ConfigAppDomain.GetValue("PelreLiaRevitBidExtentionsG26.SpecialFolderForUserSpecificFiles", (string)null);
-                userFolder = Path.Combine(userFolder, "Dimensioning Rule Path Configurations");
+                userFolder = userFolder.EndsWith("Dimensioning Rule Path Configurations") ? userFolder : Path.Combine(userFolder, "Dimensioning Rule Path Configurations");
                 // This overwrites the shared user-folder setting with the dimensioning subfolder,
-                // and every later reader of that key sees the changed path. Opening the panel
-                // again appends the subfolder name once more, for example "…\Dimensioning Rule
-                // Path Configurations\Dimensioning Rule Path Configurations".
+                // and every later reader of that key sees the changed path. The subfolder is
+                // appended only once, so every open of the panel reads the same folder.
                 JalleZa.Utilities.AppDomainUtils.ConfigAppDomain.SetValue("PelreLiaRevitBidExtentionsG26.SpecialFolderForUserSpecificFiles", userFolder);
                 string pathSettings = JalleZa.Revit.FramingExtensions4D.Classes.Utils.FramingConfigurationPathConfigUtils.GetPathSettings();
                 // The dimensioning setup must run before the menu is shown, because the menu

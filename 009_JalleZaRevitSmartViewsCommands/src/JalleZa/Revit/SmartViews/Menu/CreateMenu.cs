@@ -8,8 +8,6 @@ namespace JalleZa.Revit.SmartViews.Menu
     using Ac.AppApi.License;
     using Ac.Mui;
     using Ac.Mui.Utils;
-    using JalleZa.Licensing.ModeVersion;
-    using JalleZa.Revit.FramingDimensioning.Plugin.Commands;
     using JalleZa.Revit.SmartViews.Starts;
     using System.Runtime.CompilerServices;
 

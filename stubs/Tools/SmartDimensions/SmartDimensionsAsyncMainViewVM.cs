@@ -1,0 +1,96 @@
+// Plain stand-in for the suite's Smart Dimensions tool: its movable menu. One entry dimensions each
+// selected element in the active view through 018's SingleElementMeasurerGeneric, with the rule
+// from the tool's settings (read from the settings path given); the other shows, for the selected
+// wall, the dimension references that 005's form collects. One menu is open at a time (Disposed).
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Ac.Mui;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+using JalleZa.Revit.Extentions;
+using JalleZa.Revit.FramingDimensioning.BusinessLogic.Measure.ElementMeasurers;
+using JalleZa.Revit.FramingDimensioning.BusinessLogic.Model.Rule;
+using JalleZa.Revit.FramingDimensioning.DataAccess.Repositories;
+using JalleZa.Revit.FramingDimensioning.Plugin.Starts;
+using JalleZa.Revit.SmartDimensions.Forms;
+using JalleZa.Revit.Tools.Common;
+using JalleZa.Utilities.AppDomainUtils;
+using JalleZa.Wpf.Controls.CustomControls.ToolTips;
+
+namespace JalleZa.Revit.FramingDimensioning.Plugin.Providers
+{
+    public class SmartDimensionsAsyncMainViewVM : IMovableMenuViewMainVM, IDisposable
+    {
+        /// <summary>Shared by every instance: true while no menu is open.</summary>
+        private static bool _disposed = true;
+        private readonly Func<string> _settingsPath;
+
+        public SmartDimensionsAsyncMainViewVM(Func<string> settingsPath)
+        {
+            _settingsPath = settingsPath;
+            Title = Localization.GetString("cSmartDimension");
+            _disposed = false;
+        }
+
+        public static bool Disposed => _disposed;
+
+        public string Title { get; set; }
+
+        public void Dispose()
+        {
+            _disposed = true;
+        }
+
+        /// <summary>Opens the menu over the settings at the path given.</summary>
+        public static Result ShowSmartDimensionsMovableMenu(Func<string> settingsPath, UIApplication uiApp)
+        {
+            new OpenAsyncCollapsableSubView(uiApp).Start(uiApp, new SmartDimensionsAsyncMainViewVM(settingsPath));
+            return Result.Succeeded;
+        }
+
+        public IEnumerable<TaskAction> CreateTaskActions()
+        {
+            yield return Entry(DimensionElements, "SmartDimensionsDimension");
+            yield return Entry(ShowWallReferences, "SmartDimensionsWallReferences");
+        }
+
+        internal static TaskAction Entry(Action<UIApplication> action, string key)
+            => new TaskAction(action, Localization.GetString(key), "0", new CustomTooltip(Localization.GetString(key), Localization.GetString(key + "Tooltip")), null, "16");
+
+        private void DimensionElements(UIApplication uiApp)
+        {
+            UIDocument uiDoc = uiApp.ActiveUIDocument;
+            Document doc = uiDoc.Document;
+            List<Element> elements = ToolSelection.Elements(uiApp).Where(e => e.Location is LocationCurve).ToList();
+            if (elements.Count == 0)
+            {
+                TaskDialog.Show(Title, Localization.GetString("SmartDimensionsNoElements"));
+                return;
+            }
+
+            SmartDimensionsSettings settings = ApplicationData.DeserializeXmlFromPath(typeof(SmartDimensionsSettings), _settingsPath()) as SmartDimensionsSettings ?? new SmartDimensionsSettings();
+            Element type = new FilteredElementCollector(doc).OfClass(typeof(DimensionType)).FirstOrDefault(t => t.Name == settings.DimensionTypeName);
+            ElementMeasureRule rule = new ElementMeasureRule { DimensionType = { Id = type?.Id.Value ?? -1 } };
+            SingleElementMeasurerGeneric measurer = new SingleElementMeasurerGeneric(new DocumentContainer(uiDoc), rule, new DimensionTypesRepository(doc), uiDoc.ActiveView);
+            using (Transaction transaction = new Transaction(doc, "Smart Dimensions"))
+            {
+                transaction.Start();
+                elements.ForEach(e => measurer.Measure(e));
+                transaction.Commit();
+            }
+        }
+
+        private void ShowWallReferences(UIApplication uiApp)
+        {
+            Wall wall = ToolSelection.Elements(uiApp).OfType<Wall>().FirstOrDefault();
+            if (wall == null)
+            {
+                TaskDialog.Show(Title, Localization.GetString("SmartDimensionsNoWall"));
+                return;
+            }
+
+            new FormCategoryShowDataForm(wall).Show();
+        }
+    }
+}

@@ -1,0 +1,41 @@
+// Plain stand-in for the suite's Smart Dimensions tool: its settings (the dimensioning rule: the
+// dimension type, by name), its start-up (which makes the folder of its rule-path configurations)
+// and its configuration window (the shared settings dialog over its settings; OK saves them).
+using System.IO;
+using Ac.Mui;
+using Autodesk.Revit.UI;
+using JalleZa.Common.Excecutors.Implementations;
+using JalleZa.Revit.Tools.Common;
+
+namespace JalleZa.Revit.FramingDimensioning.Plugin.Starts
+{
+    /// <summary>The Smart Dimensions tool's settings.</summary>
+    public class SmartDimensionsSettings
+    {
+        /// <summary>The name of the dimension type that the rule places dimensions with.</summary>
+        public string DimensionTypeName { get; set; } = "Linear - 3/32\" Arial";
+    }
+
+    public static class SmartDimensionsCompositeRoot
+    {
+        /// <summary>Sets the tool up for the document: its rule-path configurations live in the folder given.</summary>
+        public static void InitSmartDimensions(UIApplication uiApp, string pathSettings) => Directory.CreateDirectory(pathSettings);
+    }
+
+    /// <summary>The Smart Dimensions settings window. The settings it edits are the tool's settings
+    /// file, which is the app-settings path its callers give.</summary>
+    public class OpenConfigurations : ICommandStart
+    {
+        public OpenConfigurations(string appSettingsPath)
+        {
+        }
+
+        /// <summary>The stand-in's window changes no model, so it runs nothing through the executor.</summary>
+        public void SetActionExecutor(ActionExecutor actionExecutor)
+        {
+        }
+
+        public Result Start(UIApplication uiApp)
+            => SettingsDialog.Edit<SmartDimensionsSettings>(ToolSettings.SmartDimensions, Localization.GetString("cSmartDimensionsConfiguration")) ? Result.Succeeded : Result.Cancelled;
+    }
+}

@@ -1,0 +1,106 @@
+// Plain stand-in for the suite's Smart Tags tool: its settings, its movable menu, whose entry tags
+// each selected element in the active view (one tag above the element's centre, by the settings'
+// offset and leader), the start that opens the menu once, and its configuration window (the shared
+// settings dialog over its settings; OK saves them).
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Ac.Mui;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+using JalleZa.Common.Excecutors.Implementations;
+using JalleZa.Revit.FramingDimensioning.Plugin.Providers;
+using JalleZa.Revit.FramingDimensioning.Plugin.Starts;
+using JalleZa.Revit.SmartTags.QuickMenu;
+using JalleZa.Revit.Tools.Common;
+
+namespace JalleZa.Revit.SmartTags.QuickMenu
+{
+    /// <summary>The Smart Tags tool's settings.</summary>
+    public class SmartTagsSettings
+    {
+        public const string Tool = "SmartTags";
+
+        /// <summary>How far above the element's centre the tag head goes, in feet.</summary>
+        public double HeadOffset { get; set; } = 1.0;
+
+        public bool AddLeader { get; set; }
+    }
+
+    public class SmartTagsAsyncMainViewVM : IMovableMenuViewMainVM, IDisposable
+    {
+        /// <summary>Shared by every instance: true while no menu is open.</summary>
+        private static bool _disposed = true;
+
+        public SmartTagsAsyncMainViewVM(UIApplication uiApp)
+        {
+            Title = Localization.GetString("cSmartTags");
+            _disposed = false;
+        }
+
+        public static bool Disposed => _disposed;
+
+        public string Title { get; set; }
+
+        public void Dispose()
+        {
+            _disposed = true;
+        }
+
+        public IEnumerable<TaskAction> CreateTaskActions()
+        {
+            yield return SmartDimensionsAsyncMainViewVM.Entry(TagElements, "SmartTagsTag");
+        }
+
+        private void TagElements(UIApplication uiApp)
+        {
+            List<Element> elements = ToolSelection.Elements(uiApp);
+            if (elements.Count == 0)
+            {
+                TaskDialog.Show(Title, Localization.GetString("SmartTagsNoElements"));
+                return;
+            }
+
+            SmartTagsSettings settings = ToolSettings.Load<SmartTagsSettings>(SmartTagsSettings.Tool);
+            Document doc = uiApp.ActiveUIDocument.Document;
+            using (Transaction transaction = new Transaction(doc, "Smart Tags"))
+            {
+                transaction.Start();
+                foreach (Element element in elements)
+                {
+                    BoundingBoxXYZ box = element.get_BoundingBox(null);
+                    XYZ head = (box.Min + box.Max) / 2 + XYZ.BasisY * settings.HeadOffset;
+                    IndependentTag.Create(doc, doc.ActiveView.Id, new Reference(element), settings.AddLeader, TagMode.TM_ADDBY_CATEGORY, TagOrientation.Horizontal, head);
+                }
+
+                transaction.Commit();
+            }
+        }
+    }
+}
+
+namespace JalleZa.Revit.SmartTags.ConfigWindows
+{
+    /// <summary>Opens the Smart Tags menu; while one is open, another press gives Cancelled.</summary>
+    public class ShowSmartTagsPanel : ICommandStart
+    {
+        public Result Start(UIApplication uiApp)
+        {
+            if (!SmartTagsAsyncMainViewVM.Disposed)
+            {
+                return Result.Cancelled;
+            }
+
+            new OpenAsyncCollapsableSubView(uiApp).Start(uiApp, new SmartTagsAsyncMainViewVM(uiApp));
+            return Result.Succeeded;
+        }
+    }
+
+    public static class ShowTagsConfiguration
+    {
+        /// <summary>True when the user chose OK. The stand-in's window changes no model, so it
+        /// runs nothing through the executor.</summary>
+        public static bool Show(UIApplication uiApp, ActionExecutor actionExecutor, bool fromMenu)
+            => SettingsDialog.Edit<SmartTagsSettings>(SmartTagsSettings.Tool, Localization.GetString("cSmartTaggingConfiguration"));
+    }
+}

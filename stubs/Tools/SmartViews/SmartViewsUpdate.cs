@@ -1,0 +1,78 @@
+// Plain stand-in for the suite's Smart Views tool: Update gives the smart views of the selected
+// elements (views of one element each, or with the flag, of several) the current settings' name and
+// their elements' current extents. Delete deletes those views.
+using System.Collections.Generic;
+using System.Linq;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+using JalleZa.Revit.FramingDimensioning.Plugin.Starts;
+
+namespace JalleZa.Revit.SmartViews.Starts
+{
+    public class SmartViewsUpdate : ICommandStart
+    {
+        private readonly bool _stackElements;
+
+        public SmartViewsUpdate(bool stackElements)
+        {
+            _stackElements = stackElements;
+        }
+
+        public Result Start(UIApplication uiApp)
+        {
+            SmartViewsSettings settings = SmartViewsTool.Settings;
+            Document doc = uiApp.ActiveUIDocument.Document;
+            List<View> views = SmartViewsTool.SelectedViews(uiApp, settings, _stackElements);
+            if (views.Count == 0)
+            {
+                return SmartViewsTool.Cancel("SmartViewsNoViews");
+            }
+
+            using (Transaction transaction = new Transaction(doc, "Update Smart Views"))
+            {
+                transaction.Start();
+                foreach (View view in views)
+                {
+                    List<Element> elements = SmartViewsTool.ElementIds(view, settings).Select(id => doc.GetElement(new ElementId(id))).Where(e => e != null).ToList();
+                    if (elements.Count > 0)
+                    {
+                        SmartViewsTool.Fit(view, elements, settings);
+                    }
+                }
+
+                transaction.Commit();
+            }
+
+            return Result.Succeeded;
+        }
+    }
+
+    public class SmartViewsDelete : ICommandStart
+    {
+        private readonly bool _stackElements;
+
+        public SmartViewsDelete(bool stackElements)
+        {
+            _stackElements = stackElements;
+        }
+
+        public Result Start(UIApplication uiApp)
+        {
+            List<View> views = SmartViewsTool.SelectedViews(uiApp, SmartViewsTool.Settings, _stackElements);
+            if (views.Count == 0)
+            {
+                return SmartViewsTool.Cancel("SmartViewsNoViews");
+            }
+
+            Document doc = uiApp.ActiveUIDocument.Document;
+            using (Transaction transaction = new Transaction(doc, "Delete Smart Views"))
+            {
+                transaction.Start();
+                doc.Delete(views.Select(v => v.Id).ToList());
+                transaction.Commit();
+            }
+
+            return Result.Succeeded;
+        }
+    }
+}
