@@ -27,6 +27,11 @@ namespace Program.Tests
             {
                 ConfigAppDomain.SetValue(ToolSettings.PathKey(tool), Path.Combine(_settings, tool));
             }
+
+            // As the add-in's start-up does; and no panel is open yet.
+            ConfigAppDomain.SetValue(FramingConfigurationPathConfigUtils.UserFolderKey, _settings);
+            new SmartDimensionsAsyncMainViewVM(null).Dispose();
+            new SmartTagsAsyncMainViewVM(null).Dispose();
         }
 
         [Fact]
@@ -158,7 +163,6 @@ namespace Program.Tests
         public void SmartDimension_EveryOpenReadsTheSameFolder()
         {
             UIApplication uiApp = Model();
-            ConfigAppDomain.SetValue(FramingConfigurationPathConfigUtils.UserFolderKey, _settings);
             List<string> folders = new List<string>();
             for (int open = 0; open < 2; open++)
             {
