@@ -3,6 +3,7 @@
 // passes through that end point.
 namespace Autodesk.Revit.DB
 {
+    /// <summary>A location along a curve; the walls joined at its ends.</summary>
     public partial class LocationCurve
     {
         /// <summary>The walls joined at the end (0 or 1) of this location's wall.</summary>
@@ -22,6 +23,7 @@ namespace Autodesk.Revit.DB
         }
     }
 
+    /// <summary>A list of elements.</summary>
     public partial class ElementArray : IEnumerable<Element>
     {
         private readonly List<Element> _items = new List<Element>();

@@ -7,6 +7,7 @@ using Autodesk.Revit.UI;
 
 namespace JalleZa.Revit.Tools.Common
 {
+    /// <summary>What the tools work on.</summary>
     public static class ToolSelection
     {
         /// <summary>The selected elements that have extents, in selection order.</summary>

@@ -5,6 +5,7 @@ using JalleZa.Utilities.AppDomainUtils;
 
 namespace Ac.AppApi.License
 {
+    /// <summary>The component the add-in registered.</summary>
     public static class CurrentComponent
     {
         public static Component InstalledComponent => new Component { Title = ConfigAppDomain.GetComponentName() };

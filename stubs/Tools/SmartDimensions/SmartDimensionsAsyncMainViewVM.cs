@@ -20,6 +20,7 @@ using JalleZa.Wpf.Controls.CustomControls.ToolTips;
 
 namespace JalleZa.Revit.FramingDimensioning.Plugin.Providers
 {
+    /// <summary>The Smart Dimensions menu.</summary>
     public class SmartDimensionsAsyncMainViewVM : IMovableMenuViewMainVM, IDisposable
     {
         /// <summary>Shared by every instance: true while no menu is open.</summary>

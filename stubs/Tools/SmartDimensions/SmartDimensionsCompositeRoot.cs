@@ -16,6 +16,7 @@ namespace JalleZa.Revit.FramingDimensioning.Plugin.Starts
         public string DimensionTypeName { get; set; } = "Linear - 3/32\" Arial";
     }
 
+    /// <summary>Sets the Smart Dimensions tool up.</summary>
     public static class SmartDimensionsCompositeRoot
     {
         /// <summary>Sets the tool up for the document: its rule-path configurations live in the folder given.</summary>

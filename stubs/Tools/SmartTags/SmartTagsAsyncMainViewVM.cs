@@ -27,6 +27,7 @@ namespace JalleZa.Revit.SmartTags.QuickMenu
         public bool AddLeader { get; set; }
     }
 
+    /// <summary>The Smart Tags menu.</summary>
     public class SmartTagsAsyncMainViewVM : IMovableMenuViewMainVM, IDisposable
     {
         /// <summary>Shared by every instance: true while no menu is open.</summary>
@@ -96,6 +97,7 @@ namespace JalleZa.Revit.SmartTags.ConfigWindows
         }
     }
 
+    /// <summary>The Smart Tags settings window.</summary>
     public static class ShowTagsConfiguration
     {
         /// <summary>True when the user chose OK. The stand-in's window changes no model, so it

@@ -10,12 +10,14 @@ using JalleZa.Revit.Tools.Common;
 
 namespace JalleZa.Revit.SmartViews.Starts
 {
+    /// <summary>The Smart Views settings window: OK gives Succeeded, Cancel Cancelled.</summary>
     public class OpenSmartViewsConfigurationView : ICommandStart
     {
         public Result Start(UIApplication uiApp)
             => SettingsDialog.Edit<SmartViewsSettings>(ToolSettings.SmartViews, Localization.GetString("cSmartViewsConfiguration")) ? Result.Succeeded : Result.Cancelled;
     }
 
+    /// <summary>Opens the folder of the Smart Views settings.</summary>
     public class OpenConfigurationFileLocation : ICommandStart
     {
         public Result Start(UIApplication uiApp) => OpenFolder(ToolSettings.SmartViews);
@@ -27,6 +29,7 @@ namespace JalleZa.Revit.SmartViews.Starts
         }
     }
 
+    /// <summary>Opens the folder of the Smart Dimensions (dimensioning rule) settings.</summary>
     public class OpenDimensionignRuleConfigurationFileLocation : ICommandStart
     {
         public Result Start(UIApplication uiApp) => OpenConfigurationFileLocation.OpenFolder(ToolSettings.SmartDimensions);

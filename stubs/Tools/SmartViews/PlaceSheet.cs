@@ -13,6 +13,7 @@ using JalleZa.Revit.Tools.Common;
 
 namespace JalleZa.Revit.SmartViews.Starts
 {
+    /// <summary>Places the selected elements' smart views on a new sheet.</summary>
     public class PlaceSheet : ICommandStart
     {
         public Result Start(UIApplication uiApp)

@@ -13,6 +13,7 @@ using JalleZa.Revit.Tools.Common;
 
 namespace JalleZa.Revit.SmartViews.Starts
 {
+    /// <summary>Makes the smart views of the selected elements.</summary>
     public class SmartViewsGenerate : ICommandStart
     {
         private readonly bool _stackElements;

@@ -9,6 +9,7 @@ using JalleZa.Revit.FramingDimensioning.Plugin.Starts;
 
 namespace JalleZa.Revit.SmartViews.Starts
 {
+    /// <summary>Refreshes the smart views of the selected elements.</summary>
     public class SmartViewsUpdate : ICommandStart
     {
         private readonly bool _stackElements;
@@ -47,6 +48,7 @@ namespace JalleZa.Revit.SmartViews.Starts
         }
     }
 
+    /// <summary>Deletes the smart views of the selected elements.</summary>
     public class SmartViewsDelete : ICommandStart
     {
         private readonly bool _stackElements;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 
 namespace JalleZa.Revit.MenuBuilder.Ribbon
 {
+    /// <summary>What a ribbon item is.</summary>
     public enum MenuItemKind
     {
         Button,
