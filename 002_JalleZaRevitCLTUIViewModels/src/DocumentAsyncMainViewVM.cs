@@ -2,7 +2,6 @@ using Ac.Mui;
 using JalleZa.ElementUtils;
 using JalleZa.Revit.CLT.Core;
 using JalleZa.Revit.CLT.Menu;
-using JalleZa.Revit.FramingDimensioning.Common.Executors;
 using JalleZa.Revit.FramingDimensioning.Plugin.Providers;
 using JalleZa.Revit.FramingDimensioning.Plugin.Starts;
 using JalleZa.Revit.FramingExtensions4D;

@@ -6,7 +6,6 @@ using JalleZa.Common.Excecutors.Implementations;
 using JalleZa.Revit.CLT.Commands.AddModifyElements;
 using JalleZa.Revit.CLT.Core;
 using JalleZa.Revit.CLT.Menu;
-using JalleZa.Revit.FramingDimensioning.Common.Executors;
 using JalleZa.Revit.FramingDimensioning.Plugin.Providers;
 using JalleZa.Revit.FramingDimensioning.Plugin.Starts;
 using JalleZa.Revit.SmartDetails.Commands;

@@ -3,14 +3,11 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Structure;
 using Autodesk.Revit.UI;
 using System.Collections.Generic;
-using JalleZa.Truss.Assembly;
 using JalleZa.Utilities;
 using JalleZa.Revit.SmartTags;
 using JalleZa.Licensing;
 using JalleZa.Revit.Extentions;
-using JalleZa.Revit.SortAndCope;
 using JalleZa.ElementUtils;
-using JalleZa.Revit.UnitUtilities;
 using JalleZa.Revit.FramingExtensions4D;
 using Ac.Mui;
 
