@@ -67,6 +67,8 @@ namespace Autodesk.Revit.Creation
                 StructuralType = structuralType,
                 Location = location,
             };
+            instance.AddParameter("Mark", StorageType.String, string.Empty);
+            instance.AddParameter("Comments", StorageType.String, string.Empty);
             return _document.Add(instance);
         }
     }
