@@ -5,6 +5,7 @@ using JalleZa.CommonControls.UI;
 using JalleZa.CommonControls.UI.DisplayModel;
 using JalleZa.Revit.FramingDimensioning.BusinessLogic.Model.Rule;
 using Ac.Mui;
+using Localization = Ac.Mui.Localization;
 
 namespace JalleZa.Revit.FramingExtensions4D;
 

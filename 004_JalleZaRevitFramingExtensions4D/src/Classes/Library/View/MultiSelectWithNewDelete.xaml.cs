@@ -1,7 +1,5 @@
-using JalleZa.WPF.Converters;
 using System.Windows;
 using System.Windows.Controls;
-using JalleZa.Revit.FramingExtensions4D.Classes.Library.Model;
 
 namespace JalleZa.Revit.FramingExtensions4D.Classes.Library.View
 {

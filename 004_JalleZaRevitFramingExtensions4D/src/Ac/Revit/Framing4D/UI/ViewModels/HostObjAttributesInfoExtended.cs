@@ -50,7 +50,7 @@ public class HostObjAttributesInfoExtended : HostObjAttributesInfoBase
         // returns no bitmap, PreviewImage stays null.
         var bitmap = frameHostType.GetPreviewImage(new System.Drawing.Size(256, 256));
         if (bitmap != null)
-            PreviewImage = Imaging.CreateBitmapSourceFromHBitmap(bitmap.GetHbitmap(), nint.Zero, Int32Rect.Empty,
+            PreviewImage = Imaging.CreateBitmapSourceFromHBitmap(bitmap.GetHbitmap(), IntPtr.Zero, Int32Rect.Empty,
                 BitmapSizeOptions.FromWidthAndHeight(32, 32));
     }
 }

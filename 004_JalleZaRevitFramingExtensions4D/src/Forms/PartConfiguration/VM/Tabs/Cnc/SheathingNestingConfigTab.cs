@@ -1,5 +1,4 @@
 using JalleZa.CommonControls.UI.TreeConfiguration.Classes;
-using JalleZa.Revit.FramingDimensioning.Forms.PartConfiguration.VM.Tabs;
 using JalleZa.Revit.FramingDimensioning.Classes.SheathingClasses;
 using JalleZa.Revit.FramingExtensions4D.Classes.Utils;
 

@@ -1,0 +1,10 @@
+namespace JalleZa.Repository.Configuration
+{
+    /// <summary>
+    /// A configuration stored as XML (XmlSerializer: public parameterless constructor, public
+    /// read/write properties).
+    /// </summary>
+    public interface IXmlConfiguration
+    {
+    }
+}

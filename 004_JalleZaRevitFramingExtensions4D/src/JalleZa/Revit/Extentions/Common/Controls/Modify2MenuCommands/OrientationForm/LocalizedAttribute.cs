@@ -1,0 +1,22 @@
+using System;
+
+namespace JalleZa.Revit.Extentions.Common.Controls.Modify2MenuCommands.OrientationForm
+{
+    /// <summary>
+    /// Gives an enum value its caption: a translation key and the label used where the key has no
+    /// translation.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Field)]
+    public sealed class LocalizedAttribute : Attribute
+    {
+        public LocalizedAttribute(string mlCode, string defaultLabel)
+        {
+            MlCode = mlCode;
+            DefaultLabel = defaultLabel;
+        }
+
+        public string MlCode { get; }
+
+        public string DefaultLabel { get; }
+    }
+}
