@@ -5,7 +5,6 @@ using Autodesk.Revit.UI;
 using System.Collections.Generic;
 using JalleZa.Utilities;
 using JalleZa.Revit.SmartTags;
-using JalleZa.Licensing;
 using JalleZa.Revit.Extentions;
 using JalleZa.ElementUtils;
 using JalleZa.Revit.FramingExtensions4D;
