@@ -4,6 +4,8 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using JalleZa.Revit.CLT.Core;
 using JalleZa.Revit.CLT.Menu;
+using JalleZa.Revit.FramingExtensions4D;
+using JalleZa.Revit.FramingExtensions4D.Classes.DataClasses;
 using JalleZa.Revit.FramingDimensioning.Plugin.Providers;
 using JalleZa.Revit.Tools.Common;
 using JalleZa.Utilities.AppDomainUtils;
@@ -13,12 +15,13 @@ namespace Program.Tests
     /// <summary>
     /// A CLT/OAK menu run on a stand-in model. The product folder is a fresh temp folder, so the
     /// edition's tool settings (which the menus' setters point at) start from their defaults; the
-    /// edition and product folder are restored afterwards.
+    /// edition, product folder and host kind are restored afterwards.
     /// </summary>
     internal sealed class Clt : IDisposable
     {
         private const string ProductKey = "ApplicationData_ProductG26", EditionKey = "ApplicationData_SubProductG26";
         private readonly string _product = ConfigAppDomain.GetValue(ProductKey, null), _edition = ConfigAppDomain.GetValue(EditionKey, null);
+        private readonly FrameHostType _hostType = GLOBAL_STATE.FRAME_HOST_TYPE;
 
         public Clt(string edition, params string[] model)
         {
@@ -76,6 +79,7 @@ namespace Program.Tests
         {
             ConfigAppDomain.SetValue(ProductKey, _product);
             ConfigAppDomain.SetValue(EditionKey, _edition);
+            GLOBAL_STATE.FRAME_HOST_TYPE = _hostType;
         }
     }
 }

@@ -347,7 +347,7 @@ namespace Program.Tests
         }
 
         /// <summary>Runs the command while a timer answers its settings dialog, as the user would.</summary>
-        private static Result Answer(DialogResult answer, Action<SettingsDialog> change, Func<Result> run)
+        internal static Result Answer(DialogResult answer, Action<SettingsDialog> change, Func<Result> run)
         {
             using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 })
             {

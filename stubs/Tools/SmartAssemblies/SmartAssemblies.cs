@@ -77,7 +77,7 @@ namespace JalleZa.Revit.SmartAssemblies.Commands
             {
                 foreach (AssemblyInstance assembly in assemblies)
                 {
-                    List<ElementId> members = assembly.GetMemberIds().OrderBy(id => id).ToList();
+                    List<ElementId> members = assembly.GetMemberIds().ToList();
                     assembly.AddMemberIds(WithHosted(assembly.Document, members).Except(members).ToList());
                     assembly.Name = prefix + members.FirstOrDefault();
                 }

@@ -27,6 +27,14 @@ namespace JalleZa.Revit.CLT.Commands
 
     [Regeneration(RegenerationOption.Manual)]
     [Transaction(TransactionMode.ReadOnly)]
+    public class cDocumentMenu : IExternalCommand
+    {
+        public Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)
+            => MenuOpener.Open(commandData.Application, DocumentAsyncMainViewVM.Disposed, injector => new DocumentAsyncMainViewVM(commandData.Application, injector));
+    }
+
+    [Regeneration(RegenerationOption.Manual)]
+    [Transaction(TransactionMode.ReadOnly)]
     public class cElementsMenu : IExternalCommand
     {
         public Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)

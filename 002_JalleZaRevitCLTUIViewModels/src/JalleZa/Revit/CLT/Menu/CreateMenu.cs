@@ -25,6 +25,7 @@ namespace JalleZa.Revit.CLT.Menu
             RibbonPanel panel = application.CreateRibbonPanel(tab, edition);
             (string Key, Type Command)[] buttons =
             {
+                ("cDocumentMainView", typeof(cDocumentMenu)),
                 ("cElementsMainView", typeof(cElementsMenu)),
                 // Frame and Finishing come here.
                 ("cTruss", typeof(cTrussMenu)),
