@@ -1,13 +1,10 @@
 using System;
 using System.Collections.Generic;
 using Ac.Mui;
-using JalleZa.Common.Enums;
 using JalleZa.Revit.CLT.Core;
-using JalleZa.Revit.FramingDimensioning.Common.Executors;
 using JalleZa.Revit.FramingDimensioning.Plugin.Providers;
 using JalleZa.Revit.FramingDimensioning.Plugin.Starts;
 using JalleZa.Wpf.Controls.CustomControls.ToolTips;
-using JalleZa.Revit.CLT.Services;
 using RevitApplication = Autodesk.Revit.UI.UIApplication;
 
 namespace JalleZa.Revit.CLT.UI.ViewModels

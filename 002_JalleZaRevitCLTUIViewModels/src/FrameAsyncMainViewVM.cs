@@ -5,7 +5,6 @@ using JalleZa.Revit.CLT.Commands.AddModifyElements;
 using JalleZa.Revit.CLT.Core;
 using JalleZa.Revit.CLT.Menu;
 using JalleZa.Revit.CLT.UI.ViewModelsOAK;
-using JalleZa.Revit.FramingDimensioning.Common.Executors;
 using JalleZa.Revit.FramingDimensioning.Plugin.Providers;
 using JalleZa.Revit.FramingDimensioning.Plugin.Starts;
 using JalleZa.Revit.FramingExtensions4D;

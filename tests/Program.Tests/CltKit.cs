@@ -43,9 +43,9 @@ namespace Program.Tests
         /// <summary>The menu view model (Document, Elements or Truss), built as its ribbon command builds it.</summary>
         public static IMovableMenuViewMainVM Menu(string name, UIApplication uiApp)
         {
-            string typeName = name == "Truss" ? "TrussViewModel" : name + "AsyncMainViewVM";
+            string typeName = name == "Truss" ? "TrussViewModel" : name == "Finishing" ? "FinishingViewModel" : name + "AsyncMainViewVM";
             Type type = typeof(CreateMenu).Assembly.GetType("JalleZa.Revit.CLT.UI.ViewModels." + typeName);
-            object[] args = type.GetConstructors()[0].GetParameters().Length == 1 ? new object[] { new FramingSettingsPathsInjector() } : new object[] { uiApp, new FramingSettingsPathsInjector() };
+            object[] args = type.GetConstructors()[0].GetParameters().Select(p => p.ParameterType == typeof(UIApplication) ? uiApp : p.HasDefaultValue ? p.DefaultValue : new FramingSettingsPathsInjector()).ToArray();
             return (IMovableMenuViewMainVM)Activator.CreateInstance(type, args);
         }
 

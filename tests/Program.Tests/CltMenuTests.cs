@@ -8,11 +8,11 @@ namespace Program.Tests
     /// <summary>The CLT add-in's start (job C0) and the rules its menus' tools share.</summary>
     public class CltMenuTests
     {
-        private static readonly string[] Menus = { "Document", "Elements", "Truss" };
+        private static readonly string[] Menus = { "Document", "Elements", "Frame", "Finishing", "Truss" };
 
         [Theory]
-        [InlineData("CLT", new[] { "Insert tags", "Insert elements", "Insert truss by model line" })]
-        [InlineData("OAK", new[] { "Number types", "Post - Beam", "Insert truss by model line" })]
+        [InlineData("CLT", new[] { "Insert tags", "Insert elements", "Add/modify elements", "Insert truss by model line" })]
+        [InlineData("OAK", new[] { "Number types", "Post - Beam", "Additional post", "Add nailers", "Insert truss by model line" })]
         public void The_start_builds_the_editions_ribbon_whose_buttons_open_their_menu_once(string edition, string[] labels)
         {
             using Clt clt = new Clt("");
@@ -22,7 +22,7 @@ namespace Program.Tests
             Assert.Equal(Result.Succeeded, new CltApplication().OnStartup(application));
             Assert.Equal(edition == "OAK", CreateMenu.IsOAK());
             List<PushButton> buttons = application.GetRibbonPanels("T4R " + edition).Single().GetItems().Cast<PushButton>().ToList();
-            Assert.Equal(new[] { "Document", "Elements", "Truss" }, buttons.Select(b => b.ItemText));
+            Assert.Equal(new[] { "Document", "Elements", "Frame", "Finishing", "Truss" }, buttons.Select(b => b.ItemText));
             string output = "";
             foreach (PushButton button in buttons)
             {

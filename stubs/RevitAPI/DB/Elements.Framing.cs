@@ -1,19 +1,7 @@
-// Plain stand-in for the host's API (Autodesk Revit): parts and type changes, as far as the framing
-// tools call them. A part is a piece of its source element along that element's line.
+// Plain stand-in for the host's API (Autodesk Revit): parts, as far as the framing tools call them.
+// A part is a piece of its source element along that element's line.
 namespace Autodesk.Revit.DB
 {
-    public partial class Element
-    {
-        /// <summary>Gives the element another type of its family's category.</summary>
-        public ElementId ChangeTypeId(ElementId typeId)
-        {
-            ElementId old = TypeId;
-            Document?.Change(this, $"type = {typeId}", () => TypeId = old);
-            TypeId = typeId;
-            return typeId;
-        }
-    }
-
     public partial class Part : Element
     {
         internal Part() { }

@@ -43,6 +43,22 @@ namespace JalleZa.Revit.CLT.Commands
 
     [Regeneration(RegenerationOption.Manual)]
     [Transaction(TransactionMode.ReadOnly)]
+    public class cFrameMenu : IExternalCommand
+    {
+        public Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)
+            => MenuOpener.Open(commandData.Application, FrameAsyncMainViewVM.Disposed, injector => new FrameAsyncMainViewVM(commandData.Application, injector));
+    }
+
+    [Regeneration(RegenerationOption.Manual)]
+    [Transaction(TransactionMode.ReadOnly)]
+    public class cFinishingMenu : IExternalCommand
+    {
+        public Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)
+            => MenuOpener.Open(commandData.Application, FinishingViewModel.Disposed, injector => new FinishingViewModel(injector));
+    }
+
+    [Regeneration(RegenerationOption.Manual)]
+    [Transaction(TransactionMode.ReadOnly)]
     public class cTrussMenu : IExternalCommand
     {
         public Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)

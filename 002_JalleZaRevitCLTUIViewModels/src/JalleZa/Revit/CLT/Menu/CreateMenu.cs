@@ -27,7 +27,8 @@ namespace JalleZa.Revit.CLT.Menu
             {
                 ("cDocumentMainView", typeof(cDocumentMenu)),
                 ("cElementsMainView", typeof(cElementsMenu)),
-                // Frame and Finishing come here.
+                ("CreateFrameMainView", typeof(cFrameMenu)),
+                ("cFinishing", typeof(cFinishingMenu)),
                 ("cTruss", typeof(cTrussMenu)),
             };
             foreach ((string key, Type command) in buttons)
