@@ -29,7 +29,7 @@ public class FrameAsyncMainViewVM : IMovableMenuViewMainVM, IDisposable
     private OpenAsyncCollapsableSubView _myOpenAsyncView;
     private readonly FramingSettingsPathsInjector _framingSettingsPathsInjectorCLT;
     /// <summary>
-    /// Static, so it is shared by every instance: it reads "disposed" until a constructor runs, and
+    /// Static, so it is shared by every instance: it reads "disposed" until a menu's constructor runs, and
     /// any instance's Dispose sets it back for all of them.
     /// </summary>
     private static bool _disposed = true;
@@ -62,12 +62,12 @@ public class FrameAsyncMainViewVM : IMovableMenuViewMainVM, IDisposable
 
         Title = PluginLocalization.GetString("CreateFrameMainView");
 
-        // Cleared before the sub view is built, so Disposed already reports an open menu while the
-        // rest of construction runs.
-        _disposed = false;
-
         if (createInsideNewCollapsableView)
         {
+            // Cleared before the sub view is built, so Disposed already reports an open menu while
+            // the rest of construction runs. A view model built only to run an action (as the
+            // Finishing menu does) leaves the flag alone.
+            _disposed = false;
             _myOpenAsyncView = new OpenAsyncCollapsableSubView(uiApp);
         }
 

@@ -2,6 +2,7 @@ using System.IO;
 using Ac.Mui;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
+using JalleZa.Revit.CLT.Commands;
 using JalleZa.Revit.CLT.Commands.AddModifyElements;
 using JalleZa.Revit.CLT.Core;
 using JalleZa.Revit.CLT.UI.ViewModels;
@@ -400,6 +401,18 @@ namespace Program.Tests
 
             Assert.Empty(Parts(uiApp));
             Assert.Single(Members(uiApp, 1, "Finish"));
+        }
+
+        // FN with C0: a Finishing entry does not leave the Frame menu marked open.
+        [Fact]
+        public void AfterAFinishingEntryTheFrameButtonOpensTheFrameMenu()
+        {
+            UIApplication uiApp = Open("select 1");
+            new FrameAsyncMainViewVM(uiApp, new FramingSettingsPathsInjector()).Dispose();
+            Run(uiApp, "AddNailers", Finishing());
+            string message = string.Empty;
+
+            Assert.Contains("[Menu] Frame", TestModel.Console(() => new cFrameMenu().Execute(new ExternalCommandData(uiApp), ref message, null)));
         }
 
         // FN: each Finishing entry does what the Frame entry of the same name does.
