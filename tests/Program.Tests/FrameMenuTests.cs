@@ -103,9 +103,12 @@ namespace Program.Tests
         private static void Select(UIApplication uiApp, params long[] ids) => uiApp.ActiveUIDocument.Selection.SetElementIds(ids.Select(id => new ElementId(id)).ToList());
 
         // The Frame menu's Number types: the SortMark stand-in numbers by type.
-        [Fact]
-        public void NumberTypesGivesInstancesOfOneTypeOneNumber()
+        [Theory]
+        [InlineData("CLT")]
+        [InlineData("OAK")]
+        public void NumberTypesGivesInstancesOfOneTypeOneNumber(string edition)
         {
+            Edition(edition);
             UIApplication uiApp = Open("member 8 type=20 start=0,0,0 end=0,0,1 host=1", "member 9 type=27 start=1,0,0 end=1,0,1 host=1", "member 10 type=20 start=2,0,0 end=2,0,1 host=1", "select 8 9 10");
 
             Run(uiApp, "NumberTypes");
@@ -202,13 +205,14 @@ namespace Program.Tests
 
         // F8: the selected member's host picks the host kind and its settings.
         [Theory]
-        [InlineData(1, FrameHostType.Wall, "Stud")]
-        [InlineData(2, FrameHostType.Floor, "Joist")]
-        [InlineData(3, FrameHostType.Roof, "Rafter")]
-        public void ModifyFrameReframesTheMembersHostWithItsKind(long hostId, FrameHostType kind, string type)
+        [InlineData(1, FrameHostType.Wall, "Stud", "CLT")]
+        [InlineData(2, FrameHostType.Floor, "Joist", "OAK")]
+        [InlineData(3, FrameHostType.Roof, "Rafter", "CLT")]
+        public void ModifyFrameReframesTheMembersHostWithItsKind(long hostId, FrameHostType kind, string type, string edition)
         {
-            Settings(ToolSettings.Floor, new FramingSettings { FrameType = "Joist" });
-            Settings(ToolSettings.Roof, new FramingSettings { FrameType = "Rafter" });
+            Edition(edition);
+            Settings(ToolSettings.Floor, new FramingSettings { FrameType = "Joist" }, edition);
+            Settings(ToolSettings.Roof, new FramingSettings { FrameType = "Rafter" }, edition);
             UIApplication uiApp = Open($"member 9 type=27 start=1,1,1 end=2,2,2 host={hostId} \"Framing Layer=Frame\"", "select 9");
 
             Run(uiApp, "ModifyFrame");
@@ -231,9 +235,12 @@ namespace Program.Tests
         }
 
         // F10: update follows a moved wall.
-        [Fact]
-        public void UpdateFrameFollowsAMovedWall()
+        [Theory]
+        [InlineData("CLT")]
+        [InlineData("OAK")]
+        public void UpdateFrameFollowsAMovedWall(string edition)
         {
+            Edition(edition);
             UIApplication uiApp = Open("select 1");
             Run(uiApp, "CreateFrame");
             using (Transaction t = new Transaction(uiApp.Doc(), "move"))
@@ -249,9 +256,12 @@ namespace Program.Tests
         }
 
         // F11: the host's own framing choice goes back to the settings' default.
-        [Fact]
-        public void UpdateByLinkResetsTheFramingChoice()
+        [Theory]
+        [InlineData("CLT")]
+        [InlineData("OAK")]
+        public void UpdateByLinkResetsTheFramingChoice(string edition)
         {
+            Edition(edition);
             UIApplication uiApp = TestModel.Open(Model.Take(14).Append("wall 1 start=0,0,0 end=5,0,0 Height=10 Framing=Heavy").Append("select 1").ToArray());
             Run(uiApp, "CreateFrame");
             Assert.All(Members(uiApp, 1), m => Assert.Equal("Heavy", m.Symbol.Name));
@@ -263,12 +273,15 @@ namespace Program.Tests
         }
 
         // F12.
-        [Fact]
-        public void DeleteFrameDeletesEveryMemberOfTheHost()
+        [Theory]
+        [InlineData("CLT")]
+        [InlineData("OAK")]
+        public void DeleteFrameDeletesEveryMemberOfTheHost(string edition)
         {
+            Edition(edition);
             UIApplication uiApp = Open("select 1");
             Run(uiApp, "CreateFrame");
-            Run(uiApp, "AddFinish");
+            Run(uiApp, "AddFinish", Finishing());
 
             Run(uiApp, "DeleteFrame");
 
@@ -332,10 +345,13 @@ namespace Program.Tests
         }
 
         // F15: roof panels of the settings width.
-        [Fact]
-        public void SplitUpdateRoofSplitsTheRoofIntoPanels()
+        [Theory]
+        [InlineData("CLT")]
+        [InlineData("OAK")]
+        public void SplitUpdateRoofSplitsTheRoofIntoPanels(string edition)
         {
-            Settings(ToolSettings.Roof, new FramingSettings { RoofPanelWidth = 3 });
+            Edition(edition);
+            Settings(ToolSettings.Roof, new FramingSettings { RoofPanelWidth = 3 }, edition);
             UIApplication uiApp = Open("select 3");
 
             Run(uiApp, "SplitUpdateRoof");
