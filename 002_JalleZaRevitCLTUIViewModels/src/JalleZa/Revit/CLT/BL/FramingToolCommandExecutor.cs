@@ -16,7 +16,8 @@ namespace JalleZa.Revit.CLT.BL
 
     /// <summary>
     /// Runs the wall, roof and floor tools' commands on the selected hosts: each command gets the
-    /// hosts of its categories as the selection and the settings-path setter of its host kind.
+    /// hosts of its categories as the selection and the settings-path setter of its host kind; the
+    /// user's selection is given back afterwards.
     /// </summary>
     public class FramingToolCommandExecutor
     {
@@ -60,12 +61,14 @@ namespace JalleZa.Revit.CLT.BL
                 return;
             }
 
+            ICollection<ElementId> selection = _uiDocument.Selection.GetElementIds();
             _uiDocument.Selection.SetElementIds(hosts.SelectMany(w => w.Frames.Select(f => f.Id).Prepend(w.FrameHost.DirectFrameHost.Id)).ToList());
             long category = categoryIds.First();
             Action setter = category == (long)BuiltInCategory.OST_Walls ? _injector.SetWallToolSettingsPath
                 : category == (long)BuiltInCategory.OST_Roofs ? _injector.SetRoofToolSettingsPath
                 : _injector.SetFloorToolSettingsPath;
             cmd(_uiApp, setter, false);
+            _uiDocument.Selection.SetElementIds(selection);
         }
     }
 }
