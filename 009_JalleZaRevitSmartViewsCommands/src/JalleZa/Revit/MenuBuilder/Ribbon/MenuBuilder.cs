@@ -8,16 +8,16 @@ namespace JalleZa.Revit.MenuBuilder.Ribbon
 {
     /// <summary>
     /// Builds an add-in's ribbon panel from its items, in the order they were added. Captions,
-    /// tooltips, images and the help link come from the add-in's delegates, so they resolve in the
-    /// add-in's own translations and resources. The buttons name the command classes of the
-    /// add-in's assembly.
+    /// tooltips and the help link come from the add-in's delegates, so they resolve in the add-in's
+    /// own translations and resources. The host stand-in's ribbon shows no images, so the image
+    /// delegate is not asked (the add-in ships none either). The buttons name the command classes
+    /// of the add-in's assembly.
     /// </summary>
     public class MenuBuilder
     {
         private readonly UIControlledApplication _application;
         private readonly string _assemblyPath;
         private readonly Func<string, string> _getString;
-        private readonly Func<string, Bitmap> _getBitmap;
         private readonly Func<string> _getHelpLink;
         private readonly List<MenuItem> _items = new List<MenuItem>();
 
@@ -26,7 +26,6 @@ namespace JalleZa.Revit.MenuBuilder.Ribbon
             _application = application;
             _assemblyPath = assemblyPath;
             _getString = getString;
-            _getBitmap = getBitmap;
             _getHelpLink = getHelpLink;
         }
 
@@ -80,10 +79,7 @@ namespace JalleZa.Revit.MenuBuilder.Ribbon
             }
         }
 
-        /// <summary>
-        /// The item's button data. The host stand-in's ribbon shows no images, so the builder asks for
-        /// none; the add-in ships none either (its image delegate gives null for every key).
-        /// </summary>
+        /// <summary>The item's button data.</summary>
         private RibbonItemData Data(MenuItem item)
         {
             ButtonData data = item.Kind == MenuItemKind.Pulldown
