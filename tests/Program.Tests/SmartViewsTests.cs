@@ -23,7 +23,7 @@ namespace Program.Tests
 
         public SmartViewsTests()
         {
-            foreach (string tool in new[] { ToolSettings.SmartViews, ToolSettings.SmartDimensions, SmartTagsSettings.Tool })
+            foreach (string tool in new[] { ToolSettings.SmartViews, ToolSettings.SmartDimensions, ToolSettings.SmartTags })
             {
                 ConfigAppDomain.SetValue(ToolSettings.PathKey(tool), Path.Combine(_settings, tool));
             }
@@ -106,7 +106,7 @@ namespace Program.Tests
             Run(uiApp, "cSmartViews");
             Run(uiApp, "cSmartViewsForStackElements");
             ToolSettings.Save(ToolSettings.SmartViews, new SmartViewsSettings { NamePattern = "New {1}" });
-            Change(uiApp, () => ElementTransformUtils.MoveElement(uiApp.Doc(), new ElementId(1), new XYZ(0, -5, 0)));
+            ToolCommand.Change(uiApp.Doc(), "move", () => ElementTransformUtils.MoveElement(uiApp.Doc(), new ElementId(1), new XYZ(0, -5, 0)));
             uiApp.ActiveUIDocument.Selection.SetElementIds(new[] { new ElementId(1) });
 
             Assert.Equal(Result.Succeeded, Run(uiApp, command));
@@ -234,7 +234,7 @@ namespace Program.Tests
             Result result = Answer(DialogResult.Cancel, dialog => ((SmartTagsSettings)dialog.Grid.SelectedObject).HeadOffset = 9, () => Run(uiApp, "cSmartTaggingConfiguration"));
 
             Assert.Equal(Result.Cancelled, result);
-            Assert.Equal(1.0, ToolSettings.Load<SmartTagsSettings>(SmartTagsSettings.Tool).HeadOffset);
+            Assert.Equal(1.0, ToolSettings.Load<SmartTagsSettings>(ToolSettings.SmartTags).HeadOffset);
         }
 
         [Theory]
@@ -335,16 +335,6 @@ namespace Program.Tests
 
         private static JalleZa.Revit.FramingDimensioning.Plugin.Providers.TaskAction Entry(IMovableMenuViewMainVM panel, string label)
             => panel.CreateTaskActions().Single(a => a.Label == label);
-
-        private static void Change(UIApplication uiApp, Action change)
-        {
-            using (Transaction transaction = new Transaction(uiApp.Doc(), "test"))
-            {
-                transaction.Start();
-                change();
-                transaction.Commit();
-            }
-        }
 
         /// <summary>Runs the command while a timer answers its settings dialog, as the user would.</summary>
         internal static Result Answer(DialogResult answer, Action<SettingsDialog> change, Func<Result> run)

@@ -14,6 +14,10 @@ namespace JalleZa.Revit.Tools.Common
 
         public static List<Element> Selection(UIApplication uiApp) => SelectionUtils.GetSelectionElements(uiApp.ActiveUIDocument);
 
+        /// <summary>The selected elements that have extents, in selection order; views and element types have none.</summary>
+        public static List<Element> ElementsWithExtents(UIApplication uiApp)
+            => Selection(uiApp).Where(e => !(e is View) && e.get_BoundingBox(null) != null).ToList();
+
         public static bool IsFraming(Element e) => e is FamilyInstance && e.Category?.BuiltInCategory == BuiltInCategory.OST_StructuralFraming;
 
         /// <summary>Tells the user what to select, and changes nothing.</summary>

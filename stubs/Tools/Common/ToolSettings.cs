@@ -16,6 +16,7 @@ namespace JalleZa.Revit.Tools.Common
         public const string SmartAssemblies = "SmartAssemblies";
         public const string SmartViews = "SmartViews";
         public const string SmartDimensions = "SmartDimensions";
+        public const string SmartTags = "SmartTags";
         public const string Wall = "WallPlus";
         public const string Roof = "RoofPlus";
         public const string Floor = "FloorPlus";

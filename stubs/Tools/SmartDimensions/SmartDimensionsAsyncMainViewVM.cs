@@ -63,7 +63,7 @@ namespace JalleZa.Revit.FramingDimensioning.Plugin.Providers
         {
             UIDocument uiDoc = uiApp.ActiveUIDocument;
             Document doc = uiDoc.Document;
-            List<Element> elements = ToolSelection.Elements(uiApp).Where(e => e.Location is LocationCurve).ToList();
+            List<Element> elements = ToolCommand.ElementsWithExtents(uiApp).Where(e => e.Location is LocationCurve).ToList();
             if (elements.Count == 0)
             {
                 TaskDialog.Show(Title, Localization.GetString("SmartDimensionsNoElements"));
@@ -74,17 +74,12 @@ namespace JalleZa.Revit.FramingDimensioning.Plugin.Providers
             Element type = new FilteredElementCollector(doc).OfClass(typeof(DimensionType)).FirstOrDefault(t => t.Name == settings.DimensionTypeName);
             ElementMeasureRule rule = new ElementMeasureRule { DimensionType = { Id = type?.Id.Value ?? -1 } };
             SingleElementMeasurerGeneric measurer = new SingleElementMeasurerGeneric(new DocumentContainer(uiDoc), rule, new DimensionTypesRepository(doc), uiDoc.ActiveView);
-            using (Transaction transaction = new Transaction(doc, "Smart Dimensions"))
-            {
-                transaction.Start();
-                elements.ForEach(e => measurer.Measure(e));
-                transaction.Commit();
-            }
+            ToolCommand.Change(doc, "Smart Dimensions", () => elements.ForEach(e => measurer.Measure(e)));
         }
 
         private void ShowWallReferences(UIApplication uiApp)
         {
-            Wall wall = ToolSelection.Elements(uiApp).OfType<Wall>().FirstOrDefault();
+            Wall wall = ToolCommand.ElementsWithExtents(uiApp).OfType<Wall>().FirstOrDefault();
             if (wall == null)
             {
                 TaskDialog.Show(Title, Localization.GetString("SmartDimensionsNoWall"));

@@ -19,8 +19,6 @@ namespace JalleZa.Revit.SmartTags.QuickMenu
     /// <summary>The Smart Tags tool's settings.</summary>
     public class SmartTagsSettings
     {
-        public const string Tool = "SmartTags";
-
         /// <summary>How far above the element's centre the tag head goes, in feet.</summary>
         public double HeadOffset { get; set; } = 1.0;
 
@@ -55,27 +53,24 @@ namespace JalleZa.Revit.SmartTags.QuickMenu
 
         private void TagElements(UIApplication uiApp)
         {
-            List<Element> elements = ToolSelection.Elements(uiApp);
+            List<Element> elements = ToolCommand.ElementsWithExtents(uiApp);
             if (elements.Count == 0)
             {
                 TaskDialog.Show(Title, Localization.GetString("SmartTagsNoElements"));
                 return;
             }
 
-            SmartTagsSettings settings = ToolSettings.Load<SmartTagsSettings>(SmartTagsSettings.Tool);
+            SmartTagsSettings settings = ToolSettings.Load<SmartTagsSettings>(ToolSettings.SmartTags);
             Document doc = uiApp.ActiveUIDocument.Document;
-            using (Transaction transaction = new Transaction(doc, "Smart Tags"))
+            ToolCommand.Change(doc, "Smart Tags", () =>
             {
-                transaction.Start();
                 foreach (Element element in elements)
                 {
                     BoundingBoxXYZ box = element.get_BoundingBox(null);
                     XYZ head = (box.Min + box.Max) / 2 + XYZ.BasisY * settings.HeadOffset;
                     IndependentTag.Create(doc, doc.ActiveView.Id, new Reference(element), settings.AddLeader, TagMode.TM_ADDBY_CATEGORY, TagOrientation.Horizontal, head);
                 }
-
-                transaction.Commit();
-            }
+            });
         }
     }
 }
@@ -103,6 +98,6 @@ namespace JalleZa.Revit.SmartTags.ConfigWindows
         /// <summary>True when the user chose OK. The stand-in's window changes no model, so it
         /// runs nothing through the executor.</summary>
         public static bool Show(UIApplication uiApp, ActionExecutor actionExecutor, bool fromMenu)
-            => SettingsDialog.Edit<SmartTagsSettings>(SmartTagsSettings.Tool, Localization.GetString("cSmartTaggingConfiguration"));
+            => SettingsDialog.Edit<SmartTagsSettings>(ToolSettings.SmartTags, Localization.GetString("cSmartTaggingConfiguration"));
     }
 }

@@ -21,16 +21,15 @@ namespace JalleZa.Revit.SmartViews.Starts
             SheetSettings settings = ToolSettings.Load<SheetSettings>(ToolSettings.SmartViews);
             Document doc = uiApp.ActiveUIDocument.Document;
             HashSet<ElementId> placed = new HashSet<ElementId>(new FilteredElementCollector(doc).OfClass(typeof(Viewport)).Cast<Viewport>().Select(p => p.ViewId));
-            List<View> views = SmartViewsTool.Views(doc, SmartViewsTool.Settings, ToolSelection.Elements(uiApp)).Where(v => !placed.Contains(v.Id)).ToList();
+            List<View> views = SmartViewsTool.Views(doc, SmartViewsTool.Settings, ToolCommand.ElementsWithExtents(uiApp)).Where(v => !placed.Contains(v.Id)).ToList();
             if (views.Count == 0)
             {
                 return SmartViewsTool.Cancel("SmartViewsNoViewsToPlace");
             }
 
             ViewSheet last = new FilteredElementCollector(doc).OfClass(typeof(ViewSheet)).Cast<ViewSheet>().OrderBy(s => s.Id.Value).LastOrDefault();
-            using (Transaction transaction = new Transaction(doc, "Place Smart Views on Sheet"))
+            return ToolCommand.Change(doc, "Place Smart Views on Sheet", () =>
             {
-                transaction.Start();
                 ViewSheet sheet = ViewSheet.Create(doc, new FilteredElementCollector(doc).OfCategory(BuiltInCategory.OST_TitleBlocks).WhereElementIsElementType().FirstElementId());
                 sheet.Name = settings.SheetName;
                 sheet.SheetNumber = last == null ? settings.FirstSheetNumber : NextNumber(last.SheetNumber);
@@ -38,11 +37,7 @@ namespace JalleZa.Revit.SmartViews.Starts
                 {
                     Viewport.Create(doc, sheet.Id, views[i].Id, new XYZ(i * settings.ViewportSpacing, 0, 0));
                 }
-
-                transaction.Commit();
-            }
-
-            return Result.Succeeded;
+            });
         }
 
         /// <summary>The number after the given one: "A009" gives "A010".</summary>

@@ -30,7 +30,7 @@ namespace JalleZa.Revit.SmartViews.Starts
         {
             SmartViewsSettings settings = SmartViewsTool.Settings;
             Document doc = uiApp.ActiveUIDocument.Document;
-            List<Element> elements = ToolSelection.Elements(uiApp);
+            List<Element> elements = ToolCommand.ElementsWithExtents(uiApp);
             List<List<Element>> groups = _stackElements ? new List<List<Element>> { elements } : elements.Select(e => new List<Element> { e }).ToList();
             HashSet<string> existing = new HashSet<string>(SmartViewsTool.Views(doc, settings).Select(v => string.Join(";", SmartViewsTool.ElementIds(v, settings))));
             groups = groups.Where(g => g.Count > 0 && !existing.Contains(SmartViewsTool.Key(g))).ToList();
@@ -40,9 +40,8 @@ namespace JalleZa.Revit.SmartViews.Starts
             }
 
             ElementId sectionType = new FilteredElementCollector(doc).OfClass(typeof(ViewFamilyType)).Cast<ViewFamilyType>().First(t => t.ViewFamily == ViewFamily.Section).Id;
-            using (Transaction transaction = new Transaction(doc, "Smart Views"))
+            return ToolCommand.Change(doc, "Smart Views", () =>
             {
-                transaction.Start();
                 foreach (List<Element> group in groups)
                 {
                     ViewSection view = ViewSection.CreateSection(doc, sectionType, SmartViewsTool.Box(group, settings.Margin));
@@ -51,11 +50,7 @@ namespace JalleZa.Revit.SmartViews.Starts
                     kept.Set(SmartViewsTool.Key(group));
                     SmartViewsTool.Fit(view, group, settings);
                 }
-
-                transaction.Commit();
-            }
-
-            return Result.Succeeded;
+            });
         }
     }
 }

@@ -47,7 +47,7 @@ namespace JalleZa.Revit.SmartViews.Starts
 
         /// <summary>The views of the selected elements: of one element each, or (stack) of several.</summary>
         internal static List<View> SelectedViews(UIApplication uiApp, SmartViewsSettings settings, bool stackElements)
-            => Views(uiApp.ActiveUIDocument.Document, settings, ToolSelection.Elements(uiApp))
+            => Views(uiApp.ActiveUIDocument.Document, settings, ToolCommand.ElementsWithExtents(uiApp))
                 .Where(v => ElementIds(v, settings).Length > 1 == stackElements).ToList();
 
         /// <summary>Names the view from the pattern and fits its box to the elements' extents.</summary>

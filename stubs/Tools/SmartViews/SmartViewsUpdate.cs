@@ -6,6 +6,7 @@ using System.Linq;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using JalleZa.Revit.FramingDimensioning.Plugin.Starts;
+using JalleZa.Revit.Tools.Common;
 
 namespace JalleZa.Revit.SmartViews.Starts
 {
@@ -29,9 +30,8 @@ namespace JalleZa.Revit.SmartViews.Starts
                 return SmartViewsTool.Cancel("SmartViewsNoViews");
             }
 
-            using (Transaction transaction = new Transaction(doc, "Update Smart Views"))
+            return ToolCommand.Change(doc, "Update Smart Views", () =>
             {
-                transaction.Start();
                 foreach (View view in views)
                 {
                     List<Element> elements = SmartViewsTool.ElementIds(view, settings).Select(id => doc.GetElement(new ElementId(id))).Where(e => e != null).ToList();
@@ -40,11 +40,7 @@ namespace JalleZa.Revit.SmartViews.Starts
                         SmartViewsTool.Fit(view, elements, settings);
                     }
                 }
-
-                transaction.Commit();
-            }
-
-            return Result.Succeeded;
+            });
         }
     }
 
@@ -67,14 +63,7 @@ namespace JalleZa.Revit.SmartViews.Starts
             }
 
             Document doc = uiApp.ActiveUIDocument.Document;
-            using (Transaction transaction = new Transaction(doc, "Delete Smart Views"))
-            {
-                transaction.Start();
-                doc.Delete(views.Select(v => v.Id).ToList());
-                transaction.Commit();
-            }
-
-            return Result.Succeeded;
+            return ToolCommand.Change(doc, "Delete Smart Views", () => doc.Delete(views.Select(v => v.Id).ToList()));
         }
     }
 }
