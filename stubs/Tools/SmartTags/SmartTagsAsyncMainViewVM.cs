@@ -1,7 +1,7 @@
 // Plain stand-in for the suite's Smart Tags tool: its settings, its movable menu, whose entry tags
 // each selected element in the active view (one tag above the element's centre, by the settings'
-// offset and leader), the start that opens the menu once, and its configuration window (the shared
-// settings dialog over its settings; OK saves them).
+// offset), the start that opens the menu once, and its configuration window (the shared settings
+// dialog over its settings; OK saves them).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -21,8 +21,6 @@ namespace JalleZa.Revit.SmartTags.QuickMenu
     {
         /// <summary>How far above the element's centre the tag head goes, in feet.</summary>
         public double HeadOffset { get; set; } = 1.0;
-
-        public bool AddLeader { get; set; }
     }
 
     /// <summary>The Smart Tags menu.</summary>
@@ -68,7 +66,7 @@ namespace JalleZa.Revit.SmartTags.QuickMenu
                 {
                     BoundingBoxXYZ box = element.get_BoundingBox(null);
                     XYZ head = (box.Min + box.Max) / 2 + XYZ.BasisY * settings.HeadOffset;
-                    IndependentTag.Create(doc, doc.ActiveView.Id, new Reference(element), settings.AddLeader, TagMode.TM_ADDBY_CATEGORY, TagOrientation.Horizontal, head);
+                    IndependentTag.Create(doc, doc.ActiveView.Id, new Reference(element), false, TagMode.TM_ADDBY_CATEGORY, TagOrientation.Horizontal, head);
                 }
             });
         }
