@@ -61,7 +61,7 @@ namespace JalleZa.Revit.SmartDetails.Commands
             }
 
             return new[] { (second, first), (first, second) }
-                .SelectMany(pair => new[] { pair.Item1.GetEndPoint(0), pair.Item1.GetEndPoint(1) }.Where(p => Distance(pair.Item2, p) < ToolCommand.Tolerance))
+                .SelectMany(pair => new[] { pair.Item1.GetEndPoint(0), pair.Item1.GetEndPoint(1) }.Where(p => pair.Item2.Project(p).DistanceTo(p) < ToolCommand.Tolerance))
                 .FirstOrDefault();
         }
 
@@ -109,13 +109,6 @@ namespace JalleZa.Revit.SmartDetails.Commands
 
             Element other = detail.Document.GetElement(new ElementId(long.Parse(comments.Substring(Marker.Length + 1))));
             return other == null ? null : Meet(detail.Host, other);
-        }
-
-        private static double Distance(Line line, XYZ point)
-        {
-            XYZ start = line.GetEndPoint(0);
-            double t = Math.Max(0, Math.Min(line.Length, (point - start).DotProduct(line.Direction)));
-            return point.DistanceTo(start + line.Direction * t);
         }
     }
 }

@@ -4,6 +4,7 @@
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Structure;
 using Autodesk.Revit.UI;
+using JalleZa.ElementUtils;
 using JalleZa.Revit.FramingExtensions4D;
 using JalleZa.Revit.FramingExtensions4D.Classes.Selection;
 using JalleZa.Revit.Tools.Common;
@@ -40,14 +41,14 @@ namespace JalleZa.Revit.WallPlus.Commands
     {
         public static Result Start(UIApplication uiApp, Action setSettingsPath, bool silent)
             => Run(uiApp, setSettingsPath, silent, ToolOf(GLOBAL_STATE.FRAME_HOST_TYPE), d => new[] { WallStudSelectionManager.GetSingleFrameFromStud(d, false, true) }.Where(w => w != null).Select(w => w.FrameHost.DirectFrameHost),
-                "Select a frame member.", (doc, s, hosts) => hosts.ForEach(h => Reframe(doc, s, h)));
+                "a frame member", (doc, s, hosts) => hosts.ForEach(h => Reframe(doc, s, h)));
     }
 
     /// <summary>Writes the settings' opening framing on the selected openings and frames their hosts anew.</summary>
     public class cChageOpeningParametersDEBUG
     {
         public static Result Start(UIApplication uiApp, Action setSettingsPath, bool silent)
-            => Run(uiApp, setSettingsPath, silent, ToolSettings.Wall, d => Selected(d).OfType<Opening>(), "Select openings.", (doc, s, openings) => openings.ForEach(o =>
+            => Run(uiApp, setSettingsPath, silent, ToolSettings.Wall, d => SelectionUtils.GetSelectionElements(d).OfType<Opening>(), "openings", (doc, s, openings) => openings.ForEach(o =>
             {
                 SetText(o, OpeningFraming, s.OpeningFraming);
                 Reframe(doc, s, o.Host);
@@ -91,7 +92,7 @@ namespace JalleZa.Revit.WallPlus.Commands.Studs
             {
                 if (Text(m, MovedFrom) == string.Empty)
                 {
-                    SetText(m, MovedFrom, Text(LineOf(m)));
+                    SetText(m, MovedFrom, Text(ToolCommand.LineOf(m)));
                 }
 
                 ElementTransformUtils.MoveElement(doc, m.Id, Along(m) * s.Offset);
@@ -124,7 +125,7 @@ namespace JalleZa.Revit.WallPlus.Commands.AddAdditional
             });
 
         internal static Result OnFirstHost(UIApplication uiApp, Action setSettingsPath, bool silent, Action<Document, FramingSettings, HostObject> work)
-            => Run(uiApp, setSettingsPath, silent, ToolSettings.Wall, d => Hosts(d, ToolSettings.Clt).Take(1), "Select the host.", (doc, s, hosts) => work(doc, s, hosts[0]));
+            => Run(uiApp, setSettingsPath, silent, ToolSettings.Wall, d => Hosts(d, ToolSettings.Clt).Take(1), "the host", (doc, s, hosts) => work(doc, s, hosts[0]));
     }
 
     /// <summary>A level member between two picked points, on the first selected host.</summary>
@@ -145,7 +146,7 @@ namespace JalleZa.Revit.WallPlus.Commands.AddAdditional
         public static Result Execute(UIApplication uiApp, Action setSettingsPath, bool silent)
             => OnHosts(uiApp, setSettingsPath, silent, ToolSettings.Clt, (doc, s, host) =>
             {
-                Line line = LineOf(host);
+                Line line = ToolCommand.LineOf(host);
                 XYZ up = XYZ.BasisZ * Number(host, "Height", s.MemberLength);
                 foreach ((XYZ corner, XYZ inward) in new[] { (line.GetEndPoint(0) + up, line.Direction), (line.GetEndPoint(1) + up, -line.Direction) })
                 {
@@ -158,9 +159,9 @@ namespace JalleZa.Revit.WallPlus.Commands.AddAdditional
     public class cAddFrameSupport
     {
         public static Result Execute(UIApplication uiApp, Action setSettingsPath, bool silent)
-            => Run(uiApp, setSettingsPath, silent, ToolSettings.Wall, d => Hosts(d, ToolSettings.Clt).Take(2).ToList() is var h && h.Count == 2 ? h : new List<HostObject>(), "Select two frames.", (doc, s, hosts) =>
+            => Run(uiApp, setSettingsPath, silent, ToolSettings.Wall, d => Hosts(d, ToolSettings.Clt).Take(2).ToList() is var h && h.Count == 2 ? h : new List<HostObject>(), "two frames", (doc, s, hosts) =>
             {
-                XYZ Middle(HostObject host, double height) => LineOf(host).Evaluate(0.5, true) + XYZ.BasisZ * height;
+                XYZ Middle(HostObject host, double height) => ToolCommand.LineOf(host).Evaluate(0.5, true) + XYZ.BasisZ * height;
                 double top = Number(hosts[0], "Height", s.MemberLength);
                 AddMember(doc, hosts[0], Line.CreateBound(Middle(hosts[0], top), Middle(hosts[1], Number(hosts[1], "Height", s.MemberLength) - s.BraceLength)), s.AdditionalType, Additional, StructuralType.Brace);
             });
@@ -177,10 +178,10 @@ namespace JalleZa.Revit.WallPlus.Commands.AddAdditional
     public class cCutBeams
     {
         public static Result Start(UIApplication uiApp, Action setSettingsPath, bool silent)
-            => Run(uiApp, setSettingsPath, silent, ToolSettings.Wall, d => Selected(d).Any(e => !WallStudSelectionManager.IsFrame(e)) ? Selected(d).Where(WallStudSelectionManager.IsFrame) : Enumerable.Empty<Element>(),
-                "Select a solid and the frame members to cut with it.", (doc, s, members) =>
+            => Run(uiApp, setSettingsPath, silent, ToolSettings.Wall, d => SelectionUtils.GetSelectionElements(d).Any(e => !WallStudSelectionManager.IsFrame(e)) ? SelectionUtils.GetSelectionElements(d).Where(WallStudSelectionManager.IsFrame) : Enumerable.Empty<Element>(),
+                "a solid and the frame members to cut with it", (doc, s, members) =>
                 {
-                    BoundingBoxXYZ box = Selected(uiApp.ActiveUIDocument).First(e => !WallStudSelectionManager.IsFrame(e)).get_BoundingBox(null);
+                    BoundingBoxXYZ box = SelectionUtils.GetSelectionElements(uiApp.ActiveUIDocument).First(e => !WallStudSelectionManager.IsFrame(e)).get_BoundingBox(null);
                     members.ForEach(m => Trim((LocationCurve)m.Location, box));
                 });
 
@@ -218,7 +219,7 @@ namespace JalleZa.Revit.WallPlus.Commands.AddAdditional
     public class cFrameByLines
     {
         public static Result Start(UIApplication uiApp, Action setSettingsPath, bool silent)
-            => Run(uiApp, setSettingsPath, silent, ToolSettings.Wall, d => Selected(d).OfType<ModelLine>(), "Select model lines.", (doc, s, lines) => lines.ForEach(l => AddMember(doc, null, l.GeometryCurve, s.AdditionalType, Additional)));
+            => Run(uiApp, setSettingsPath, silent, ToolSettings.Wall, d => SelectionUtils.GetSelectionElements(d).OfType<ModelLine>(), "model lines", (doc, s, lines) => lines.ForEach(l => AddMember(doc, null, l.GeometryCurve, s.AdditionalType, Additional)));
     }
 
     /// <summary>Gives the selected additional members the settings' member type.</summary>

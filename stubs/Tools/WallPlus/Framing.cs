@@ -11,6 +11,7 @@ using System.Globalization;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Structure;
 using Autodesk.Revit.UI;
+using JalleZa.ElementUtils;
 using JalleZa.Revit.FramingExtensions4D.Classes.DataClasses;
 using JalleZa.Revit.FramingExtensions4D.Classes.Selection;
 using JalleZa.Revit.Tools.Common;
@@ -42,49 +43,37 @@ namespace JalleZa.Revit.WallPlus
         public const string Frame = "Frame", Secondary = "Secondary", Nailer = "Nailer", Finish = "Finish", Additional = "Additional";
         public const string MovedFrom = "Moved From", DeletedMembers = "Deleted Members", OpeningFraming = "Opening Framing";
 
-        public static Result Run<T>(UIApplication uiApp, Action setSettingsPath, bool silent, string tool, Func<UIDocument, IEnumerable<T>> select, string prompt, Action<Document, FramingSettings, List<T>> work)
+        public static Result Run<T>(UIApplication uiApp, Action setSettingsPath, bool silent, string tool, Func<UIDocument, IEnumerable<T>> select, string what, Action<Document, FramingSettings, List<T>> work)
         {
             setSettingsPath();
             UIDocument uiDocument = uiApp.ActiveUIDocument;
             List<T> targets = select(uiDocument).Distinct().ToList();
             if (targets.Count == 0)
             {
-                if (!silent)
-                {
-                    TaskDialog.Show(tool, prompt);
-                }
-
-                return Result.Cancelled;
+                return silent ? Result.Cancelled : ToolCommand.Cancel(tool, what);
             }
 
             FramingSettings settings = ToolSettings.Load<FramingSettings>(tool);
-            using (Transaction transaction = new Transaction(uiDocument.Document, tool))
+            try
             {
-                transaction.Start();
-                try
-                {
-                    work(uiDocument.Document, settings, targets);
-                }
-                catch (Autodesk.Revit.Exceptions.OperationCanceledException)
-                {
-                    return Result.Cancelled;
-                }
-                catch (Exception e)
-                {
-                    TaskDialog.Show(tool, e.Message);
-                    return Result.Failed;
-                }
-
-                transaction.Commit();
-                return Result.Succeeded;
+                return ToolCommand.Change(uiDocument.Document, tool, () => work(uiDocument.Document, settings, targets));
+            }
+            catch (Autodesk.Revit.Exceptions.OperationCanceledException)
+            {
+                return Result.Cancelled;
+            }
+            catch (Exception e)
+            {
+                TaskDialog.Show(tool, e.Message);
+                return Result.Failed;
             }
         }
 
         public static Result OnHosts(UIApplication uiApp, Action setSettingsPath, bool silent, string tool, Action<Document, FramingSettings, HostObject> work, Func<HostObject, bool> filter = null)
-            => Run(uiApp, setSettingsPath, silent, tool, d => Hosts(d, tool).Where(filter ?? (_ => true)), $"Select {Noun(tool)}, or their frame members.", (doc, s, hosts) => hosts.ForEach(h => work(doc, s, h)));
+            => Run(uiApp, setSettingsPath, silent, tool, d => Hosts(d, tool).Where(filter ?? (_ => true)), $"{Noun(tool)} or their frame members", (doc, s, hosts) => hosts.ForEach(h => work(doc, s, h)));
 
         public static Result OnMembers(UIApplication uiApp, Action setSettingsPath, bool silent, Func<FamilyInstance, bool> filter, Action<Document, FramingSettings, FamilyInstance> work)
-            => Run(uiApp, setSettingsPath, silent, ToolSettings.Wall, d => Selected(d).Where(WallStudSelectionManager.IsFrame).Cast<FamilyInstance>().Where(filter), "Select frame members.", (doc, s, members) => members.ForEach(m => work(doc, s, m)));
+            => Run(uiApp, setSettingsPath, silent, ToolSettings.Wall, d => SelectionUtils.GetSelectionElements(d).Where(WallStudSelectionManager.IsFrame).Cast<FamilyInstance>().Where(filter), "frame members", (doc, s, members) => members.ForEach(m => work(doc, s, m)));
 
         public static Result FrameLayer(UIApplication uiApp, Action setSettingsPath, bool silent, string tool, string layer)
             => OnHosts(uiApp, setSettingsPath, silent, tool, (doc, s, host) => FrameLayer(doc, s, host, layer));
@@ -119,12 +108,12 @@ namespace JalleZa.Revit.WallPlus
             {
                 foreach (Element source in MembersOf(doc, host).Prepend<Element>(host))
                 {
-                    Line line = LineOf(source);
+                    Line line = ToolCommand.LineOf(source);
                     int index = 1;
-                    foreach (Element part in PartUtils.GetAssociatedParts(doc, source.Id, false, true).Select(doc.GetElement).OrderBy(p => (LineOf(p).Origin - line.Origin).DotProduct(line.Direction)))
+                    foreach (Element part in PartUtils.GetAssociatedParts(doc, source.Id, false, true).Select(doc.GetElement).OrderBy(p => (ToolCommand.LineOf(p).Origin - line.Origin).DotProduct(line.Direction)))
                     {
                         SetText(part, "Part Index", (index++).ToString(CultureInfo.InvariantCulture));
-                        SetText(part, "Part Length", LineOf(part).Length.ToString("0.###", CultureInfo.InvariantCulture));
+                        SetText(part, "Part Length", ToolCommand.LineOf(part).Length.ToString("0.###", CultureInfo.InvariantCulture));
                     }
                 }
             });
@@ -144,11 +133,9 @@ namespace JalleZa.Revit.WallPlus
         public static string ToolOf(FrameHostType hostType)
             => hostType == FrameHostType.Roof ? ToolSettings.Roof : hostType == FrameHostType.Floor ? ToolSettings.Floor : ToolSettings.Wall;
 
-        public static IEnumerable<Element> Selected(UIDocument uiDocument) => uiDocument.Selection.GetElementIds().Select(uiDocument.Document.GetElement);
-
         /// <summary>The selected hosts of the tool's kind (every kind for the CLT tool).</summary>
         public static IEnumerable<HostObject> Hosts(UIDocument uiDocument, string tool)
-            => Selected(uiDocument).Select(WallStudSelectionManager.GetHost).Where(h => h != null && (tool == ToolSettings.Wall ? h is Wall
+            => SelectionUtils.GetSelectionElements(uiDocument).Select(WallStudSelectionManager.GetHost).Where(h => h != null && (tool == ToolSettings.Wall ? h is Wall
                 : tool == ToolSettings.Roof ? h is RoofBase : tool == ToolSettings.Floor ? h is Floor || h is Ceiling : true));
 
         private static string Noun(string tool)
@@ -178,7 +165,7 @@ namespace JalleZa.Revit.WallPlus
         public static void FrameLayer(Document doc, FramingSettings s, Element host, string layer)
         {
             doc.Delete(MembersOf(doc, host, layer).Select(m => m.Id).ToList());
-            Line line = LineOf(host);
+            Line line = ToolCommand.LineOf(host);
             string hostFraming = Text(host, "Framing");
             string type = layer == Frame ? (hostFraming != string.Empty ? hostFraming : s.FrameType) : layer == Secondary ? s.SecondaryType : layer == Nailer ? s.NailerType : s.FinishType;
             if (layer == Finish)
@@ -209,7 +196,7 @@ namespace JalleZa.Revit.WallPlus
         {
             doc.Delete(PartUtils.GetAssociatedParts(doc, source.Id, false, true));
             PartUtils.CreateParts(doc, new[] { source.Id });
-            Line line = LineOf(source);
+            Line line = ToolCommand.LineOf(source);
             List<Curve> cuts = Positions(line.Length, width).Select(d => line.Evaluate(d, false)).Select(p => (Curve)Line.CreateBound(p, p + XYZ.BasisZ)).ToList();
             PartUtils.DivideParts(doc, PartUtils.GetAssociatedParts(doc, source.Id, false, true), new List<ElementId>(), cuts, ElementId.InvalidElementId);
         }
@@ -233,7 +220,7 @@ namespace JalleZa.Revit.WallPlus
         {
             if (member.Host != null)
             {
-                string entry = $"{member.Symbol.Name}|{WallStudSelectionManager.GetFramingLayer(member)}|{Text(LineOf(member))}";
+                string entry = $"{member.Symbol.Name}|{WallStudSelectionManager.GetFramingLayer(member)}|{Text(ToolCommand.LineOf(member))}";
                 string deleted = Text(member.Host, DeletedMembers);
                 SetText(member.Host, DeletedMembers, deleted == string.Empty ? entry : deleted + ";" + entry);
             }
@@ -242,9 +229,7 @@ namespace JalleZa.Revit.WallPlus
         }
 
         /// <summary>The member's host line direction, along which moves and copies go.</summary>
-        public static XYZ Along(FamilyInstance member) => member.Host?.Location is LocationCurve ? LineOf(member.Host).Direction : XYZ.BasisX;
-
-        public static Line LineOf(Element element) => (Line)((LocationCurve)element.Location).Curve;
+        public static XYZ Along(FamilyInstance member) => member.Host?.Location is LocationCurve ? ToolCommand.LineOf(member.Host).Direction : XYZ.BasisX;
 
         public static double Number(Element element, string name, double fallback)
             => element.LookupParameter(name)?.AsDouble() is double d && d > 0 ? d : fallback;

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
+using JalleZa.ElementUtils;
 using JalleZa.Revit.FramingExtensions4D.Classes.DataClasses;
 
 namespace JalleZa.Revit.FramingExtensions4D.Classes.Selection
@@ -25,7 +26,7 @@ namespace JalleZa.Revit.FramingExtensions4D.Classes.Selection
         public static List<WallAndFrames> GetWallsAndFrames(UIDocument uiDocument)
         {
             List<WallAndFrames> result = new List<WallAndFrames>();
-            foreach (Element element in uiDocument.Selection.GetElementIds().Select(uiDocument.Document.GetElement))
+            foreach (Element element in SelectionUtils.GetSelectionElements(uiDocument))
             {
                 HostObject host = GetHost(element);
                 if (host == null)
