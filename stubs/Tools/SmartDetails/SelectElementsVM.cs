@@ -7,38 +7,23 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Structure;
 using Autodesk.Revit.UI;
 using JalleZa.Revit.CLT.Core;
-using JalleZa.Revit.FramingDimensioning.Plugin.Providers;
 using JalleZa.Revit.SmartDetails.Commands;
 using JalleZa.Revit.Tools.Common;
-using JalleZa.Wpf.Controls.CustomControls.ToolTips;
 
 namespace JalleZa.Revit.CLT.Commands.AddModifyElements
 {
-    public class SelectElementsVM : IMovableMenuViewMainVM, IDisposable
+    public class SelectElementsVM : SubMenuVM<SelectElementsVM>
     {
-        private static bool _disposed = true;
-
-        public SelectElementsVM(FramingSettingsPathsInjector framingSettingsPathsInjector)
+        public SelectElementsVM(FramingSettingsPathsInjector framingSettingsPathsInjector) : base("SelectElements")
         {
-            Title = Localization.GetString("SelectElements");
-            _disposed = false;
         }
 
-        public static bool Disposed => _disposed;
-
-        public string Title { get; set; }
-
-        public void Dispose() => _disposed = true;
-
-        public IEnumerable<TaskAction> CreateTaskActions()
+        protected override IEnumerable<(string Key, string Group, Action<UIApplication> Action)> Entries()
         {
-            yield return Entry("SelectFrameMembers", app => Select(app, d => new FilteredElementCollector(d).WhereElementIsNotElementType().Where(ToolCommand.IsFraming)));
-            yield return Entry("SelectInsertedDetails", app => Select(app, InsertedDetails.All));
-            yield return Entry("SelectHosts", app => Select(app, d => new FilteredElementCollector(d).WhereElementIsNotElementType().Where(e => e is HostObject || e is Truss)));
+            yield return ("SelectFrameMembers", "0", app => Select(app, d => new FilteredElementCollector(d).WhereElementIsNotElementType().Where(ToolCommand.IsFraming)));
+            yield return ("SelectInsertedDetails", "0", app => Select(app, InsertedDetails.All));
+            yield return ("SelectHosts", "0", app => Select(app, d => new FilteredElementCollector(d).WhereElementIsNotElementType().Where(e => e is HostObject || e is Truss)));
         }
-
-        private static TaskAction Entry(string key, Action<UIApplication> action)
-            => new TaskAction(action, Localization.GetString(key), "0", new CustomTooltip(Localization.GetString(key), Localization.GetString(key + "Tooltip")), "", "16");
 
         private static void Select(UIApplication uiApp, Func<Document, IEnumerable<Element>> kind)
         {

@@ -46,7 +46,11 @@ namespace JalleZa.Revit.CLT.BL
         private void Read(bool withFrames)
         {
             _selected = WallStudSelectionManager.GetWallsAndFrames(_uiDocument);
-            _selected.ForEach(w => w.Frames.RemoveAll(_ => !withFrames));
+            if (!withFrames)
+            {
+                _selected.ForEach(w => w.Frames.Clear());
+            }
+
             if (_selected.Count == 0)
             {
                 TaskDialog.Show("Frame", "Select walls, floors, ceilings or roofs, or their frame members.");

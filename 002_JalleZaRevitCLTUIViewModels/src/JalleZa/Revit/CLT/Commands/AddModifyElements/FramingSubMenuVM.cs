@@ -14,16 +14,15 @@ using JalleZa.Wpf.Controls.CustomControls.ToolTips;
 namespace JalleZa.Revit.CLT.Commands.AddModifyElements
 {
     /// <summary>
-    /// A sub-menu of the Frame menu: adding and modifying members, or editing them. Disposed is kept
-    /// per sub-menu class, so that each is open once at a time.
+    /// A sub-menu that a CLT menu opens: its title and its entries, translated. Disposed is kept per
+    /// sub-menu class, so that each is open once at a time.
     /// </summary>
-    public abstract class FramingSubMenuVM<T> : IMovableMenuViewMainVM, IDisposable where T : FramingSubMenuVM<T>
+    public abstract class SubMenuVM<T> : IMovableMenuViewMainVM, IDisposable where T : SubMenuVM<T>
     {
         private static bool _disposed = true;
 
-        protected FramingSubMenuVM(FramingSettingsPathsInjector injector, string titleKey)
+        protected SubMenuVM(string titleKey)
         {
-            Injector = injector;
             Title = Localization.GetString(titleKey);
             _disposed = false;
         }
@@ -32,22 +31,32 @@ namespace JalleZa.Revit.CLT.Commands.AddModifyElements
 
         public string Title { get; set; }
 
-        protected FramingSettingsPathsInjector Injector { get; }
-
         public IEnumerable<TaskAction> CreateTaskActions()
             => Entries().Select(e => new TaskAction(e.Action, Localization.GetString(e.Key), e.Group,
-                new CustomTooltip(Localization.GetString(e.Key), Localization.GetString(e.Key + "Tooltip")),
-                "pack://application:,,,/JalleZa.Revit.CLT;component/Resources/Icons/Frame/" + e.Key + "_16.png", "16"));
+                new CustomTooltip(Localization.GetString(e.Key), Localization.GetString(e.Key + "Tooltip")), "", "16"));
 
         public void Dispose() => _disposed = true;
+
+        protected abstract IEnumerable<(string Key, string Group, Action<UIApplication> Action)> Entries();
+    }
+
+    /// <summary>
+    /// A sub-menu of the Frame menu: adding and modifying members, or editing them.
+    /// </summary>
+    public abstract class FramingSubMenuVM<T> : SubMenuVM<T> where T : FramingSubMenuVM<T>
+    {
+        protected FramingSubMenuVM(FramingSettingsPathsInjector injector, string titleKey) : base(titleKey)
+        {
+            Injector = injector;
+        }
+
+        protected FramingSettingsPathsInjector Injector { get; }
 
         /// <summary>Moves the selected members by the wall settings' offset.</summary>
         public void cMoveStuds(UIApplication uiApp) => WallPlus.Commands.Studs.cMoveStuds.Start(uiApp, Injector.SetWallToolSettingsPath, false);
 
         /// <summary>Puts the selected moved members back.</summary>
         public void cRestoreMovedStuds(UIApplication uiApp) => WallPlus.Commands.Studs.cRestoreMovedStuds.Start(uiApp, Injector.SetWallToolSettingsPath, false);
-
-        protected abstract IEnumerable<(string Key, string Group, Action<UIApplication> Action)> Entries();
 
         protected IEnumerable<(string Key, string Group, Action<UIApplication> Action)> AddModifyEntries()
         {
