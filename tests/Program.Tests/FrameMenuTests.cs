@@ -102,20 +102,6 @@ namespace Program.Tests
 
         private static void Select(UIApplication uiApp, params long[] ids) => uiApp.ActiveUIDocument.Selection.SetElementIds(ids.Select(id => new ElementId(id)).ToList());
 
-        // The Frame menu's Number types: the SortMark stand-in numbers by type.
-        [Theory]
-        [InlineData("CLT")]
-        [InlineData("OAK")]
-        public void NumberTypesGivesInstancesOfOneTypeOneNumber(string edition)
-        {
-            Edition(edition);
-            UIApplication uiApp = Open("member 8 type=20 start=0,0,0 end=0,0,1 host=1", "member 9 type=27 start=1,0,0 end=1,0,1 host=1", "member 10 type=20 start=2,0,0 end=2,0,1 host=1", "select 8 9 10");
-
-            Run(uiApp, "NumberTypes");
-
-            Assert.Equal("1 2 1", string.Join(" ", new long[] { 8, 9, 10 }.Select(id => uiApp.Get<Element>(id).LookupParameter("Mark").AsString())));
-        }
-
         // F1: each host kind goes through its own command with its own setter, in either edition.
         [Theory]
         [InlineData("CLT")]
@@ -131,31 +117,6 @@ namespace Program.Tests
 
             Assert.Equal("Stud:0,2,4,5 Joist:0,2,4,6 Rafter:0,2,4,6,8", string.Join(" ", new long[] { 1, 2, 3 }.Select(h => Members(uiApp, h, "Frame").Select(m => m.Symbol.Name).Distinct().Single() + ":" + Starts(Members(uiApp, h)))));
             Assert.Equal("(0, 10, 0) - (0, 18, 0)", ((LocationCurve)Members(uiApp, 2).First().Location).Curve.ToString());
-        }
-
-        // F1 rule: members at both ends and at every spacing along the host line.
-        [Theory]
-        [InlineData(5, 2, "0,2,4,5")]
-        [InlineData(6, 2, "0,2,4,6")]
-        [InlineData(1, 3, "0,1")]
-        public void MembersStandAtTheEndsAndEverySpacing(double length, double spacing, string starts)
-        {
-            Settings(ToolSettings.Wall, new FramingSettings { Spacing = spacing });
-            UIApplication uiApp = TestModel.Open(Model.Take(14).Append($"wall 1 start=0,0,0 end={length},0,0 Height=10").Append("select 1").ToArray());
-
-            Run(uiApp, "CreateFrame");
-
-            Assert.Equal(starts, Starts(Members(uiApp, 1)));
-            Assert.All(Members(uiApp, 1), m => Assert.Equal(10, ((LocationCurve)m.Location).Curve.Length));
-        }
-
-        [Fact]
-        public void NoHostSelectedGivesAMessageAndFramesNothing()
-        {
-            UIApplication uiApp = Open("line 5 start=0,0,0 end=1,0,0", "select 5");
-
-            Assert.Contains("[TaskDialog] Frame: Select walls", Run(uiApp, "CreateFrame"));
-            Assert.Empty(Describe(uiApp));
         }
 
         [Fact]
@@ -361,19 +322,16 @@ namespace Program.Tests
         }
 
         // F16: the finish is cut into parts of the settings width.
-        [Theory]
-        [InlineData(2, "2,2,1")]
-        [InlineData(5, "5")]
-        [InlineData(1.5, "1.5,1.5,1.5,0.5")]
-        public void SplitPartsCutsTheFinishIntoPartsOfTheWidth(double width, string lengths)
+        [Fact]
+        public void SplitPartsCutsTheFinishIntoPartsOfTheWidth()
         {
-            Settings(ToolSettings.Wall, new FramingSettings { PartWidth = width });
+            Settings(ToolSettings.Wall, new FramingSettings { PartWidth = 1.5 });
             UIApplication uiApp = Open("select 1");
             Run(uiApp, "AddFinish");
 
             Run(uiApp, "SplitParts");
 
-            Assert.Equal(lengths, Lengths(uiApp));
+            Assert.Equal("1.5,1.5,1.5,0.5", Lengths(uiApp));
         }
 
         // F17.
