@@ -80,7 +80,12 @@ namespace JalleZa.Revit.TrussRT
                 {
                     XYZ offset = line.Evaluate(i * _spacing, false) - PlanCrossing((Line)trusses[i].Curve, line, false);
                     XYZ move = new XYZ(offset.X, offset.Y, 0);
-                    foreach (ElementId id in move.GetLength() < 1e-9 ? new List<ElementId>() : trusses[i].Members.Append(trusses[i].Id))
+                    if (move.GetLength() < 1e-9)
+                    {
+                        continue;
+                    }
+
+                    foreach (ElementId id in trusses[i].Members.Append(trusses[i].Id))
                     {
                         ElementTransformUtils.MoveElement(document, id, move);
                     }

@@ -93,12 +93,14 @@ namespace JalleZa.Revit.SmartDetails.Commands
             actionExecutor.Execute(app =>
             {
                 List<FamilyInstance> details = InsertedDetails.OfSelection(app);
-                FamilySymbol symbol = details.Count == 0 ? null : InsertedDetails.Symbol(app.ActiveUIDocument.Document, detailName, nameof(cModifyUpdate));
                 if (details.Count == 0)
                 {
                     ToolCommand.Cancel(nameof(cModifyUpdate), "inserted details or their hosts");
+                    return;
                 }
-                else if (symbol != null)
+
+                FamilySymbol symbol = InsertedDetails.Symbol(app.ActiveUIDocument.Document, detailName, nameof(cModifyUpdate));
+                if (symbol != null)
                 {
                     ToolCommand.Change(symbol.Document, nameof(cModifyUpdate), () => details.ForEach(d => d.ChangeTypeId(symbol.Id)));
                 }
