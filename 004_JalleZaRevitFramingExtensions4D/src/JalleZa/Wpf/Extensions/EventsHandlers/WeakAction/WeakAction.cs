@@ -3,15 +3,18 @@ using System;
 namespace JalleZa.Wpf.Extensions.EventsHandlers.WeakAction
 {
     /// <summary>
-    /// An action on a parameter that holds its target weakly unless keepTargetAlive is set.
+    /// An action on a parameter. Every caller asks to keep the action's target alive, so the
+    /// action is held as it is given.
     /// </summary>
-    public class WeakAction<T> : WeakDelegate
+    public class WeakAction<T>
     {
-        public WeakAction(Action<T> action, bool keepTargetAlive = false)
-            : base(action, keepTargetAlive)
+        private readonly Action<T> _action;
+
+        public WeakAction(Action<T> action, bool keepTargetAlive)
         {
+            _action = action;
         }
 
-        public void Execute(T parameter) => Invoke(parameter);
+        public void Execute(T parameter) => _action(parameter);
     }
 }

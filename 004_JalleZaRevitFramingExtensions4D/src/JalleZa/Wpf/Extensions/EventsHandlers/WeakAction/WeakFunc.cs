@@ -3,16 +3,17 @@ using System;
 namespace JalleZa.Wpf.Extensions.EventsHandlers.WeakAction
 {
     /// <summary>
-    /// A function that holds its target weakly unless keepTargetAlive is set; with the target
-    /// gone it gives the default value.
+    /// A function without parameters, held as it is given.
     /// </summary>
-    public class WeakFunc<TResult> : WeakDelegate
+    public class WeakFunc<TResult>
     {
-        public WeakFunc(Func<TResult> func, bool keepTargetAlive = false)
-            : base(func, keepTargetAlive)
+        private readonly Func<TResult> _func;
+
+        public WeakFunc(Func<TResult> func)
         {
+            _func = func;
         }
 
-        public TResult Execute() => Invoke() is TResult result ? result : default;
+        public TResult Execute() => _func();
     }
 }
