@@ -4,19 +4,13 @@ namespace JalleZa.Revit.Extentions.Common.Controls.Modify2MenuCommands.Orientati
 {
     /// <summary>
     /// Gives an enum value its caption: a translation key and the label used where the key has no
-    /// translation.
+    /// translation. Nothing here reads the captions back.
     /// </summary>
     [AttributeUsage(AttributeTargets.Field)]
     public sealed class LocalizedAttribute : Attribute
     {
         public LocalizedAttribute(string mlCode, string defaultLabel)
         {
-            MlCode = mlCode;
-            DefaultLabel = defaultLabel;
         }
-
-        public string MlCode { get; }
-
-        public string DefaultLabel { get; }
     }
 }
