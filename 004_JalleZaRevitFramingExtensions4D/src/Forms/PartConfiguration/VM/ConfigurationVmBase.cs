@@ -11,34 +11,18 @@ namespace JalleZa.Revit.FramingExtensions4D.Forms.PartConfiguration.VM
     /// </summary>
     public class ConfigurationVmBase<TVisibility> : SettingsSection where TVisibility : PartVisibilitySettings, new()
     {
-        private TVisibility _visibilitySettings;
-
         public ConfigurationVmBase()
         {
-            VisibilitySettings = new TVisibility();
+            VisibilitySettings.PropertyChanged += OnVisibilitySettingsChanged;
         }
 
         public event EventHandler<VisibilityChangedEventArgs> VisibilityChanged;
 
-        public TVisibility VisibilitySettings
-        {
-            get => _visibilitySettings;
-            set
-            {
-                if (_visibilitySettings != null)
-                {
-                    _visibilitySettings.PropertyChanged -= OnVisibilitySettingsChanged;
-                }
-
-                _visibilitySettings = value ?? new TVisibility();
-                _visibilitySettings.PropertyChanged += OnVisibilitySettingsChanged;
-                OnVisibilitySettingsChanged(_visibilitySettings, null);
-            }
-        }
+        public TVisibility VisibilitySettings { get; } = new TVisibility();
 
         private void OnVisibilitySettingsChanged(object sender, PropertyChangedEventArgs e)
         {
-            VisibilityChanged?.Invoke(this, new VisibilityChangedEventArgs(_visibilitySettings));
+            VisibilityChanged?.Invoke(this, new VisibilityChangedEventArgs(VisibilitySettings));
             OnPropertyChanged(nameof(VisibilitySettings));
         }
 
