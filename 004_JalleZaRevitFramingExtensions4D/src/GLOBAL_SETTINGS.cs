@@ -12,6 +12,6 @@ namespace JalleZa.Revit.FramingExtensions4D
         /// </summary>
         public static bool OPEN_ALL_TREE;
 
-        public static UserProficiencyLevel UserProficiencySmartDimensions { get; set; } = UserProficiencyLevel.UserClassic;
+        public static UserProficiencyLevel UserProficiencySmartDimensions { get; } = UserProficiencyLevel.UserClassic;
     }
 }

@@ -1,12 +1,13 @@
 namespace JalleZa.ProgressBar
 {
     /// <summary>
-    /// State of the suite's progress display.
+    /// The suite's progress display. No progress display is shown here, so there is no cancel
+    /// button to hide.
     /// </summary>
     public static class Progress
     {
-        public static bool CancelButtonVisible { get; private set; } = true;
-
-        public static void HideCancelButton() => CancelButtonVisible = false;
+        public static void HideCancelButton()
+        {
+        }
     }
 }

@@ -6,6 +6,5 @@ namespace JalleZa.Common.Model
     public enum UserProficiencyLevel
     {
         UserClassic,
-        UserAdvanced,
     }
 }

@@ -7,19 +7,8 @@ namespace JalleZa.CommonControls.UI
     /// </summary>
     public class ComboBoxVm<T> : BindableBase
     {
-        private ObservableCollection<DisplayModel.DisplayModel<T>> _availableItems;
-        private T _currentItem;
+        public ObservableCollection<DisplayModel.DisplayModel<T>> AvailableItems { get; set; }
 
-        public ObservableCollection<DisplayModel.DisplayModel<T>> AvailableItems
-        {
-            get => _availableItems;
-            set => SetProperty(ref _availableItems, value);
-        }
-
-        public virtual T CurrentItem
-        {
-            get => _currentItem;
-            set => SetProperty(ref _currentItem, value);
-        }
+        public virtual T CurrentItem { get; set; }
     }
 }
