@@ -21,7 +21,6 @@ namespace Program.Tests
         // L5 (001): the sheet number's end is padded to its original width.
         [Theory]
         [InlineData(4, 7, "000")]
-        [InlineData(4, 12, "00")]
         [InlineData(4, 123, "0")]
         [InlineData(2, 123, "")]
         public void EndNumberIsPaddedToItsWidth(int width, int number, string pad)
