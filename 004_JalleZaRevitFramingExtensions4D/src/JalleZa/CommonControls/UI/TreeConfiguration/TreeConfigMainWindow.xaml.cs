@@ -1,5 +1,8 @@
+using System.Linq;
 using System.Windows;
+using System.Windows.Controls;
 using JalleZa.CommonControls.UI.TreeConfiguration.Classes;
+using JalleZa.CommonControls.UI.TreeConfiguration.Classes.Interfaces;
 
 namespace JalleZa.CommonControls.UI.TreeConfiguration
 {
@@ -23,14 +26,13 @@ namespace JalleZa.CommonControls.UI.TreeConfiguration
         private void OnSelectedItemChanged(object sender, RoutedPropertyChangedEventArgs<object> e)
         {
             NodeData = e.NewValue;
-            if (NodeData is TreeViewNodeProvider node)
+            // A tab listed under a node shows that node's tabs, with the tab selected.
+            TreeViewNodeProvider node = NodeData as TreeViewNodeProvider
+                ?? ((TreeView)sender).Items.OfType<TreeViewNodeProvider>().FirstOrDefault(n => n.TabsProvider.Contains(NodeData as ITreeViewTabProvider));
+            if (node != null)
             {
                 tc.ItemsSource = node.TabsProvider;
-                tc.SelectedIndex = 0;
-            }
-            else
-            {
-                tc.SelectedItem = NodeData;
+                tc.SelectedItem = NodeData == node ? node.TabsProvider.FirstOrDefault() : NodeData;
             }
         }
     }
