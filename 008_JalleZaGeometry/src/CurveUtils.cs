@@ -2,6 +2,7 @@ using Autodesk.Revit.DB;
 
 namespace JalleZa.Geometry
 {
+    /// <summary>Helpers on curves.</summary>
     public static class CurveUtils
     {
         /// <summary>The start (0) or end (1) point of the curve.</summary>

@@ -2,6 +2,7 @@ using Autodesk.Revit.DB;
 
 namespace JalleZa.Geometry
 {
+    /// <summary>Helpers on lines.</summary>
     public static class LineUtils
     {
         /// <summary>True when both lines run between the same points in the same direction.</summary>

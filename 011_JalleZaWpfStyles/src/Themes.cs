@@ -7,6 +7,7 @@ namespace JalleZa.Wpf.Styles
     {
     }
 
+    /// <summary>The themes a user can choose.</summary>
     public enum ThemeType
     {
         Light,
@@ -18,10 +19,12 @@ namespace JalleZa.Wpf.Styles
     {
     }
 
+    /// <summary>The resources of the light theme.</summary>
     public class LightTheme : IThemeResources
     {
     }
 
+    /// <summary>The resources of the dark theme.</summary>
     public class DarkTheme : IThemeResources
     {
     }

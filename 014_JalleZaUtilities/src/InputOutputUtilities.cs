@@ -2,6 +2,7 @@ using System.IO;
 
 namespace JalleZa.Utilities
 {
+    /// <summary>Folder and file operations.</summary>
     public static class InputOutputUtilities
     {
         public static bool DirectoryExists(string path) => Directory.Exists(path);

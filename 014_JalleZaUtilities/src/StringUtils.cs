@@ -3,6 +3,7 @@ using System.Linq;
 
 namespace JalleZa.Utilities
 {
+    /// <summary>Helpers on strings.</summary>
     public static class StringUtils
     {
         /// <summary>

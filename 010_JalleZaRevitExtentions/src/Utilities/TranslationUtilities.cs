@@ -3,6 +3,7 @@ using System.Runtime.CompilerServices;
 
 namespace JalleZa.Revit.Extentions.Utilities
 {
+    /// <summary>Translations of this part's captions.</summary>
     public static class TranslationUtilities
     {
         /// <summary>

@@ -12,6 +12,7 @@ namespace Ac.Products
         public List<Parameter> Parameters { get; } = new List<Parameter>();
     }
 
+    /// <summary>A key/value parameter of a component.</summary>
     public class Parameter
     {
         public Parameter(string key, string value)

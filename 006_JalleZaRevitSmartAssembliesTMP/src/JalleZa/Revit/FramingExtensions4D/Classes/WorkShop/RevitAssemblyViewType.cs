@@ -16,6 +16,7 @@ namespace JalleZa.Revit.FramingExtensions4D.Classes.WorkShop
         Assembly_Detail_Plan,
     }
 
+    /// <summary>Tests for the section and plan views.</summary>
     public static class AssemblyViewTypeUtiltes
     {
         public static bool IsDetailSectionA(RevitAssemblyViewType viewType) => viewType == RevitAssemblyViewType.Assembly_Detail_Section_A;
