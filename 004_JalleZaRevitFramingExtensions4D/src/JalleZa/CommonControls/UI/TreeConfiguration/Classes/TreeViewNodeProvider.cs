@@ -25,9 +25,9 @@ namespace JalleZa.CommonControls.UI.TreeConfiguration.Classes
         public ObservableCollectionEx<ITreeViewTabProvider> TabsProvider { get; }
 
         /// <summary>
-        /// The tabs the tree lists under the node, filled by SetVerticalListViewItems.
+        /// The tabs the tree lists under the node, once SetVerticalListViewItems has run.
         /// </summary>
-        public ObservableCollectionEx<ITreeViewTabProvider> VerticalListViewItems { get; } = new ObservableCollectionEx<ITreeViewTabProvider>();
+        public ObservableCollectionEx<ITreeViewTabProvider> VerticalListViewItems { get; private set; }
 
         public string ImageResourceName { get; set; }
 
@@ -42,15 +42,11 @@ namespace JalleZa.CommonControls.UI.TreeConfiguration.Classes
         }
 
         /// <summary>
-        /// Lists the node's current tabs under it in the tree, in tab order.
+        /// Lists the node's tabs under it in the tree; tabs added or removed later show there too.
         /// </summary>
         public void SetVerticalListViewItems()
         {
-            VerticalListViewItems.Clear();
-            foreach (ITreeViewTabProvider tab in TabsProvider)
-            {
-                VerticalListViewItems.Add(tab);
-            }
+            VerticalListViewItems = TabsProvider;
         }
     }
 }
