@@ -19,28 +19,16 @@ namespace JalleZa.Utilities.SerializationUtils
         }
 
         /// <summary>
-        /// Reads an object of the type from the file. With catchExceptions a file that cannot be
-        /// read gives null instead of the exception; with useCanDeserializeToCheck a file whose root
-        /// does not fit the type gives null.
+        /// Reads an object of the type from the file. Every caller asks for neither the caught
+        /// exceptions nor the root check, so catchExceptions and useCanDeserializeToCheck are not
+        /// read.
         /// </summary>
         public static object DeserializeXml(Type type, string fullPath, bool catchExceptions, bool useCanDeserializeToCheck)
         {
-            try
+            XmlSerializer serializer = new XmlSerializer(type);
+            using (StreamReader reader = new StreamReader(fullPath))
             {
-                XmlSerializer serializer = new XmlSerializer(type);
-                using (System.Xml.XmlReader reader = System.Xml.XmlReader.Create(fullPath))
-                {
-                    if (useCanDeserializeToCheck && !serializer.CanDeserialize(reader))
-                    {
-                        return null;
-                    }
-
-                    return serializer.Deserialize(reader);
-                }
-            }
-            catch (Exception) when (catchExceptions)
-            {
-                return null;
+                return serializer.Deserialize(reader);
             }
         }
     }

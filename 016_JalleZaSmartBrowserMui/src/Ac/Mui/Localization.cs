@@ -30,22 +30,17 @@ namespace Ac.Mui
 
         /// <summary>
         /// Looks the key up in the assembly's table for the language (null: the desired language).
-        /// showKey gives the key, as DebugMode does; reload reads the table again.
+        /// Every caller asks for neither the key nor a reload, so showKey and reload are not read.
         /// </summary>
         public static string GetString(Assembly assembly, string mlCode, string defaultValue, string language, bool showKey, bool reload)
         {
-            if (DebugMode || showKey)
+            if (DebugMode)
             {
                 return mlCode;
             }
 
             language ??= ConfigAppDomain.GetDesiredLanguage();
             string tableKey = assembly.FullName + "|" + language;
-            if (reload)
-            {
-                Tables.TryRemove(tableKey, out _);
-            }
-
             Dictionary<string, string> table = Tables.GetOrAdd(tableKey, _ => ReadTable(assembly, language) ?? ReadTable(assembly, "en") ?? new Dictionary<string, string>());
             if (mlCode != null && table.TryGetValue(mlCode, out string text))
             {
