@@ -19,15 +19,20 @@ namespace JalleZa.Utilities.SerializationUtils
         }
 
         /// <summary>
-        /// Reads an object of the type from the file. Every caller asks for neither the caught
-        /// exceptions nor the root check, so catchExceptions and useCanDeserializeToCheck are not
-        /// read.
+        /// Reads an object of the type from the file; with useCanDeserializeToCheck a file whose
+        /// root does not fit the type gives null. Every caller passes catchExceptions as false, so
+        /// it is not read.
         /// </summary>
         public static object DeserializeXml(Type type, string fullPath, bool catchExceptions, bool useCanDeserializeToCheck)
         {
             XmlSerializer serializer = new XmlSerializer(type);
-            using (StreamReader reader = new StreamReader(fullPath))
+            using (System.Xml.XmlReader reader = System.Xml.XmlReader.Create(fullPath))
             {
+                if (useCanDeserializeToCheck && !serializer.CanDeserialize(reader))
+                {
+                    return null;
+                }
+
                 return serializer.Deserialize(reader);
             }
         }
