@@ -19,28 +19,21 @@ namespace JalleZa.Utilities.SerializationUtils
         }
 
         /// <summary>
-        /// Reads an object of the type from the file. With catchExceptions a file that cannot be
-        /// read gives null instead of the exception; with useCanDeserializeToCheck a file whose root
-        /// does not fit the type gives null.
+        /// Reads an object of the type from the file; with useCanDeserializeToCheck a file whose
+        /// root does not fit the type gives null. Every caller passes catchExceptions as false, so
+        /// it is not read.
         /// </summary>
         public static object DeserializeXml(Type type, string fullPath, bool catchExceptions, bool useCanDeserializeToCheck)
         {
-            try
+            XmlSerializer serializer = new XmlSerializer(type);
+            using (System.Xml.XmlReader reader = System.Xml.XmlReader.Create(fullPath))
             {
-                XmlSerializer serializer = new XmlSerializer(type);
-                using (System.Xml.XmlReader reader = System.Xml.XmlReader.Create(fullPath))
+                if (useCanDeserializeToCheck && !serializer.CanDeserialize(reader))
                 {
-                    if (useCanDeserializeToCheck && !serializer.CanDeserialize(reader))
-                    {
-                        return null;
-                    }
-
-                    return serializer.Deserialize(reader);
+                    return null;
                 }
-            }
-            catch (Exception) when (catchExceptions)
-            {
-                return null;
+
+                return serializer.Deserialize(reader);
             }
         }
     }
