@@ -4,7 +4,5 @@ namespace Microsoft.Xaml.Behaviors.Media
 {
     public class PlaySoundAction
     {
-        /// <summary>The sound file the action would play.</summary>
-        public System.Uri Source { get; set; }
     }
 }

@@ -3,8 +3,7 @@
 //
 // Model format: one element per line, "kind id key=value ...". '#' starts a comment. Values with
 // spaces go in double quotes; points are x,y,z in feet.
-//   level 1 name="Level 1" elevation=0
-//   walltype 10 name="Generic 6in" Width=0.5        (also floortype, rooftype)
+//   walltype 10 name="Generic 6in" Width=0.5
 //   symbol 20 category=StructuralFraming family="Stud" name="2x6"   (a loaded family type;
 //          category is a BuiltInCategory name without "OST_"; kind trusstype makes a truss type)
 //   wall 100 type=10 start=0,0,0 end=20,0,0 Height=10   (also floor, ceiling, roof, line)
@@ -12,15 +11,16 @@
 //   instance 600 type=21 point=1,0,0 host=100            (a family instance at a point)
 //   truss 700 type=30 start=0,0,10 end=20,0,10           (its members are members with host=700)
 //   opening 800 host=100 point=5,0,3 Width=3 Height=4
-//   view 900 kind=Section name="Section 1"               (a view; the first floor plan is active)
+//   view 900 kind=Section name="Section 1"               (a section; without kind a floor plan,
+//                                                         the first of which is active)
 //   sheet 950 number=A101 name="Sheet 1"
 //   param "Sort Number"          a project parameter that every instance has, empty at first
 //   select 100 500               the current selection, in pick order
 //   pick 5,0,0                   a point that the next pick-point prompt answers with
 // Any other key=value becomes a parameter of the element: a number gives a Double parameter,
 // anything else a String parameter. Every instance also has empty "Mark" and "Comments".
-// A level "Level 1" and a floor plan view are made when the file names none; a section view type
-// and a dimension type always exist.
+// A floor plan view is made when the file names none; a section view type and a dimension type
+// always exist.
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Events;
 using Autodesk.Revit.DB.Structure;
@@ -31,10 +31,8 @@ namespace Autodesk.Revit.ApplicationServices
     {
         public event EventHandler<DocumentChangedEventArgs> DocumentChanged;
 
-        public string VersionNumber => "2024";
-
         public Document OpenDocumentFile(string modelPath)
-            => ModelLoader.Load(this, modelPath, System.IO.File.ReadAllLines(modelPath));
+            => ModelLoader.Load(this, modelPath);
 
         internal void RaiseDocumentChanged(DocumentChangedEventArgs args) => DocumentChanged?.Invoke(this, args);
     }
@@ -50,14 +48,14 @@ namespace Autodesk.Revit.ApplicationServices
 
     internal static class ModelLoader
     {
-        private static readonly string[] Geometry = { "type", "start", "end", "point", "host", "name", "category", "family", "kind", "elevation", "number" };
+        private static readonly string[] Geometry = { "type", "start", "end", "point", "host", "name", "category", "family", "kind", "number" };
 
-        internal static Document Load(Application application, string path, IEnumerable<string> lines)
+        internal static Document Load(Application application, string path)
         {
-            Document document = new Document(application, path);
+            Document document = new Document(application);
             document.BeginLoading();
             int lineNumber = 0;
-            foreach (string raw in lines)
+            foreach (string raw in System.IO.File.ReadAllLines(path))
             {
                 lineNumber++;
                 List<string> tokens = Tokenize(raw.Split('#')[0]);
@@ -112,7 +110,7 @@ namespace Autodesk.Revit.ApplicationServices
                 element.Category ??= document.GetElement(element.TypeId)?.Category;
             }
 
-            if (!(element is ElementType) && !(element is View) && !(element is Level))
+            if (!(element is ElementType) && !(element is View))
             {
                 element.AddParameter("Mark", StorageType.String, string.Empty);
                 element.AddParameter("Comments", StorageType.String, string.Empty);
@@ -121,7 +119,7 @@ namespace Autodesk.Revit.ApplicationServices
             foreach (KeyValuePair<string, string> pair in values.Where(p => !Geometry.Contains(p.Key)))
             {
                 bool isNumber = double.TryParse(pair.Value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out double number);
-                Parameter existing = element.Parameters.FirstOrDefault(p => p.Definition.Name == pair.Key);
+                Parameter existing = element.Parameters.FirstOrDefault(p => p.Name == pair.Key);
                 if (existing != null)
                 {
                     existing.Set(pair.Value);
@@ -133,9 +131,9 @@ namespace Autodesk.Revit.ApplicationServices
             }
 
             document.AddLoaded(element, id);
-            if (element is View view && document.ActiveView == null && view.ViewType == ViewType.FloorPlan)
+            if (element is ViewPlan plan && document.ActiveView == null)
             {
-                document.ActiveView = view;
+                document.ActiveView = plan;
             }
         }
 
@@ -146,20 +144,13 @@ namespace Autodesk.Revit.ApplicationServices
             ElementId Host() => values.TryGetValue("host", out string host) ? new ElementId(long.Parse(host)) : ElementId.InvalidElementId;
             switch (kind)
             {
-                case "level":
-                    return new Level { Category = Cat(BuiltInCategory.OST_Levels), Elevation = values.TryGetValue("elevation", out string e) ? Number(e) : 0 };
                 case "walltype":
                     return new WallType { Category = Cat(BuiltInCategory.OST_Walls) };
-                case "floortype":
-                    return new FloorType { Category = Cat(BuiltInCategory.OST_Floors) };
-                case "rooftype":
-                    return new RoofType { Category = Cat(BuiltInCategory.OST_Roofs) };
                 case "symbol":
                 case "trusstype":
                     FamilySymbol symbol = kind == "symbol" ? new FamilySymbol() : new TrussType();
                     symbol.Category = Cat(kind == "symbol" ? (BuiltInCategory)Enum.Parse(typeof(BuiltInCategory), "OST_" + values["category"]) : BuiltInCategory.OST_StructuralTruss);
-                    symbol.FamilyName = values.TryGetValue("family", out string family) ? family : values["name"];
-                    symbol.Family = new Family { Name = symbol.FamilyName, Category = symbol.Category };
+                    symbol.Family = new Family { Name = values.TryGetValue("family", out string family) ? family : values["name"] };
                     return symbol;
                 case "wall":
                     return new Wall { Category = Cat(BuiltInCategory.OST_Walls), Location = Line() };
@@ -172,7 +163,7 @@ namespace Autodesk.Revit.ApplicationServices
                 case "line":
                     return new ModelLine { Category = Cat(BuiltInCategory.OST_Lines), Location = Line() };
                 case "member":
-                    return new FamilyInstance { Location = Line(), HostId = Host(), StructuralType = StructuralType.Beam };
+                    return new FamilyInstance { Location = Line(), HostId = Host() };
                 case "instance":
                     return new FamilyInstance { Location = new LocationPoint(Point(values["point"])), HostId = Host() };
                 case "truss":
@@ -180,13 +171,12 @@ namespace Autodesk.Revit.ApplicationServices
                 case "opening":
                     return new Opening { Category = Cat(BuiltInCategory.OST_SWallRectOpening), Location = new LocationPoint(Point(values["point"])), HostId = Host() };
                 case "view":
-                    ViewType viewType = values.TryGetValue("kind", out string k) ? (ViewType)Enum.Parse(typeof(ViewType), k) : ViewType.FloorPlan;
-                    View view = viewType == ViewType.FloorPlan ? new ViewPlan() : viewType == ViewType.Section ? new ViewSection() : new View();
-                    view.ViewType = viewType;
+                    string viewKind = values.TryGetValue("kind", out string k) ? k : "FloorPlan";
+                    View view = viewKind == "Section" ? new ViewSection() : viewKind == "FloorPlan" ? new ViewPlan() : throw new FormatException($"unknown view kind '{viewKind}'");
                     view.Category = Cat(BuiltInCategory.OST_Views);
                     return view;
                 case "sheet":
-                    ViewSheet sheet = new ViewSheet { Category = Cat(BuiltInCategory.OST_Sheets), ViewType = ViewType.DrawingSheet };
+                    ViewSheet sheet = new ViewSheet { Category = Cat(BuiltInCategory.OST_Sheets) };
                     sheet.AddParameter("Sheet Number", StorageType.String, values.TryGetValue("number", out string n) ? n : string.Empty);
                     return sheet;
                 default:
@@ -197,14 +187,9 @@ namespace Autodesk.Revit.ApplicationServices
         private static void AddDefaults(Document document)
         {
             long next = document.Elements.Select(e => e.Id.Value).DefaultIfEmpty(0).Max() + 1;
-            if (!document.Elements.OfType<Level>().Any())
-            {
-                document.AddLoaded(new Level { Category = Category.GetCategory(document, BuiltInCategory.OST_Levels), Name = "Level 1" }, next++);
-            }
-
             if (document.ActiveView == null)
             {
-                ViewPlan plan = new ViewPlan { Category = Category.GetCategory(document, BuiltInCategory.OST_Views), ViewType = ViewType.FloorPlan, Name = "Level 1" };
+                ViewPlan plan = new ViewPlan { Category = Category.GetCategory(document, BuiltInCategory.OST_Views), Name = "Level 1" };
                 document.ActiveView = document.AddLoaded(plan, next++);
             }
 

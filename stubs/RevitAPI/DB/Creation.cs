@@ -12,20 +12,11 @@ namespace Autodesk.Revit.Creation
 
         internal Document(DB.Document document) { _document = document; }
 
-        public FamilyInstance NewFamilyInstance(XYZ location, FamilySymbol symbol, StructuralType structuralType)
-            => NewFamilyInstance(location, symbol, null, structuralType);
-
         public FamilyInstance NewFamilyInstance(XYZ location, FamilySymbol symbol, Element host, StructuralType structuralType)
-            => Add(new LocationPoint(location), symbol, host, structuralType);
-
-        public FamilyInstance NewFamilyInstance(Curve curve, FamilySymbol symbol, Level level, StructuralType structuralType)
-            => Add(new LocationCurve(curve), symbol, null, structuralType);
+            => Add(new LocationPoint(location), symbol, host);
 
         public FamilyInstance NewFamilyInstance(Curve curve, FamilySymbol symbol, Element host, StructuralType structuralType)
-            => Add(new LocationCurve(curve), symbol, host, structuralType);
-
-        public Dimension NewDimension(View view, Line line, ReferenceArray references)
-            => NewDimension(view, line, references, null);
+            => Add(new LocationCurve(curve), symbol, host);
 
         public Dimension NewDimension(View view, Line line, ReferenceArray references, DimensionType dimensionType)
         {
@@ -38,7 +29,6 @@ namespace Autodesk.Revit.Creation
             {
                 Category = Category.GetCategory(_document, BuiltInCategory.OST_Dimensions),
                 OwnerViewId = view.Id,
-                Curve = line,
                 References = references,
                 Value = line.Length,
                 TypeId = dimensionType?.Id ?? ElementId.InvalidElementId,
@@ -46,13 +36,7 @@ namespace Autodesk.Revit.Creation
             return _document.Add(dimension);
         }
 
-        public ModelCurve NewModelCurve(Curve curve)
-        {
-            ModelLine line = new ModelLine { Category = Category.GetCategory(_document, BuiltInCategory.OST_Lines), Location = new LocationCurve(curve) };
-            return _document.Add(line);
-        }
-
-        private FamilyInstance Add(Location location, FamilySymbol symbol, Element host, StructuralType structuralType)
+        private FamilyInstance Add(Location location, FamilySymbol symbol, Element host)
         {
             if (symbol == null || symbol.Document != _document)
             {
@@ -64,7 +48,6 @@ namespace Autodesk.Revit.Creation
                 Category = symbol.Category,
                 TypeId = symbol.Id,
                 HostId = host?.Id ?? ElementId.InvalidElementId,
-                StructuralType = structuralType,
                 Location = location,
             };
             instance.AddParameter("Mark", StorageType.String, string.Empty);

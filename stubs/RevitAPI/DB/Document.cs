@@ -13,23 +13,13 @@ namespace Autodesk.Revit.DB
         private Transaction _transaction;
         private bool _loading;
 
-        internal Document(Application application, string pathName)
+        internal Document(Application application)
         {
             Application = application;
-            PathName = pathName;
-            Title = System.IO.Path.GetFileNameWithoutExtension(pathName);
             Create = new Creation.Document(this);
         }
 
         public Application Application { get; }
-
-        public string Title { get; }
-
-        public string PathName { get; }
-
-        public bool IsModifiable => _loading || _transaction != null;
-
-        public bool IsFamilyDocument => false;
 
         public View ActiveView { get; internal set; }
 
@@ -40,21 +30,10 @@ namespace Autodesk.Revit.DB
         /// <summary>The document's selection; the UI documents over it share it.</summary>
         internal List<ElementId> SelectedIds { get; } = new List<ElementId>();
 
-        /// <summary>Selected elements already given to a pick prompt since the selection was last set.</summary>
-        internal HashSet<ElementId> PickedIds { get; } = new HashSet<ElementId>();
-
         /// <summary>Points that pick-point prompts answer with, in order.</summary>
         internal Queue<XYZ> PickedPoints { get; } = new Queue<XYZ>();
 
         public Element GetElement(ElementId id) => id != null && _elements.TryGetValue(id, out Element e) ? e : null;
-
-        public Element GetElement(Reference reference) => GetElement(reference?.ElementId);
-
-        public Element GetElement(string uniqueId) => _elements.Values.FirstOrDefault(e => e.UniqueId == uniqueId);
-
-        public void Regenerate()
-        {
-        }
 
         public ICollection<ElementId> Delete(ElementId elementId) => Delete(new List<ElementId> { elementId });
 
@@ -143,7 +122,7 @@ namespace Autodesk.Revit.DB
             _transaction = transaction;
         }
 
-        internal void Close(Transaction transaction, DocumentChangedEventArgs changes)
+        internal void Close(DocumentChangedEventArgs changes)
         {
             _transaction = null;
             if (changes != null)
@@ -159,9 +138,6 @@ namespace Autodesk.Revit.DB
         Started,
         RolledBack,
         Committed,
-        Pending,
-        Error,
-        Proceed,
     }
 
     public partial class Transaction : IDisposable
@@ -169,30 +145,12 @@ namespace Autodesk.Revit.DB
         private readonly Document _document;
         private readonly List<(Element Element, string Description, Action Undo, bool Added, bool Deleted)> _changes = new List<(Element, string, Action, bool, bool)>();
         private TransactionStatus _status = TransactionStatus.Uninitialized;
-        private string _name;
-
-        public Transaction(Document document) : this(document, "Transaction") { }
+        private readonly string _name;
 
         public Transaction(Document document, string name)
         {
             _document = document;
             _name = name;
-        }
-
-        public string GetName() => _name;
-
-        public void SetName(string name) => _name = name;
-
-        public TransactionStatus GetStatus() => _status;
-
-        public bool HasStarted() => _status == TransactionStatus.Started;
-
-        public bool HasEnded() => _status == TransactionStatus.Committed || _status == TransactionStatus.RolledBack;
-
-        public TransactionStatus Start(string name)
-        {
-            _name = name;
-            return Start();
         }
 
         public TransactionStatus Start()
@@ -206,7 +164,7 @@ namespace Autodesk.Revit.DB
         {
             EnsureStarted();
             _status = TransactionStatus.Committed;
-            _document.Close(this, _changes.Count == 0 ? null : new DocumentChangedEventArgs(_document, _name, _changes.Select(c => (c.Element, c.Description, c.Added, c.Deleted)).ToList()));
+            _document.Close(_changes.Count == 0 ? null : new DocumentChangedEventArgs(_name, _changes.Select(c => (c.Element, c.Description, c.Added, c.Deleted)).ToList()));
             return _status;
         }
 
@@ -219,7 +177,7 @@ namespace Autodesk.Revit.DB
             }
 
             _status = TransactionStatus.RolledBack;
-            _document.Close(this, null);
+            _document.Close(null);
             return _status;
         }
 
@@ -251,14 +209,11 @@ namespace Autodesk.Revit.DB.Events
         private readonly List<(Element Element, string Description, bool Added, bool Deleted)> _changes;
         private readonly string _transactionName;
 
-        internal DocumentChangedEventArgs(Document document, string transactionName, List<(Element, string, bool, bool)> changes)
+        internal DocumentChangedEventArgs(string transactionName, List<(Element, string, bool, bool)> changes)
         {
             _changes = changes;
             _transactionName = transactionName;
-            Document = document;
         }
-
-        public Document Document { get; }
 
         public ICollection<string> GetTransactionNames() => new List<string> { _transactionName };
 

@@ -5,16 +5,12 @@ namespace Autodesk.Revit.DB
 {
     public enum BuiltInCategory
     {
-        INVALID = -1,
         OST_Walls = -2000011,
-        OST_Windows = -2000014,
-        OST_Doors = -2000023,
         OST_Floors = -2000032,
         OST_Roofs = -2000035,
         OST_Ceilings = -2000038,
         OST_Lines = -2000051,
         OST_GenericModel = -2000151,
-        OST_Levels = -2000240,
         OST_Dimensions = -2000260,
         OST_Assemblies = -2000267,
         OST_Views = -2000279,
@@ -26,17 +22,14 @@ namespace Autodesk.Revit.DB
         OST_Sheets = -2003100,
         OST_StructuralFramingTags = -2005015,
         OST_StructuralFraming = -2001320,
-        OST_StructuralColumns = -2001330,
         OST_StructuralTruss = -2001336,
     }
 
     public enum StorageType
     {
-        None = 0,
         Integer = 1,
         Double = 2,
         String = 3,
-        ElementId = 4,
     }
 
     public partial class Category
@@ -70,15 +63,6 @@ namespace Autodesk.Revit.DB
                 return category;
             }
         }
-
-        public static Category GetCategory(Document document, ElementId categoryId) => GetCategory(document, (BuiltInCategory)categoryId.Value);
-    }
-
-    public partial class Definition
-    {
-        internal Definition(string name) { Name = name; }
-
-        public string Name { get; }
     }
 
     public partial class Parameter
@@ -88,30 +72,23 @@ namespace Autodesk.Revit.DB
         internal Parameter(Element element, string name, StorageType storageType, object value)
         {
             Element = element;
-            Definition = new Definition(name);
+            Name = name;
             StorageType = storageType;
             _value = value;
         }
 
         public Element Element { get; }
 
-        public Definition Definition { get; }
+        /// <summary>The name of the parameter's definition.</summary>
+        internal string Name { get; }
 
         public StorageType StorageType { get; }
-
-        public bool IsReadOnly { get; internal set; }
-
-        public bool HasValue => _value != null;
 
         internal object Value => _value;
 
         public string AsString() => StorageType == StorageType.String ? (string)_value : null;
 
-        public double AsDouble() => _value is double d ? d : _value is int i ? i : 0;
-
-        public int AsInteger() => _value is int i ? i : 0;
-
-        public ElementId AsElementId() => _value as ElementId ?? ElementId.InvalidElementId;
+        public double AsDouble() => _value is double d ? d : 0;
 
         public string AsValueString() => _value is double d ? d.ToString(System.Globalization.CultureInfo.InvariantCulture) : _value?.ToString();
 
@@ -119,19 +96,10 @@ namespace Autodesk.Revit.DB
 
         public bool Set(double value) => StorageType == StorageType.Double && SetValue(value);
 
-        public bool Set(int value) => StorageType == StorageType.Integer ? SetValue(value) : StorageType == StorageType.Double && SetValue((double)value);
-
-        public bool Set(ElementId value) => StorageType == StorageType.ElementId && SetValue(value);
-
         private bool SetValue(object value)
         {
-            if (IsReadOnly)
-            {
-                return false;
-            }
-
             object old = _value;
-            Element.Document?.Change(Element, $"{Definition.Name} = {Format(value)}", () => _value = old);
+            Element.Document?.Change(Element, $"{Name} = {Format(value)}", () => _value = old);
             _value = value;
             return true;
         }
@@ -153,8 +121,6 @@ namespace Autodesk.Revit.DB
         public Document Document { get; internal set; }
 
         public string UniqueId => $"stub-{Id}";
-
-        public bool IsValidObject => Document != null && Document.GetElement(Id) == this;
 
         public virtual string Name
         {
@@ -199,10 +165,10 @@ namespace Autodesk.Revit.DB
 
         public ElementId GetTypeId() => TypeId;
 
-        public IEnumerable<Parameter> Parameters => _parameters;
+        internal IEnumerable<Parameter> Parameters => _parameters;
 
         public Parameter LookupParameter(string name)
-            => _parameters.FirstOrDefault(p => p.Definition.Name == name)
+            => _parameters.FirstOrDefault(p => p.Name == name)
             ?? Document?.ProjectParameterFor(this, name);
 
         /// <summary>Adds a parameter to this element; the loader and the element classes use it.</summary>
@@ -245,14 +211,14 @@ namespace Autodesk.Revit.DB
         {
             Element copy = (Element)MemberwiseClone();
             copy.Id = ElementId.InvalidElementId;
-            copy._parameters = _parameters.Select(p => new Parameter(copy, p.Definition.Name, p.StorageType, p.Value) { IsReadOnly = p.IsReadOnly }).ToList();
+            copy._parameters = _parameters.Select(p => new Parameter(copy, p.Name, p.StorageType, p.Value)).ToList();
             copy.Location = Location switch
             {
                 LocationCurve lc => new LocationCurve(lc.Curve),
                 LocationPoint lp => new LocationPoint(lp.Point),
                 _ => null,
             };
-            copy.OnCopied(this);
+            copy.OnCopied();
             return document.Add(copy);
         }
 
@@ -260,37 +226,15 @@ namespace Autodesk.Revit.DB
         internal virtual bool DependsOn(ElementId id) => false;
 
         /// <summary>Lets an element class give its copy its own state.</summary>
-        internal virtual void OnCopied(Element source)
+        internal virtual void OnCopied()
         {
         }
 
         public override string ToString() => $"{GetType().Name} {Id} '{Name}'";
     }
 
-    public partial class ElementSet : IEnumerable<Element>
+    public partial class ElementSet
     {
-        private readonly List<Element> _items = new List<Element>();
-
-        public int Size => _items.Count;
-
-        public bool IsEmpty => _items.Count == 0;
-
-        public bool Insert(Element element)
-        {
-            if (_items.Contains(element))
-            {
-                return false;
-            }
-
-            _items.Add(element);
-            return true;
-        }
-
-        public bool Contains(Element element) => _items.Contains(element);
-
-        public IEnumerator<Element> GetEnumerator() => _items.GetEnumerator();
-
-        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
     public partial class FilteredElementCollector : IEnumerable<Element>
@@ -302,33 +246,15 @@ namespace Autodesk.Revit.DB
             _elements = document.Elements;
         }
 
-        public FilteredElementCollector(Document document, ElementId viewId)
-        {
-            _elements = document.Elements.Where(e => !(e is ElementType) && !(e is View) && (e.OwnerViewId == ElementId.InvalidElementId || e.OwnerViewId == viewId));
-        }
-
-        public FilteredElementCollector(Document document, ICollection<ElementId> elementIds)
-        {
-            _elements = elementIds.Select(document.GetElement).Where(e => e != null);
-        }
-
         public FilteredElementCollector OfClass(Type type) => Where(type.IsInstanceOfType);
 
         public FilteredElementCollector OfCategory(BuiltInCategory category) => Where(e => e.Category?.BuiltInCategory == category);
-
-        public FilteredElementCollector OfCategoryId(ElementId categoryId) => Where(e => e.Category?.Id == categoryId);
 
         public FilteredElementCollector WhereElementIsNotElementType() => Where(e => !(e is ElementType));
 
         public FilteredElementCollector WhereElementIsElementType() => Where(e => e is ElementType);
 
-        public IList<Element> ToElements() => _elements.ToList();
-
-        public ICollection<ElementId> ToElementIds() => _elements.Select(e => e.Id).ToList();
-
-        public Element FirstElement() => _elements.FirstOrDefault();
-
-        public ElementId FirstElementId() => FirstElement()?.Id ?? ElementId.InvalidElementId;
+        public ElementId FirstElementId() => _elements.FirstOrDefault()?.Id ?? ElementId.InvalidElementId;
 
         public int GetElementCount() => _elements.Count();
 

@@ -28,8 +28,6 @@ namespace Autodesk.Revit.DB
     {
         private readonly List<Element> _items = new List<Element>();
 
-        public int Size => _items.Count;
-
         public void Append(Element element) => _items.Add(element);
 
         public IEnumerator<Element> GetEnumerator() => _items.GetEnumerator();

@@ -1,15 +1,11 @@
 // Plain stand-in for the host's API (Autodesk Revit): the element classes the suite names, each with
 // only the members it calls. Floors and roofs carry a line along their span, as walls do, so that
 // the framing tools have a host line to work along.
-using Autodesk.Revit.DB.Structure;
-
 namespace Autodesk.Revit.DB
 {
     public partial class ElementType : Element
     {
         internal ElementType() { }
-
-        public string FamilyName { get; internal set; } = string.Empty;
 
         public System.Drawing.Bitmap GetPreviewImage(System.Drawing.Size size) => new System.Drawing.Bitmap(size.Width, size.Height);
     }
@@ -21,10 +17,8 @@ namespace Autodesk.Revit.DB
 
     public enum WallKind
     {
-        Unknown = -1,
         Basic = 0,
         Curtain = 1,
-        Stacked = 2,
     }
 
     public partial class WallType : HostObjAttributes
@@ -32,25 +26,11 @@ namespace Autodesk.Revit.DB
         internal WallType() { }
 
         public WallKind Kind { get; internal set; } = WallKind.Basic;
-
-        public double Width => LookupParameter("Width")?.AsDouble() ?? 0;
-    }
-
-    public partial class FloorType : HostObjAttributes
-    {
-        internal FloorType() { }
-    }
-
-    public partial class RoofType : HostObjAttributes
-    {
-        internal RoofType() { }
     }
 
     public partial class Family : Element
     {
         internal Family() { }
-
-        public Category FamilyCategory => Category;
     }
 
     public partial class FamilySymbol : ElementType
@@ -58,10 +38,6 @@ namespace Autodesk.Revit.DB
         internal FamilySymbol() { }
 
         public Family Family { get; internal set; }
-
-        public bool IsActive { get; private set; } = true;
-
-        public void Activate() => IsActive = true;
     }
 
     public partial class DimensionType : ElementType
@@ -71,12 +47,7 @@ namespace Autodesk.Revit.DB
 
     public enum ViewFamily
     {
-        Invalid = 0,
-        FloorPlan = 109,
         Section = 113,
-        Detail = 117,
-        Sheet = 120,
-        ThreeDimensional = 102,
     }
 
     public partial class ViewFamilyType : ElementType
@@ -84,13 +55,6 @@ namespace Autodesk.Revit.DB
         internal ViewFamilyType() { }
 
         public ViewFamily ViewFamily { get; internal set; }
-    }
-
-    public partial class Level : Element
-    {
-        internal Level() { }
-
-        public double Elevation { get; internal set; }
     }
 
     public partial class HostObject : Element
@@ -102,17 +66,10 @@ namespace Autodesk.Revit.DB
     {
         internal Wall() { }
 
-        public WallType WallType => Document?.GetElement(GetTypeId()) as WallType;
-
-        public double Width => LookupParameter("Width")?.AsDouble() ?? WallType?.Width ?? 0;
+        /// <summary>The wall's own Width parameter, else its type's.</summary>
+        public double Width => (LookupParameter("Width") ?? Document?.GetElement(GetTypeId())?.LookupParameter("Width"))?.AsDouble() ?? 0;
 
         public XYZ Orientation => Location is LocationCurve lc ? ((Line)lc.Curve).Direction.CrossProduct(XYZ.BasisZ) : XYZ.BasisY;
-
-        public static Wall Create(Document document, Curve curve, ElementId levelId, bool structural)
-        {
-            Wall wall = new Wall { Category = Category.GetCategory(document, BuiltInCategory.OST_Walls), Location = new LocationCurve(curve) };
-            return document.Add(wall);
-        }
     }
 
     public partial class Floor : HostObject
@@ -167,8 +124,6 @@ namespace Autodesk.Revit.DB
 
         internal ElementId HostId { get; set; } = ElementId.InvalidElementId;
 
-        public StructuralType StructuralType { get; internal set; }
-
         public override string Name { get => Symbol?.Name ?? base.Name; set => base.Name = value; }
 
         internal override bool DependsOn(ElementId id) => HostId == id;
@@ -190,8 +145,6 @@ namespace Autodesk.Revit.DB
         private List<ElementId> _memberIds = new List<ElementId>();
 
         internal AssemblyInstance() { }
-
-        public string AssemblyTypeName { get => Name; set => Name = value; }
 
         public ICollection<ElementId> GetMemberIds() => _memberIds.Where(id => Document.GetElement(id) != null).ToList();
 
@@ -243,35 +196,14 @@ namespace Autodesk.Revit.DB
             return assembly;
         }
 
-        internal override void OnCopied(Element source) => _memberIds = new List<ElementId>();
-    }
-
-    public enum ViewType
-    {
-        Undefined = 0,
-        FloorPlan = 1,
-        Elevation = 3,
-        ThreeD = 4,
-        DrawingSheet = 6,
-        Section = 117,
-        Detail = 118,
+        internal override void OnCopied() => _memberIds = new List<ElementId>();
     }
 
     public partial class View : Element
     {
         internal View() { }
 
-        public ViewType ViewType { get; internal set; }
-
-        public string ViewName => Name;
-
-        public bool IsTemplate => false;
-
-        public int Scale { get; set; } = 50;
-
         public BoundingBoxXYZ CropBox { get; set; }
-
-        public XYZ ViewDirection { get; internal set; } = XYZ.BasisZ;
     }
 
     public partial class ViewPlan : View
@@ -288,7 +220,6 @@ namespace Autodesk.Revit.DB
             ViewSection view = new ViewSection
             {
                 Category = Category.GetCategory(document, BuiltInCategory.OST_Views),
-                ViewType = ViewType.Section,
                 TypeId = viewFamilyTypeId,
                 CropBox = sectionBox,
             };
@@ -311,12 +242,9 @@ namespace Autodesk.Revit.DB
         public ISet<ElementId> GetAllPlacedViews()
             => new HashSet<ElementId>(Document.Elements.OfType<Viewport>().Where(v => v.SheetId == Id).Select(v => v.ViewId));
 
-        public ICollection<ElementId> GetAllViewports()
-            => Document.Elements.OfType<Viewport>().Where(v => v.SheetId == Id).Select(v => v.Id).ToList();
-
         public static ViewSheet Create(Document document, ElementId titleBlockTypeId)
         {
-            ViewSheet sheet = new ViewSheet { Category = Category.GetCategory(document, BuiltInCategory.OST_Sheets), ViewType = ViewType.DrawingSheet };
+            ViewSheet sheet = new ViewSheet { Category = Category.GetCategory(document, BuiltInCategory.OST_Sheets) };
             sheet.AddParameter("Sheet Number", StorageType.String, string.Empty);
             document.Add(sheet);
             string last = document.Elements.OfType<ViewSheet>().Count().ToString();
@@ -333,8 +261,6 @@ namespace Autodesk.Revit.DB
         public ElementId SheetId { get; private set; }
 
         public ElementId ViewId { get; private set; }
-
-        public XYZ GetBoxCenter() => ((LocationPoint)Location).Point;
 
         internal override bool DependsOn(ElementId id) => SheetId == id || ViewId == id;
 
@@ -367,8 +293,6 @@ namespace Autodesk.Revit.DB
 
         public View View => Document?.GetElement(OwnerViewId) as View;
 
-        public Curve Curve { get; internal set; }
-
         public ReferenceArray References { get; internal set; } = new ReferenceArray();
 
         public double? Value { get; internal set; }
@@ -376,12 +300,7 @@ namespace Autodesk.Revit.DB
         public DimensionType DimensionType
         {
             get => Document?.GetElement(GetTypeId()) as DimensionType;
-            set
-            {
-                ElementId old = TypeId;
-                Document?.Change(this, $"type = {value?.Name}", () => TypeId = old);
-                TypeId = value?.Id ?? ElementId.InvalidElementId;
-            }
+            set => ChangeTypeId(value?.Id ?? ElementId.InvalidElementId);
         }
 
         internal override bool DependsOn(ElementId id) => OwnerViewId == id || References.Any(r => r.ElementId == id);
@@ -390,14 +309,11 @@ namespace Autodesk.Revit.DB
     public enum TagMode
     {
         TM_ADDBY_CATEGORY = 0,
-        TM_ADDBY_MULTICATEGORY = 1,
-        TM_ADDBY_MATERIAL = 2,
     }
 
     public enum TagOrientation
     {
         Horizontal = 0,
-        Vertical = 1,
     }
 
     public partial class IndependentTag : Element
@@ -407,10 +323,6 @@ namespace Autodesk.Revit.DB
         internal IndependentTag() { }
 
         public ElementId TaggedLocalElementId => _taggedId;
-
-        public ICollection<ElementId> GetTaggedLocalElementIds() => new List<ElementId> { _taggedId };
-
-        public XYZ TagHeadPosition => ((LocationPoint)Location).Point;
 
         internal override bool DependsOn(ElementId id) => OwnerViewId == id || _taggedId == id;
 
@@ -436,8 +348,6 @@ namespace Autodesk.Revit.DB.Structure
         Beam = 1,
         Brace = 2,
         Column = 3,
-        Footing = 4,
-        UnknownFraming = 5,
     }
 
     public enum StructuralMaterialType
@@ -464,12 +374,7 @@ namespace Autodesk.Revit.DB.Structure
         public TrussType TrussType
         {
             get => Document?.GetElement(GetTypeId()) as TrussType;
-            set
-            {
-                ElementId old = TypeId;
-                Document?.Change(this, $"type = {value?.Name}", () => TypeId = old);
-                TypeId = value.Id;
-            }
+            set => ChangeTypeId(value.Id);
         }
 
         public ICollection<ElementId> Members

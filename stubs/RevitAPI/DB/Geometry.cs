@@ -14,8 +14,6 @@ namespace Autodesk.Revit.DB
 
         public long Value { get; }
 
-        public int IntegerValue => (int)Value;
-
         public bool Equals(ElementId other) => other is not null && other.Value == Value;
 
         public override bool Equals(object obj) => Equals(obj as ElementId);
@@ -38,8 +36,6 @@ namespace Autodesk.Revit.DB
         public static readonly XYZ BasisY = new XYZ(0, 1, 0);
         public static readonly XYZ BasisZ = new XYZ(0, 0, 1);
 
-        public XYZ() { }
-
         public XYZ(double x, double y, double z) { X = x; Y = y; Z = z; }
 
         public double X { get; }
@@ -48,45 +44,32 @@ namespace Autodesk.Revit.DB
 
         public double this[int index] => index == 0 ? X : index == 1 ? Y : Z;
 
-        public XYZ Add(XYZ o) => new XYZ(X + o.X, Y + o.Y, Z + o.Z);
-        public XYZ Subtract(XYZ o) => new XYZ(X - o.X, Y - o.Y, Z - o.Z);
-        public XYZ Multiply(double f) => new XYZ(X * f, Y * f, Z * f);
-        public XYZ Divide(double f) => new XYZ(X / f, Y / f, Z / f);
-        public XYZ Negate() => Multiply(-1);
+        public XYZ Negate() => this * -1;
         public double DotProduct(XYZ o) => X * o.X + Y * o.Y + Z * o.Z;
         public XYZ CrossProduct(XYZ o) => new XYZ(Y * o.Z - Z * o.Y, Z * o.X - X * o.Z, X * o.Y - Y * o.X);
         public double GetLength() => Math.Sqrt(DotProduct(this));
-        public XYZ Normalize() { double l = GetLength(); return l == 0 ? Zero : Divide(l); }
-        public double DistanceTo(XYZ o) => Subtract(o).GetLength();
+        public XYZ Normalize() { double l = GetLength(); return l == 0 ? Zero : this / l; }
+        public double DistanceTo(XYZ o) => (this - o).GetLength();
         public bool IsAlmostEqualTo(XYZ o) => IsAlmostEqualTo(o, 1e-9);
         public bool IsAlmostEqualTo(XYZ o, double tolerance) => DistanceTo(o) <= tolerance;
 
-        public static XYZ operator +(XYZ a, XYZ b) => a.Add(b);
-        public static XYZ operator -(XYZ a, XYZ b) => a.Subtract(b);
+        public static XYZ operator +(XYZ a, XYZ b) => new XYZ(a.X + b.X, a.Y + b.Y, a.Z + b.Z);
+        public static XYZ operator -(XYZ a, XYZ b) => new XYZ(a.X - b.X, a.Y - b.Y, a.Z - b.Z);
         public static XYZ operator -(XYZ a) => a.Negate();
-        public static XYZ operator *(XYZ a, double f) => a.Multiply(f);
-        public static XYZ operator *(double f, XYZ a) => a.Multiply(f);
-        public static XYZ operator /(XYZ a, double f) => a.Divide(f);
+        public static XYZ operator *(XYZ a, double f) => new XYZ(a.X * f, a.Y * f, a.Z * f);
+        public static XYZ operator /(XYZ a, double f) => new XYZ(a.X / f, a.Y / f, a.Z / f);
 
         public override string ToString() => FormattableString.Invariant($"({X:0.######}, {Y:0.######}, {Z:0.######})");
     }
 
-    public abstract partial class GeometryObject
-    {
-    }
-
-    public abstract partial class Curve : GeometryObject
+    public abstract partial class Curve
     {
         public abstract XYZ GetEndPoint(int index);
 
         public abstract double Length { get; }
 
-        public bool IsBound => true;
-
         /// <summary>The point at the parameter; a normalized parameter runs from 0 at the start to 1 at the end.</summary>
         public abstract XYZ Evaluate(double parameter, bool normalized);
-
-        public abstract Curve CreateTransformed(Transform transform);
     }
 
     public partial class Line : Curve
@@ -115,12 +98,10 @@ namespace Autodesk.Revit.DB
         public override double Length => _start.DistanceTo(_end);
 
         public override XYZ Evaluate(double parameter, bool normalized)
-            => _start + (_end - _start).Normalize() * (normalized ? parameter * Length : parameter);
+            => _start + Direction * (normalized ? parameter * Length : parameter);
 
-        public override Curve CreateTransformed(Transform transform) => new Line(transform.OfPoint(_start), transform.OfPoint(_end));
-
-        /// <summary>The point of the line nearest to the given point, clamped to the ends.</summary>
-        public XYZ Project(XYZ point)
+        /// <summary>The point of the line nearest to the given point, clamped to the ends (the stand-in's own).</summary>
+        internal XYZ Project(XYZ point)
         {
             double t = Math.Max(0, Math.Min(Length, (point - _start).DotProduct(Direction)));
             return _start + Direction * t;
@@ -129,22 +110,10 @@ namespace Autodesk.Revit.DB
         public override string ToString() => $"{_start} - {_end}";
     }
 
-    public partial class Transform
-    {
-        public static Transform CreateTranslation(XYZ vector) => new Transform { Origin = vector };
-
-        public static Transform Identity => new Transform();
-
-        public XYZ Origin { get; set; } = XYZ.Zero;
-
-        public XYZ OfPoint(XYZ point) => point + Origin;
-    }
-
     public partial class BoundingBoxXYZ
     {
         public XYZ Min { get; set; } = XYZ.Zero;
         public XYZ Max { get; set; } = XYZ.Zero;
-        public Transform Transform { get; set; } = Transform.Identity;
     }
 
     public abstract partial class Location
@@ -173,7 +142,7 @@ namespace Autodesk.Revit.DB
 
         public override bool Move(XYZ translation)
         {
-            Curve = _curve.CreateTransformed(Transform.CreateTranslation(translation));
+            Curve = Line.CreateBound(_curve.GetEndPoint(0) + translation, _curve.GetEndPoint(1) + translation);
             return true;
         }
     }
@@ -194,8 +163,6 @@ namespace Autodesk.Revit.DB
                 _point = value;
             }
         }
-
-        public double Rotation => 0;
 
         public override bool Move(XYZ translation)
         {
@@ -218,8 +185,6 @@ namespace Autodesk.Revit.DB
         private readonly List<Reference> _items = new List<Reference>();
 
         public int Size => _items.Count;
-
-        public bool IsEmpty => _items.Count == 0;
 
         public void Append(Reference reference) => _items.Add(reference);
 
@@ -253,7 +218,7 @@ namespace Autodesk.Revit.Exceptions
         public ModificationOutsideTransactionException() : base("Attempt to modify the model outside of transaction.") { }
     }
 
-    /// <summary>Thrown when the user cancels a pick prompt; the stand-in throws it when no selected element or picked point is left.</summary>
+    /// <summary>Thrown when the user cancels a pick prompt; the stand-in throws it when no picked point is left.</summary>
     public partial class OperationCanceledException : ApplicationException
     {
         public OperationCanceledException(string message) : base(message) { }

@@ -30,18 +30,11 @@ namespace Autodesk.Revit.UI
             _tabs[tabName] = new List<RibbonPanel>();
         }
 
-        public RibbonPanel CreateRibbonPanel(string panelName) => CreateRibbonPanel("Add-Ins", panelName);
-
         public RibbonPanel CreateRibbonPanel(string tabName, string panelName)
         {
             if (!_tabs.TryGetValue(tabName, out List<RibbonPanel> panels))
             {
-                if (tabName != "Add-Ins")
-                {
-                    throw new Exceptions.ArgumentException("Tab " + tabName + " does not exist.");
-                }
-
-                panels = _tabs[tabName] = new List<RibbonPanel>();
+                throw new Exceptions.ArgumentException("Tab " + tabName + " does not exist.");
             }
 
             RibbonPanel panel = new RibbonPanel(panelName);
@@ -60,12 +53,6 @@ namespace Autodesk.Revit.UI
 
         public string Name { get; }
 
-        public string Title { get; set; }
-
-        public bool Visible { get; set; } = true;
-
-        public bool Enabled { get; set; } = true;
-
         public RibbonItem AddItem(RibbonItemData itemData)
         {
             RibbonItem item = itemData.CreateItem();
@@ -74,8 +61,6 @@ namespace Autodesk.Revit.UI
         }
 
         public void AddSeparator() => _items.Add(new RibbonSeparator());
-
-        public void AddSlideOut() => _items.Add(new RibbonSeparator { Name = "(slide-out)" });
 
         public IList<RibbonItem> AddStackedItems(RibbonItemData item1, RibbonItemData item2) => AddStacked(item1, item2);
 
@@ -94,19 +79,12 @@ namespace Autodesk.Revit.UI
 
     public enum ContextualHelpType
     {
-        None = 0,
         Url = 2,
     }
 
     public partial class ContextualHelp
     {
-        public ContextualHelp(ContextualHelpType helpType, string helpPath)
-        {
-            HelpType = helpType;
-            HelpPath = helpPath;
-        }
-
-        public ContextualHelpType HelpType { get; }
+        public ContextualHelp(ContextualHelpType helpType, string helpPath) { HelpPath = helpPath; }
 
         public string HelpPath { get; }
     }
@@ -121,8 +99,6 @@ namespace Autodesk.Revit.UI
 
         public string ToolTip { get; set; }
 
-        public string LongDescription { get; set; }
-
         internal ContextualHelp Help { get; private set; }
 
         public void SetContextualHelp(ContextualHelp contextualHelp) => Help = contextualHelp;
@@ -134,7 +110,6 @@ namespace Autodesk.Revit.UI
             item.Name = Name;
             item.ItemText = Text ?? Name;
             item.ToolTip = ToolTip;
-            item.LongDescription = LongDescription;
             item.Help = Help;
             return item;
         }
@@ -147,19 +122,11 @@ namespace Autodesk.Revit.UI
 
     public partial class PushButtonData : ButtonData
     {
-        public PushButtonData(string name, string text, string assemblyName, string className) : base(name, text)
-        {
-            AssemblyName = assemblyName;
-            ClassName = className;
-        }
-
-        public string AssemblyName { get; set; }
+        public PushButtonData(string name, string text, string assemblyName, string className) : base(name, text) { ClassName = className; }
 
         public string ClassName { get; set; }
 
-        public string AvailabilityClassName { get; set; }
-
-        internal override RibbonItem CreateItem() => Fill(new PushButton { AssemblyName = AssemblyName, ClassName = ClassName });
+        internal override RibbonItem CreateItem() => Fill(new PushButton { ClassName = ClassName });
     }
 
     public partial class PulldownButtonData : ButtonData
@@ -167,13 +134,6 @@ namespace Autodesk.Revit.UI
         public PulldownButtonData(string name, string text) : base(name, text) { }
 
         internal override RibbonItem CreateItem() => Fill(new PulldownButton());
-    }
-
-    public partial class SplitButtonData : PulldownButtonData
-    {
-        public SplitButtonData(string name, string text) : base(name, text) { }
-
-        internal override RibbonItem CreateItem() => Fill(new SplitButton());
     }
 
     public abstract partial class RibbonItem
@@ -184,20 +144,12 @@ namespace Autodesk.Revit.UI
 
         public string ToolTip { get; set; }
 
-        public string LongDescription { get; set; }
-
-        public bool Enabled { get; set; } = true;
-
-        public bool Visible { get; set; } = true;
-
         /// <summary>True for an item of a stack of two or three.</summary>
         public bool IsStacked { get; internal set; }
 
         internal ContextualHelp Help { get; set; }
 
         public ContextualHelp GetContextualHelp() => Help;
-
-        public void SetContextualHelp(ContextualHelp contextualHelp) => Help = contextualHelp;
     }
 
     /// <summary>The stand-in's record of a separator between a panel's items.</summary>
@@ -206,18 +158,12 @@ namespace Autodesk.Revit.UI
         public RibbonSeparator() { Name = "(separator)"; }
     }
 
-    public partial class RibbonButton : RibbonItem
+    public partial class PushButton : RibbonItem
     {
-    }
-
-    public partial class PushButton : RibbonButton
-    {
-        public string AssemblyName { get; internal set; }
-
         public string ClassName { get; internal set; }
     }
 
-    public partial class PulldownButton : RibbonButton
+    public partial class PulldownButton : RibbonItem
     {
         private readonly List<PushButton> _items = new List<PushButton>();
 
@@ -228,14 +174,7 @@ namespace Autodesk.Revit.UI
             return button;
         }
 
-        public void AddSeparator() => _items.Add(new PushButton { Name = "(separator)" });
-
         public IList<PushButton> GetItems() => _items.ToList();
-    }
-
-    public partial class SplitButton : PulldownButton
-    {
-        public PushButton CurrentButton => GetItems().FirstOrDefault();
     }
 }
 
