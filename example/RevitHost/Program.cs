@@ -57,8 +57,6 @@ namespace RevitHost
                     continue;
                 }
 
-                // The user picks again for each command: the picks start from the selection's first element.
-                uiDoc.Selection.SetElementIds(uiDoc.Selection.GetElementIds());
                 IExternalCommand command = (IExternalCommand)Activator.CreateInstance(commands[0], true);
                 string message = string.Empty;
                 Result result = command.Execute(new ExternalCommandData(uiApp), ref message, new ElementSet());
