@@ -53,7 +53,6 @@ namespace Autodesk.Revit.ApplicationServices
         internal static Document Load(Application application, string path)
         {
             Document document = new Document(application);
-            document.BeginLoading();
             int lineNumber = 0;
             foreach (string raw in System.IO.File.ReadAllLines(path))
             {
@@ -75,7 +74,6 @@ namespace Autodesk.Revit.ApplicationServices
             }
 
             AddDefaults(document);
-            document.EndLoading();
             return document;
         }
 

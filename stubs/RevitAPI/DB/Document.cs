@@ -11,7 +11,6 @@ namespace Autodesk.Revit.DB
         private readonly List<string> _projectParameters = new List<string>();
         private long _nextId = 1;
         private Transaction _transaction;
-        private bool _loading;
 
         internal Document(Application application)
         {
@@ -85,15 +84,11 @@ namespace Autodesk.Revit.DB
             return element;
         }
 
-        internal void BeginLoading() => _loading = true;
-
-        internal void EndLoading() => _loading = false;
-
         /// <summary>Records a change of the element: it needs an open transaction, and the undo action
         /// runs when that transaction is rolled back.</summary>
         internal void Change(Element element, string description, Action undo, bool isAddition = false, bool isDeletion = false)
         {
-            if (_loading || element.Document != this || (!isAddition && GetElement(element.Id) != element && !isDeletion))
+            if (element.Document != this || (!isAddition && GetElement(element.Id) != element))
             {
                 return;
             }
