@@ -19,7 +19,7 @@
 //   pick 5,0,0                   a point that the next pick-point prompt answers with
 // Any other key=value becomes a parameter of the element: a number gives a Double parameter,
 // anything else a String parameter. Every instance also has empty "Mark" and "Comments".
-// A floor plan view is made when the file names none; a section view type and a dimension type
+// A floor plan view is made when the file has none; a section view type and a dimension type
 // always exist.
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Events;

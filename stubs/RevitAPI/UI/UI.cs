@@ -92,11 +92,7 @@ namespace Autodesk.Revit.UI
 
         public Selection.Selection Selection { get; }
 
-        public View ActiveView
-        {
-            get => Document.ActiveView;
-            set => Document.ActiveView = value;
-        }
+        public View ActiveView => Document.ActiveView;
     }
 
     public enum TaskDialogResult
