@@ -48,6 +48,7 @@ namespace RevitHost
             foreach (string name in args.Skip(1))
             {
                 Console.WriteLine($"> {name}");
+                // The name is tested first: testing the base types of a WPF type would load WPF, which Mono lacks.
                 List<Type> commands = addInAssemblies.Distinct().SelectMany(LoadableTypes)
                     .Where(t => t.Name == name && typeof(IExternalCommand).IsAssignableFrom(t)).ToList();
                 if (commands.Count != 1)

@@ -258,7 +258,7 @@ namespace Autodesk.Revit.DB
 
         public int GetElementCount() => _elements.Count();
 
-        public IEnumerator<Element> GetEnumerator() => _elements.ToList().GetEnumerator();
+        public IEnumerator<Element> GetEnumerator() => _elements.GetEnumerator();
 
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
 
