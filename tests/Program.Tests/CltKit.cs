@@ -40,7 +40,7 @@ namespace Program.Tests
 
         public static string Text(string key) => Localization.GetString(typeof(CreateMenu).Assembly, key, null, null, false, false);
 
-        /// <summary>The menu view model (Document, Elements or Truss), built as its ribbon command builds it.</summary>
+        /// <summary>The menu view model (Document, Elements, Frame, Finishing or Truss), built as its ribbon command builds it.</summary>
         public static IMovableMenuViewMainVM Menu(string name, UIApplication uiApp)
         {
             string typeName = name == "Truss" ? "TrussViewModel" : name == "Finishing" ? "FinishingViewModel" : name + "AsyncMainViewVM";
