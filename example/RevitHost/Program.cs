@@ -48,6 +48,7 @@ namespace RevitHost
             foreach (string name in args.Skip(1))
             {
                 Console.WriteLine($"> {name}");
+                // The name is tested first: testing the base types of a WPF type would load WPF, which Mono lacks.
                 List<Type> commands = addInAssemblies.Distinct().SelectMany(LoadableTypes)
                     .Where(t => t.Name == name && typeof(IExternalCommand).IsAssignableFrom(t)).ToList();
                 if (commands.Count != 1)
@@ -57,8 +58,6 @@ namespace RevitHost
                     continue;
                 }
 
-                // The user picks again for each command: the picks start from the selection's first element.
-                uiDoc.Selection.SetElementIds(uiDoc.Selection.GetElementIds());
                 IExternalCommand command = (IExternalCommand)Activator.CreateInstance(commands[0], true);
                 string message = string.Empty;
                 Result result = command.Execute(new ExternalCommandData(uiApp), ref message, new ElementSet());
