@@ -13,7 +13,7 @@ namespace Autodesk.Revit.DB
             ElementArray joined = new ElementArray();
             foreach (Wall wall in Owner.Document.Elements.OfType<Wall>().Where(w => w != Owner))
             {
-                if (wall.Location is LocationCurve other && other.Curve is Line line && line.Project(point).IsAlmostEqualTo(point, 1e-6))
+                if (wall.Location is LocationCurve other && other.Curve is Line line && line.Project(point).Distance <= 1e-6)
                 {
                     joined.Append(wall);
                 }

@@ -100,14 +100,24 @@ namespace Autodesk.Revit.DB
         public override XYZ Evaluate(double parameter, bool normalized)
             => _start + Direction * (normalized ? parameter * Length : parameter);
 
-        /// <summary>The point of the line nearest to the given point, clamped to the ends (the stand-in's own).</summary>
-        internal XYZ Project(XYZ point)
+        /// <summary>The distance from the point to the nearest point of the line (clamped to its ends).</summary>
+        public IntersectionResult Project(XYZ point)
         {
             double t = Math.Max(0, Math.Min(Length, (point - _start).DotProduct(Direction)));
-            return _start + Direction * t;
+            return new IntersectionResult((_start + Direction * t).DistanceTo(point));
         }
 
         public override string ToString() => $"{_start} - {_end}";
+    }
+
+    public partial class IntersectionResult
+    {
+        internal IntersectionResult(double distance)
+        {
+            Distance = distance;
+        }
+
+        public double Distance { get; }
     }
 
     public partial class BoundingBoxXYZ

@@ -61,7 +61,7 @@ namespace JalleZa.Revit.SmartDetails.Commands
             }
 
             return new[] { (second, first), (first, second) }
-                .SelectMany(pair => new[] { pair.Item1.GetEndPoint(0), pair.Item1.GetEndPoint(1) }.Where(p => pair.Item2.Project(p).DistanceTo(p) < ToolCommand.Tolerance))
+                .SelectMany(pair => new[] { pair.Item1.GetEndPoint(0), pair.Item1.GetEndPoint(1) }.Where(p => pair.Item2.Project(p).Distance < ToolCommand.Tolerance))
                 .FirstOrDefault();
         }
 
