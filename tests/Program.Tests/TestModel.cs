@@ -18,6 +18,7 @@ namespace Program.Tests
             File.WriteAllLines(path, modelLines);
             UIApplication uiApp = new UIApplication(new Application());
             uiApp.OpenAndActivateDocument(path);
+            File.Delete(path);
             return uiApp;
         }
 
