@@ -49,7 +49,7 @@ namespace JalleZa.Revit.CLT.UI.ViewModels
             #region Open async Subview helpers
             // Shared helper that shows sub views such as the element selector; created once here
             // so every SelectElements click reuses it.
-            _myOpenAsyncView = new OpenAsyncCollapsableSubView(uiApp, null);
+            _myOpenAsyncView = new OpenAsyncCollapsableSubView(uiApp);
             #endregion
             // Set last, so Disposed stays true if anything above throws and a retry can still
             // create a new menu.

@@ -80,10 +80,11 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void Trim_extend_moves_the_nearer_end_to_the_selected_line()
+        public void Trim_extend_moves_the_nearer_end_and_the_members_there_to_the_selected_line()
         {
             using Clt clt = Run("TrimExtendTruss", 700, 300);
             Assert.Equal("(0, 0, 10) - (15, 0, 10)", Line(clt.Get<Truss>(700)));
+            Assert.Equal("(0, 0, 10) - (15, 0, 10)", ((LocationCurve)clt.Get<FamilyInstance>(501).Location).Curve.ToString());
         }
 
         [Fact]

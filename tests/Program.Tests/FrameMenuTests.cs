@@ -183,16 +183,19 @@ namespace Program.Tests
             Assert.Null(uiApp.Doc().GetElement(new ElementId(9)));
         }
 
-        // F9.
+        // F9: the openings of walls only.
         [Fact]
-        public void ModifyOpeningWritesItsFramingAndReframesTheHost()
+        public void ModifyOpeningWritesItsFramingAndReframesTheWall()
         {
-            UIApplication uiApp = Open("opening 4 host=1 point=2,0,3 Width=1 Height=2", "member 9 type=20 start=9,9,0 end=9,9,1 host=1 \"Framing Layer=Frame\"", "select 4");
+            UIApplication uiApp = Open("opening 4 host=1 point=2,0,3 Width=1 Height=2", "member 9 type=20 start=9,9,0 end=9,9,1 host=1 \"Framing Layer=Frame\"",
+                "opening 5 host=2 point=2,10,0 Width=1 Height=1", "member 8 type=21 start=1,10,0 end=1,18,0 host=2 \"Framing Layer=Frame\"", "select 4 5");
 
             Run(uiApp, "ModifyOpening");
 
             Assert.Equal("King and jack studs", uiApp.Get<Opening>(4).LookupParameter("Opening Framing").AsString());
             Assert.Equal("0,2,4,5", Starts(Members(uiApp, 1)));
+            Assert.Null(uiApp.Get<Opening>(5).LookupParameter("Opening Framing").AsString());
+            Assert.Equal("Joist", Assert.Single(Members(uiApp, 2)).Symbol.Name);
         }
 
         // F10: update follows a moved wall.
@@ -249,12 +252,12 @@ namespace Program.Tests
             Assert.Empty(Members(uiApp, 1));
         }
 
-        // F13: the add-member entries (OAK Frame menu).
+        // F13: the add-member entries (OAK Frame menu), with a saved wall setting (brace length 1).
         [Theory]
         [InlineData("AddAdditionalPost", "Additional|Additional|1|(2, 0, 0) - (2, 0, 10)", "select 1", "pick 2,0,0")]
         [InlineData("AddAdditionalBeam", "Additional|Additional|1|(1, 0, 3) - (4, 0, 3)", "select 1", "pick 1,0,3", "pick 4,0,5")]
-        [InlineData("AddTopCornerBraces", "Additional|Additional|1|(3, 0, 10) - (5, 0, 8)", "select 1")]
-        [InlineData("AddBracesToAdjacentFrame", "Additional|Additional|1|(2.5, 0, 10) - (3, 10, 6)", "select 1 2")]
+        [InlineData("AddTopCornerBraces", "Additional|Additional|1|(4, 0, 10) - (5, 0, 9)", "select 1")]
+        [InlineData("AddBracesToAdjacentFrame", "Additional|Additional|1|(2.5, 0, 10) - (3, 10, 7)", "select 1 2")]
         [InlineData("AddCopiedMemeber", "Stud|Frame|1|(1.5, 0, 0) - (1.5, 0, 10)", "member 9 type=20 start=1,0,0 end=1,0,10 host=1 \"Framing Layer=Frame\"", "select 9")]
         [InlineData("CutMembersWithSolid", "Stud|Frame|1|(1, 0, 0) - (1, 0, 6)", "member 9 type=20 start=1,0,0 end=1,0,10 host=1 \"Framing Layer=Frame\"", "instance 8 type=20 point=1,0,6 Width=2 Height=1", "select 8 9")]
         [InlineData("cFrameByLines", "Additional|Additional||(0, 5, 0) - (3, 5, 0)", "line 5 start=0,5,0 end=3,5,0", "select 5")]
@@ -262,6 +265,7 @@ namespace Program.Tests
         public void AddMemberEntriesAddOrChangeTheMember(string key, string member, params string[] lines)
         {
             Edition("OAK");
+            Settings(ToolSettings.Wall, new FramingSettings { BraceLength = 1 }, "OAK");
             UIApplication uiApp = Open(lines);
 
             Run(uiApp, key);

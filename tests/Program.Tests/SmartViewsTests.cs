@@ -54,18 +54,11 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void Startup_NamesTheSipPanelForThatComponent()
+        public void Startup_NamesTheSipPanelForTheComponentOfItsSettings()
         {
             UIControlledApplication ribbon = new UIControlledApplication(Model());
-            ConfigAppDomain.SetComponentName("SmartViewsSIP");
-            try
-            {
-                CreateMenu.Create(ribbon);
-            }
-            finally
-            {
-                ConfigAppDomain.SetComponentName(SmartViewsApplication.ComponentName);
-            }
+            ToolSettings.Save(ToolSettings.SmartViews, new SmartViewsAddinSettings { Component = "SmartViewsSIP" });
+            new SmartViewsApplication().OnStartup(ribbon);
 
             Assert.Equal("Smart Views SIP", Assert.Single(ribbon.GetRibbonPanels("T4R Document")).Name);
         }
@@ -108,8 +101,11 @@ namespace Program.Tests
             ToolSettings.Save(ToolSettings.SmartViews, new SmartViewsSettings { NamePattern = "New {1}" });
             ToolCommand.Change(uiApp.Doc(), "move", () => ElementTransformUtils.MoveElement(uiApp.Doc(), new ElementId(1), new XYZ(0, -5, 0)));
             uiApp.ActiveUIDocument.Selection.SetElementIds(new[] { new ElementId(1) });
+            List<string> changes = new List<string>();
+            uiApp.Application.DocumentChanged += (sender, e) => changes.AddRange(e.GetChangeDescriptions());
 
             Assert.Equal(Result.Succeeded, Run(uiApp, command));
+            Assert.Contains(changes, c => c.Contains("crop box = (-1.5, -6.5, -1)"));
             Assert.Equal(names.Split('|'), Views(uiApp).Select(v => v.Name));
             Assert.Equal(-6.5, Views(uiApp).Single(v => v.Name.StartsWith("New")).CropBox.Min.Y, 6);
         }
@@ -126,14 +122,14 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void PlaceSheet_NumbersANewSheetAfterTheLastAndPlacesEachView()
+        public void PlaceSheet_NumbersANewSheetAfterTheHighestAndPlacesEachView()
         {
-            UIApplication uiApp = Model("sheet 50 number=A009", "select 1 2");
+            UIApplication uiApp = Model("sheet 50 number=A010", "sheet 51 number=A009", "select 1 2");
             Run(uiApp, "cSmartViews");
 
             Assert.Equal(Result.Succeeded, Run(uiApp, "cPlaceSheet"));
             ViewSheet sheet = new FilteredElementCollector(uiApp.Doc()).OfClass(typeof(ViewSheet)).Cast<ViewSheet>().Last();
-            Assert.Equal("A010", sheet.SheetNumber);
+            Assert.Equal("A011", sheet.SheetNumber);
             Assert.Equal(Views(uiApp).Select(v => v.Id), sheet.GetAllPlacedViews().OrderBy(id => id.Value));
             Assert.Equal(Result.Cancelled, Run(uiApp, "cPlaceSheet"));
         }
@@ -319,7 +315,7 @@ namespace Program.Tests
         }
 
         private static UIApplication Model(params string[] lines)
-            => TestModel.Open(new[] { "param SmartViewElements", "wall 1 start=0,0,0 end=20,0,0 Height=10 Width=1", "wall 2 start=20,0,0 end=20,10,0 Height=10 Width=1" }.Concat(lines).ToArray());
+            => TestModel.Open(new[] { "param SmartViewElements", "walltype 5 Width=1", "wall 1 type=5 start=0,0,0 end=20,0,0 Height=10", "wall 2 start=20,0,0 end=20,10,0 Height=10 Width=1" }.Concat(lines).ToArray());
 
         /// <summary>Runs the command as the host does: the user picks again from the selection.</summary>
         private static Result Run(UIApplication uiApp, string command)

@@ -197,7 +197,7 @@ namespace Autodesk.Revit.DB
                 return null;
             }
 
-            double half = (LookupParameter("Width")?.AsDouble() ?? 0) / 2;
+            double half = (this is Wall wall ? wall.Width : LookupParameter("Width")?.AsDouble() ?? 0) / 2;
             double height = LookupParameter("Height")?.AsDouble() ?? 0;
             return new BoundingBoxXYZ
             {

@@ -201,9 +201,20 @@ namespace Autodesk.Revit.DB
 
     public partial class View : Element
     {
+        private BoundingBoxXYZ _cropBox;
+
         internal View() { }
 
-        public BoundingBoxXYZ CropBox { get; set; }
+        public BoundingBoxXYZ CropBox
+        {
+            get => _cropBox;
+            set
+            {
+                BoundingBoxXYZ old = _cropBox;
+                Document?.Change(this, $"crop box = {value.Min} {value.Max}", () => _cropBox = old);
+                _cropBox = value;
+            }
+        }
     }
 
     public partial class ViewPlan : View

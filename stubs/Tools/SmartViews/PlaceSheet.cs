@@ -1,6 +1,6 @@
 // Plain stand-in for the suite's Smart Views tool: Place on Sheet makes a new sheet for the smart
 // views of the selected elements that are on no sheet yet, one viewport per view, spaced by the
-// sheet settings. The sheet's number follows the last sheet's: its end number plus one, padded to
+// sheet settings. The sheet's number follows the highest sheet number: its end number plus one, padded to
 // the same width (001's StringEndNumber); the first sheet takes the settings' number.
 using System.Collections.Generic;
 using System.Linq;
@@ -27,7 +27,7 @@ namespace JalleZa.Revit.SmartViews.Starts
                 return SmartViewsTool.Cancel("SmartViewsNoViewsToPlace");
             }
 
-            ViewSheet last = new FilteredElementCollector(doc).OfClass(typeof(ViewSheet)).Cast<ViewSheet>().OrderBy(s => s.Id.Value).LastOrDefault();
+            ViewSheet last = new FilteredElementCollector(doc).OfClass(typeof(ViewSheet)).Cast<ViewSheet>().OrderBy(s => s.SheetNumber.Length).ThenBy(s => s.SheetNumber, StringComparer.Ordinal).LastOrDefault();
             return ToolCommand.Change(doc, "Place Smart Views on Sheet", () =>
             {
                 ViewSheet sheet = ViewSheet.Create(doc, new FilteredElementCollector(doc).OfCategory(BuiltInCategory.OST_TitleBlocks).WhereElementIsElementType().FirstElementId());

@@ -194,7 +194,7 @@ namespace JalleZa.Revit.TrussRT.Commands
             => trusses.Count < 2 ? Cancel("the truss with the type, then the trusses to change") : Change(() => trusses.Skip(1).ToList().ForEach(t => t.TrussType = trusses[0].TrussType));
     }
 
-    /// <summary>Moves the nearer end of each selected truss to where it meets the selected model line in plan.</summary>
+    /// <summary>Moves the nearer end of each selected truss, and its members' ends that sat there, to where it meets the selected model line in plan.</summary>
     public class TrimExtendTruss : TrussCommand
     {
         protected override Result Run(List<Truss> trusses, List<Element> selection)
@@ -213,6 +213,15 @@ namespace JalleZa.Revit.TrussRT.Commands
                 {
                     bool start = line.GetEndPoint(0).DistanceTo(p) < line.GetEndPoint(1).DistanceTo(p);
                     ((LocationCurve)t.Location).Curve = start ? Line.CreateBound(p, line.GetEndPoint(1)) : Line.CreateBound(line.GetEndPoint(0), p);
+                    XYZ end = line.GetEndPoint(start ? 0 : 1);
+                    foreach (LocationCurve member in t.Members.Select(id => Doc.GetElement(id).Location).OfType<LocationCurve>())
+                    {
+                        XYZ a = member.Curve.GetEndPoint(0), b = member.Curve.GetEndPoint(1);
+                        if (a.IsAlmostEqualTo(end) || b.IsAlmostEqualTo(end))
+                        {
+                            member.Curve = a.IsAlmostEqualTo(end) ? Line.CreateBound(p, b) : Line.CreateBound(a, p);
+                        }
+                    }
                 }
             }));
         }

@@ -44,11 +44,11 @@ namespace JalleZa.Revit.WallPlus.Commands
                 "a frame member", (doc, s, hosts) => hosts.ForEach(h => Reframe(doc, s, h)));
     }
 
-    /// <summary>Writes the settings' opening framing on the selected openings and frames their hosts anew.</summary>
+    /// <summary>Writes the settings' opening framing on the selected openings of walls and frames their walls anew.</summary>
     public class cChageOpeningParametersDEBUG
     {
         public static Result Start(UIApplication uiApp, Action setSettingsPath, bool silent)
-            => Run(uiApp, setSettingsPath, silent, ToolSettings.Wall, d => SelectionUtils.GetSelectionElements(d).OfType<Opening>(), "openings", (doc, s, openings) => openings.ForEach(o =>
+            => Run(uiApp, setSettingsPath, silent, ToolSettings.Wall, d => SelectionUtils.GetSelectionElements(d).OfType<Opening>().Where(o => o.Host is Wall), "openings of walls", (doc, s, openings) => openings.ForEach(o =>
             {
                 SetText(o, OpeningFraming, s.OpeningFraming);
                 Reframe(doc, s, o.Host);
@@ -144,7 +144,7 @@ namespace JalleZa.Revit.WallPlus.Commands.AddAdditional
     public class cAutoAddFrameSupport
     {
         public static Result Execute(UIApplication uiApp, Action setSettingsPath, bool silent)
-            => OnHosts(uiApp, setSettingsPath, silent, ToolSettings.Clt, (doc, s, host) =>
+            => Run(uiApp, setSettingsPath, silent, ToolSettings.Wall, d => Hosts(d, ToolSettings.Clt), "frames", (doc, s, hosts) => hosts.ForEach(host =>
             {
                 Line line = ToolCommand.LineOf(host);
                 XYZ up = XYZ.BasisZ * Number(host, "Height", s.MemberLength);
@@ -152,7 +152,7 @@ namespace JalleZa.Revit.WallPlus.Commands.AddAdditional
                 {
                     AddMember(doc, host, Line.CreateBound(corner + inward * s.BraceLength, corner - XYZ.BasisZ * s.BraceLength), s.AdditionalType, Additional, StructuralType.Brace);
                 }
-            });
+            }));
     }
 
     /// <summary>A brace from the top middle of the first selected frame down to the middle of the second.</summary>

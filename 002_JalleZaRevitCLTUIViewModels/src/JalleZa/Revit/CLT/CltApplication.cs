@@ -14,8 +14,8 @@ namespace JalleZa.Revit.CLT
     }
 
     /// <summary>
-    /// The CLT/OAK add-in's start: it sets the edition from its settings, registers the component
-    /// and builds the ribbon of menus.
+    /// The CLT/OAK add-in's start: it sets the edition from its settings and builds the ribbon of
+    /// menus.
     /// </summary>
     public class CltApplication : IExternalApplication
     {
@@ -23,7 +23,6 @@ namespace JalleZa.Revit.CLT
         {
             string edition = ToolSettings.Load<CltAddinSettings>(ToolSettings.Clt).Edition == "OAK" ? "OAK" : "CLT";
             ConfigAppDomain.SetValue("ApplicationData_SubProductG26", edition);
-            ConfigAppDomain.SetComponentName(edition);
             CreateMenu.Create(application);
             return Result.Succeeded;
         }

@@ -8,18 +8,17 @@ namespace JalleZa.Revit.FramingDimensioning.Plugin.Providers
 {
     /// <summary>
     /// Opens a movable menu in its own window, on its own thread, so that the host stays
-    /// responsive. The menu's entries run through an external event, in the host's API context.
+    /// responsive. The menu's entries run through an external event, in the host's API context: the
+    /// event is created in Start, which runs inside the command, and handed to the window.
     /// Where WPF is not available (under Mono), the menu is written to the console instead.
     /// Closing the window disposes the menu's view model.
     /// </summary>
     public class OpenAsyncCollapsableSubView
     {
         private static bool _preloaded;
-        private readonly object _owner;
 
-        public OpenAsyncCollapsableSubView(UIApplication uiApp, object owner = null)
+        public OpenAsyncCollapsableSubView(UIApplication uiApp)
         {
-            _owner = owner;
         }
 
         public void Start(UIApplication uiApp, IMovableMenuViewMainVM viewModel, bool collapsed = false, double top = 0d)
@@ -30,7 +29,8 @@ namespace JalleZa.Revit.FramingDimensioning.Plugin.Providers
                 return;
             }
 
-            Thread thread = new Thread(() => ShowWindow(uiApp, viewModel, collapsed, top));
+            ActionExecutor executor = new ActionExecutor(uiApp);
+            Thread thread = new Thread(() => ShowWindow(viewModel, executor, collapsed, top));
             thread.SetApartmentState(ApartmentState.STA);
             thread.IsBackground = true;
             thread.Start();
@@ -45,7 +45,7 @@ namespace JalleZa.Revit.FramingDimensioning.Plugin.Providers
             }
         }
 
-        private static void ShowWindow(UIApplication uiApp, IMovableMenuViewMainVM viewModel, bool collapsed, double top)
+        private static void ShowWindow(IMovableMenuViewMainVM viewModel, ActionExecutor executor, bool collapsed, double top)
         {
             if (!_preloaded)
             {
@@ -53,7 +53,7 @@ namespace JalleZa.Revit.FramingDimensioning.Plugin.Providers
                 _preloaded = true;
             }
 
-            MovableMenuWindow window = new MovableMenuWindow(viewModel, new ActionExecutor(uiApp), collapsed) { Top = top };
+            MovableMenuWindow window = new MovableMenuWindow(viewModel, executor, collapsed) { Top = top };
             window.Closed += (s, e) =>
             {
                 (viewModel as IDisposable)?.Dispose();
