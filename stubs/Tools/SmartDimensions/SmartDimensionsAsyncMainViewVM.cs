@@ -8,6 +8,7 @@ using System.Linq;
 using Ac.Mui;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
+using JalleZa.Revit.CLT.Commands.AddModifyElements;
 using JalleZa.Revit.Extentions;
 using JalleZa.Revit.FramingDimensioning.BusinessLogic.Measure.ElementMeasurers;
 using JalleZa.Revit.FramingDimensioning.BusinessLogic.Model.Rule;
@@ -15,32 +16,17 @@ using JalleZa.Revit.FramingDimensioning.DataAccess.Repositories;
 using JalleZa.Revit.FramingDimensioning.Plugin.Starts;
 using JalleZa.Revit.SmartDimensions.Forms;
 using JalleZa.Revit.Tools.Common;
-using JalleZa.Utilities.AppDomainUtils;
-using JalleZa.Wpf.Controls.CustomControls.ToolTips;
 
 namespace JalleZa.Revit.FramingDimensioning.Plugin.Providers
 {
     /// <summary>The Smart Dimensions menu.</summary>
-    public class SmartDimensionsAsyncMainViewVM : IMovableMenuViewMainVM, IDisposable
+    public class SmartDimensionsAsyncMainViewVM : SubMenuVM<SmartDimensionsAsyncMainViewVM>
     {
-        /// <summary>Shared by every instance: true while no menu is open.</summary>
-        private static bool _disposed = true;
         private readonly Func<string> _settingsPath;
 
-        public SmartDimensionsAsyncMainViewVM(Func<string> settingsPath)
+        public SmartDimensionsAsyncMainViewVM(Func<string> settingsPath) : base("cSmartDimension")
         {
             _settingsPath = settingsPath;
-            Title = Localization.GetString("cSmartDimension");
-            _disposed = false;
-        }
-
-        public static bool Disposed => _disposed;
-
-        public string Title { get; set; }
-
-        public void Dispose()
-        {
-            _disposed = true;
         }
 
         /// <summary>Opens the menu over the settings at the path given.</summary>
@@ -50,14 +36,11 @@ namespace JalleZa.Revit.FramingDimensioning.Plugin.Providers
             return Result.Succeeded;
         }
 
-        public IEnumerable<TaskAction> CreateTaskActions()
+        protected override IEnumerable<(string Key, string Group, Action<UIApplication> Action)> Entries()
         {
-            yield return Entry(DimensionElements, "SmartDimensionsDimension");
-            yield return Entry(ShowWallReferences, "SmartDimensionsWallReferences");
+            yield return ("SmartDimensionsDimension", "0", DimensionElements);
+            yield return ("SmartDimensionsWallReferences", "0", ShowWallReferences);
         }
-
-        internal static TaskAction Entry(Action<UIApplication> action, string key)
-            => new TaskAction(action, Localization.GetString(key), "0", new CustomTooltip(Localization.GetString(key), Localization.GetString(key + "Tooltip")), null, "16");
 
         private void DimensionElements(UIApplication uiApp)
         {
@@ -70,7 +53,7 @@ namespace JalleZa.Revit.FramingDimensioning.Plugin.Providers
                 return;
             }
 
-            SmartDimensionsSettings settings = ApplicationData.DeserializeXmlFromPath(typeof(SmartDimensionsSettings), _settingsPath()) as SmartDimensionsSettings ?? new SmartDimensionsSettings();
+            SmartDimensionsSettings settings = SmartDimensionsSettings.Load(_settingsPath());
             Element type = new FilteredElementCollector(doc).OfClass(typeof(DimensionType)).FirstOrDefault(t => t.Name == settings.DimensionTypeName);
             ElementMeasureRule rule = new ElementMeasureRule { DimensionType = { Id = type?.Id.Value ?? -1 } };
             SingleElementMeasurerGeneric measurer = new SingleElementMeasurerGeneric(new DocumentContainer(uiDoc), rule, new DimensionTypesRepository(doc), uiDoc.ActiveView);

@@ -1,11 +1,14 @@
 // Plain stand-in for the suite's Smart Dimensions tool: its settings (the dimensioning rule: the
 // dimension type, by name), its start-up (which makes the folder of its rule-path configurations)
-// and its configuration window (the shared settings dialog over its settings; OK saves them).
+// and its configuration window (the shared settings dialog over the settings file its caller names;
+// OK saves them there).
 using System.IO;
+using System.Windows.Forms;
 using Ac.Mui;
 using Autodesk.Revit.UI;
 using JalleZa.Common.Excecutors.Implementations;
 using JalleZa.Revit.Tools.Common;
+using JalleZa.Utilities.AppDomainUtils;
 
 namespace JalleZa.Revit.FramingDimensioning.Plugin.Starts
 {
@@ -14,6 +17,9 @@ namespace JalleZa.Revit.FramingDimensioning.Plugin.Starts
     {
         /// <summary>The name of the dimension type that the rule places dimensions with.</summary>
         public string DimensionTypeName { get; set; } = "Linear - 3/32\" Arial";
+
+        /// <summary>The settings saved at the path, or the defaults when there are none.</summary>
+        public static SmartDimensionsSettings Load(string path) => ApplicationData.DeserializeXmlFromPath(typeof(SmartDimensionsSettings), path) as SmartDimensionsSettings ?? new SmartDimensionsSettings();
     }
 
     /// <summary>Sets the Smart Dimensions tool up.</summary>
@@ -23,12 +29,15 @@ namespace JalleZa.Revit.FramingDimensioning.Plugin.Starts
         public static void InitSmartDimensions(UIApplication uiApp, string pathSettings) => Directory.CreateDirectory(pathSettings);
     }
 
-    /// <summary>The Smart Dimensions settings window. The settings it edits are the tool's settings
-    /// file, which is the app-settings path its callers give.</summary>
+    /// <summary>The Smart Dimensions settings window over the settings file at the app-settings path
+    /// its caller gives.</summary>
     public class OpenConfigurations : ICommandStart
     {
+        private readonly string _appSettingsPath;
+
         public OpenConfigurations(string appSettingsPath)
         {
+            _appSettingsPath = appSettingsPath;
         }
 
         /// <summary>The stand-in's window changes no model, so it runs nothing through the executor.</summary>
@@ -37,6 +46,18 @@ namespace JalleZa.Revit.FramingDimensioning.Plugin.Starts
         }
 
         public Result Start(UIApplication uiApp)
-            => SettingsDialog.Edit<SmartDimensionsSettings>(ToolSettings.SmartDimensions, Localization.GetString("cSmartDimensionsConfiguration")) ? Result.Succeeded : Result.Cancelled;
+        {
+            SmartDimensionsSettings settings = SmartDimensionsSettings.Load(_appSettingsPath);
+            using (SettingsDialog dialog = new SettingsDialog(Localization.GetString("cSmartDimensionsConfiguration"), settings))
+            {
+                if (dialog.ShowDialog() != DialogResult.OK)
+                {
+                    return Result.Cancelled;
+                }
+            }
+
+            ApplicationData.SerializeXmlWithPath(settings, _appSettingsPath);
+            return Result.Succeeded;
+        }
     }
 }

@@ -9,6 +9,7 @@ using Ac.Mui;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using JalleZa.Common.Excecutors.Implementations;
+using JalleZa.Revit.CLT.Commands.AddModifyElements;
 using JalleZa.Revit.FramingDimensioning.Plugin.Providers;
 using JalleZa.Revit.FramingDimensioning.Plugin.Starts;
 using JalleZa.Revit.SmartTags.QuickMenu;
@@ -24,29 +25,15 @@ namespace JalleZa.Revit.SmartTags.QuickMenu
     }
 
     /// <summary>The Smart Tags menu.</summary>
-    public class SmartTagsAsyncMainViewVM : IMovableMenuViewMainVM, IDisposable
+    public class SmartTagsAsyncMainViewVM : SubMenuVM<SmartTagsAsyncMainViewVM>
     {
-        /// <summary>Shared by every instance: true while no menu is open.</summary>
-        private static bool _disposed = true;
-
-        public SmartTagsAsyncMainViewVM(UIApplication uiApp)
+        public SmartTagsAsyncMainViewVM(UIApplication uiApp) : base("cSmartTags")
         {
-            Title = Localization.GetString("cSmartTags");
-            _disposed = false;
         }
 
-        public static bool Disposed => _disposed;
-
-        public string Title { get; set; }
-
-        public void Dispose()
+        protected override IEnumerable<(string Key, string Group, Action<UIApplication> Action)> Entries()
         {
-            _disposed = true;
-        }
-
-        public IEnumerable<TaskAction> CreateTaskActions()
-        {
-            yield return SmartDimensionsAsyncMainViewVM.Entry(TagElements, "SmartTagsTag");
+            yield return ("SmartTagsTag", "0", TagElements);
         }
 
         private void TagElements(UIApplication uiApp)
