@@ -28,8 +28,11 @@ namespace JalleZa.Revit.Tools.Common
 
         /// <summary>Shows the tool's settings; OK saves them. True when the user chose OK.</summary>
         public static bool Edit<T>(string tool, string title) where T : class, new()
+            => Edit(ToolSettings.Load<T>(tool), title, settings => ToolSettings.Save(tool, settings));
+
+        /// <summary>Shows the settings; OK saves them as given. True when the user chose OK.</summary>
+        public static bool Edit<T>(T settings, string title, Action<T> save)
         {
-            T settings = ToolSettings.Load<T>(tool);
             using (SettingsDialog dialog = new SettingsDialog(title, settings))
             {
                 if (dialog.ShowDialog() != DialogResult.OK)
@@ -38,7 +41,7 @@ namespace JalleZa.Revit.Tools.Common
                 }
             }
 
-            ToolSettings.Save(tool, settings);
+            save(settings);
             return true;
         }
     }

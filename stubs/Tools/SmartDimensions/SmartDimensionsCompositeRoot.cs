@@ -3,7 +3,6 @@
 // and its configuration window (the shared settings dialog over the settings file its caller names;
 // OK saves them there).
 using System.IO;
-using System.Windows.Forms;
 using Ac.Mui;
 using Autodesk.Revit.UI;
 using JalleZa.Common.Excecutors.Implementations;
@@ -46,18 +45,6 @@ namespace JalleZa.Revit.FramingDimensioning.Plugin.Starts
         }
 
         public Result Start(UIApplication uiApp)
-        {
-            SmartDimensionsSettings settings = SmartDimensionsSettings.Load(_appSettingsPath);
-            using (SettingsDialog dialog = new SettingsDialog(Localization.GetString("cSmartDimensionsConfiguration"), settings))
-            {
-                if (dialog.ShowDialog() != DialogResult.OK)
-                {
-                    return Result.Cancelled;
-                }
-            }
-
-            ApplicationData.SerializeXmlWithPath(settings, _appSettingsPath);
-            return Result.Succeeded;
-        }
+            => SettingsDialog.Edit(SmartDimensionsSettings.Load(_appSettingsPath), Localization.GetString("cSmartDimensionsConfiguration"), s => ApplicationData.SerializeXmlWithPath(s, _appSettingsPath)) ? Result.Succeeded : Result.Cancelled;
     }
 }
