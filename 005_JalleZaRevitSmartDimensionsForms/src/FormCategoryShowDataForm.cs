@@ -1,5 +1,6 @@
 using JalleZa.Common;
 using JalleZa.ElementExtentions;
+using JalleZa.ElementUtils;
 using JalleZa.Geometry;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Structure;
