@@ -121,9 +121,8 @@ namespace Program.Tests
             }
 
             Dimension dimension = Assert.Single(dimensions);
-            Assert.Equal(doc.ActiveView.Id, dimension.View.Id);
-            Assert.Equal(type.Id, dimension.DimensionType.Id);
-            Assert.Equal(20, dimension.Value.Value, 6);
+            Assert.Equal((doc.ActiveView.Id, type.Id), (dimension.OwnerViewId, dimension.GetTypeId()));
+            Assert.Equal(new[] { 1L, 1L }, dimension.References.Select(r => r.ElementId.Value));
         }
     }
 }

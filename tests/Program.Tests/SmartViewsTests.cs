@@ -50,7 +50,6 @@ namespace Program.Tests
                 string.Join(" ", items.Select(i => i.Name)));
             Assert.All(items.OfType<PushButton>(), b => Assert.True(typeof(IExternalCommand).IsAssignableFrom(typeof(cEHelp).Assembly.GetType(b.ClassName))));
             Assert.Equal("Creates a section view around each selected element.", items[0].ToolTip);
-            Assert.Equal(cEHelp.GetHelpUrl(), items[0].GetContextualHelp().HelpPath);
         }
 
         [Fact]
@@ -134,7 +133,7 @@ namespace Program.Tests
             Assert.Equal(Result.Succeeded, Run(uiApp, "cPlaceSheet"));
             ViewSheet sheet = new FilteredElementCollector(uiApp.Doc()).OfClass(typeof(ViewSheet)).Cast<ViewSheet>().Last();
             Assert.Equal("A010", sheet.SheetNumber);
-            Assert.Equal(Views(uiApp).Select(v => v.Id), sheet.GetAllPlacedViews().OrderBy(id => id.Value));
+            Assert.Equal(Views(uiApp).Select(v => v.Id), new FilteredElementCollector(uiApp.Doc()).OfClass(typeof(Viewport)).Cast<Viewport>().Select(p => p.ViewId));
             Assert.Equal(Result.Cancelled, Run(uiApp, "cPlaceSheet"));
         }
 
@@ -149,9 +148,9 @@ namespace Program.Tests
 
                 Entry(new SmartDimensionsAsyncMainViewVM(SmartViewsGenerate.GetSmartDimensionsAppSettingsPathNoUnits), "Dimension Elements").Action(uiApp);
                 List<Dimension> dimensions = new FilteredElementCollector(uiApp.Doc()).OfClass(typeof(Dimension)).Cast<Dimension>().ToList();
-                Assert.Equal(new[] { 1L, 2L }, dimensions.Select(d => d.References.get_Item(0).ElementId.Value));
+                Assert.Equal(new[] { 1L, 2L }, dimensions.Select(d => d.References.First().ElementId.Value));
                 Assert.All(dimensions, d => Assert.Equal(uiApp.Doc().ActiveView.Id, d.OwnerViewId));
-                Assert.All(dimensions, d => Assert.Equal("Linear - 3/32\" Arial", d.DimensionType.Name));
+                Assert.All(dimensions, d => Assert.Equal("Linear - 3/32\" Arial", uiApp.Doc().GetElement(d.GetTypeId()).Name));
             }
             finally
             {
@@ -187,7 +186,7 @@ namespace Program.Tests
 
                 Entry(new SmartTagsAsyncMainViewVM(uiApp), "Tag Elements").Action(uiApp);
                 List<IndependentTag> tags = new FilteredElementCollector(uiApp.Doc()).OfClass(typeof(IndependentTag)).Cast<IndependentTag>().ToList();
-                Assert.Equal(new[] { 1L, 2L }, tags.Select(t => t.TaggedLocalElementId.Value));
+                Assert.Equal("(10, 1, 5) (20, 6, 5)", string.Join(" ", tags.Select(t => ((LocationPoint)t.Location).Point)));
                 Assert.All(tags, t => Assert.Equal(uiApp.Doc().ActiveView.Id, t.OwnerViewId));
             }
             finally

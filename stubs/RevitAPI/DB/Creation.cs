@@ -30,7 +30,6 @@ namespace Autodesk.Revit.Creation
                 Category = Category.GetCategory(_document, BuiltInCategory.OST_Dimensions),
                 OwnerViewId = view.Id,
                 References = references,
-                Value = line.Length,
                 TypeId = dimensionType?.Id ?? ElementId.InvalidElementId,
             };
             return _document.Add(dimension);

@@ -239,9 +239,6 @@ namespace Autodesk.Revit.DB
             set => LookupParameter("Sheet Number").Set(value);
         }
 
-        public ISet<ElementId> GetAllPlacedViews()
-            => new HashSet<ElementId>(Document.Elements.OfType<Viewport>().Where(v => v.SheetId == Id).Select(v => v.ViewId));
-
         public static ViewSheet Create(Document document, ElementId titleBlockTypeId)
         {
             ViewSheet sheet = new ViewSheet { Category = Category.GetCategory(document, BuiltInCategory.OST_Sheets) };
@@ -291,17 +288,7 @@ namespace Autodesk.Revit.DB
     {
         internal Dimension() { }
 
-        public View View => Document?.GetElement(OwnerViewId) as View;
-
         public ReferenceArray References { get; internal set; } = new ReferenceArray();
-
-        public double? Value { get; internal set; }
-
-        public DimensionType DimensionType
-        {
-            get => Document?.GetElement(GetTypeId()) as DimensionType;
-            set => ChangeTypeId(value?.Id ?? ElementId.InvalidElementId);
-        }
 
         internal override bool DependsOn(ElementId id) => OwnerViewId == id || References.Any(r => r.ElementId == id);
     }
@@ -321,8 +308,6 @@ namespace Autodesk.Revit.DB
         private ElementId _taggedId;
 
         internal IndependentTag() { }
-
-        public ElementId TaggedLocalElementId => _taggedId;
 
         internal override bool DependsOn(ElementId id) => OwnerViewId == id || _taggedId == id;
 
@@ -354,11 +339,7 @@ namespace Autodesk.Revit.DB.Structure
     {
         Undefined = 0,
         Steel = 1,
-        Concrete = 2,
-        PrecastConcrete = 3,
         Wood = 4,
-        Other = 5,
-        Aluminum = 6,
     }
 
     public partial class TrussType : FamilySymbol

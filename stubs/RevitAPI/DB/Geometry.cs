@@ -198,8 +198,6 @@ namespace Autodesk.Revit.DB
 
         public void Append(Reference reference) => _items.Add(reference);
 
-        public Reference get_Item(int index) => _items[index];
-
         public IEnumerator<Reference> GetEnumerator() => _items.GetEnumerator();
 
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();

@@ -84,9 +84,7 @@ namespace Autodesk.Revit.UI
 
     public partial class ContextualHelp
     {
-        public ContextualHelp(ContextualHelpType helpType, string helpPath) { HelpPath = helpPath; }
-
-        public string HelpPath { get; }
+        public ContextualHelp(ContextualHelpType helpType, string helpPath) { }
     }
 
     public abstract partial class RibbonItemData
@@ -99,9 +97,7 @@ namespace Autodesk.Revit.UI
 
         public string ToolTip { get; set; }
 
-        internal ContextualHelp Help { get; private set; }
-
-        public void SetContextualHelp(ContextualHelp contextualHelp) => Help = contextualHelp;
+        public void SetContextualHelp(ContextualHelp contextualHelp) { }
 
         internal abstract RibbonItem CreateItem();
 
@@ -110,7 +106,6 @@ namespace Autodesk.Revit.UI
             item.Name = Name;
             item.ItemText = Text ?? Name;
             item.ToolTip = ToolTip;
-            item.Help = Help;
             return item;
         }
     }
@@ -146,10 +141,6 @@ namespace Autodesk.Revit.UI
 
         /// <summary>True for an item of a stack of two or three.</summary>
         public bool IsStacked { get; internal set; }
-
-        internal ContextualHelp Help { get; set; }
-
-        public ContextualHelp GetContextualHelp() => Help;
     }
 
     /// <summary>The stand-in's record of a separator between a panel's items.</summary>
