@@ -15,17 +15,18 @@ namespace Program.Tests
     /// <summary>
     /// A CLT/OAK menu run on a stand-in model. The product folder is a fresh temp folder, so the
     /// edition's tool settings (which the menus' setters point at) start from their defaults; the
-    /// edition, product folder and host kind are restored afterwards.
+    /// edition, product folder and host kind are restored afterwards, and the temp folder deleted.
     /// </summary>
     internal sealed class Clt : IDisposable
     {
         private const string ProductKey = "ApplicationData_ProductG26", EditionKey = "ApplicationData_SubProductG26";
         private readonly string _product = ConfigAppDomain.GetValue(ProductKey, null), _edition = ConfigAppDomain.GetValue(EditionKey, null);
         private readonly FrameHostType _hostType = GLOBAL_STATE.FRAME_HOST_TYPE;
+        private readonly string _folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "clt-" + Guid.NewGuid().ToString("N"))).FullName;
 
         public Clt(string edition, params string[] model)
         {
-            ConfigAppDomain.SetValue(ProductKey, Path.Combine(Path.GetTempPath(), "clt-" + Guid.NewGuid().ToString("N")));
+            ConfigAppDomain.SetValue(ProductKey, _folder);
             ConfigAppDomain.SetValue(EditionKey, edition);
             UiApp = TestModel.Open(model);
             UiApp.Application.DocumentChanged += (s, e) => Changes.AddRange(e.GetChangeDescriptions());
@@ -80,6 +81,7 @@ namespace Program.Tests
             ConfigAppDomain.SetValue(ProductKey, _product);
             ConfigAppDomain.SetValue(EditionKey, _edition);
             GLOBAL_STATE.FRAME_HOST_TYPE = _hostType;
+            Directory.Delete(_folder, true);
         }
     }
 }

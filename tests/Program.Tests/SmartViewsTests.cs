@@ -17,9 +17,9 @@ using View = Autodesk.Revit.DB.View;
 namespace Program.Tests
 {
     /// <summary>Jobs SV1 to SV11 and L13: the Smart Views add-in, run as the host runs it.</summary>
-    public class SmartViewsTests
+    public class SmartViewsTests : IDisposable
     {
-        private readonly string _settings = Path.Combine(Path.GetTempPath(), "sv-" + Guid.NewGuid().ToString("N"));
+        private readonly string _settings = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "sv-" + Guid.NewGuid().ToString("N"))).FullName;
 
         public SmartViewsTests()
         {
@@ -33,6 +33,8 @@ namespace Program.Tests
             new SmartDimensionsAsyncMainViewVM(null).Dispose();
             new SmartTagsAsyncMainViewVM(null).Dispose();
         }
+
+        public void Dispose() => Directory.Delete(_settings, true);
 
         [Fact]
         public void Startup_BuildsThePanelWithEveryCommandInOrder()
