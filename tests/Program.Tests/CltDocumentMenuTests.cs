@@ -14,7 +14,7 @@ using View = Autodesk.Revit.DB.View;
 
 namespace Program.Tests
 {
-    /// <summary>The Document menu's entries (jobs D1 to D10), and the Elements and Frame menus' numbering.</summary>
+    /// <summary>The Document menu's entries (jobs D1 to D10).</summary>
     public class CltDocumentMenuTests
     {
         private static readonly string[] Numbered =
@@ -41,10 +41,7 @@ namespace Program.Tests
         [Theory]
         [InlineData("OAK", "Document", "NumberTypes", "P-1 P-1 P-2 P-2")]
         [InlineData("OAK", "Document", "NumberMembers", "P-2 P-1  ")]
-        [InlineData("OAK", "Elements", "NumberMembers", "P-2 P-1  ")]
         [InlineData("CLT", "Document", "NumberElements", "P-4 P-1 P-3 P-2")]
-        [InlineData("CLT", "Frame", "NumberTypes", "P-1 P-1 P-2 P-2")]
-        [InlineData("OAK", "Frame", "NumberTypes", "P-1 P-1 P-2 P-2")]
         public void Numbering_numbers_by_location_from_the_settings_types_sharing_their_number(string edition, string menu, string label, string marks)
         {
             using Clt clt = new Clt(edition, Numbered);

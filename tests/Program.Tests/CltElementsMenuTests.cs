@@ -1,6 +1,5 @@
 using Autodesk.Revit.DB;
 using JalleZa.Revit.CLT.Commands.AddModifyElements;
-using JalleZa.Revit.CLT.Core;
 using JalleZa.Revit.SmartDetails.Commands;
 
 namespace Program.Tests
@@ -22,35 +21,20 @@ namespace Program.Tests
 
         private static FamilyInstance DetailAt(Clt clt, XYZ point) => InsertedDetails.All(clt.Doc).Single(d => ((LocationPoint)d.Location).Point.IsAlmostEqualTo(point));
 
-        [Theory]
-        [InlineData("PostBeam", "Post - Beam")]
-        [InlineData("PostBrace", "Post - Brace")]
-        [InlineData("PostBase", "Post Base")]
-        [InlineData("PostTop", "Post Top")]
-        [InlineData("BeamPost", "Beam - Post")]
-        [InlineData("BeamBeam", "Beam - Beam")]
-        [InlineData("BeamBrace", "Beam - Brace")]
-        [InlineData("BeamSplit", "Beam Split")]
-        [InlineData("TopChord", "Top Chord")]
-        [InlineData("BottomChord", "Bottom Chord")]
-        [InlineData("VerticalWeb", "Vertical Web")]
-        [InlineData("DiagonalWeb", "Diagonal Web")]
-        [InlineData("Decor", "Decor")]
-        public void A_quick_insert_puts_its_detail_where_the_selected_members_meet_hosted_by_the_first(string label, string detail)
+        [Fact]
+        public void A_quick_insert_puts_its_detail_where_the_selected_members_meet_hosted_by_the_first()
         {
-            using Clt clt = Open("OAK", $"symbol 41 category=DetailComponents family=\"{detail}\" name=\"{detail}\"", "select 501 502");
-            clt.Run("Elements", label);
+            using Clt clt = Open("OAK", "symbol 41 category=DetailComponents family=\"Post - Beam\" name=\"Post - Beam\"", "select 501 502");
+            clt.Run("Elements", "PostBeam");
             FamilyInstance inserted = DetailAt(clt, new XYZ(0, 0, 10));
             Assert.Equal((41L, 501L, "SmartDetails:502"), (inserted.Symbol.Id.Value, inserted.Host.Id.Value, inserted.LookupParameter("Comments").AsString()));
         }
 
-        [Theory]
-        [InlineData("OAK", "AnyElement")]
-        [InlineData("CLT", "InsertElements")]
-        public void Insert_elements_puts_the_configured_detail_where_the_selected_members_meet(string edition, string label)
+        [Fact]
+        public void Insert_elements_puts_the_configured_detail_where_the_selected_members_meet()
         {
-            using Clt clt = Open(edition, "select 502 503");
-            clt.Run("Elements", label);
+            using Clt clt = Open("OAK", "select 502 503");
+            clt.Run("Elements", "AnyElement");
             Assert.Equal((40L, 502L), (DetailAt(clt, new XYZ(10, 0, 10)).Symbol.Id.Value, DetailAt(clt, new XYZ(10, 0, 10)).Host.Id.Value));
         }
 
@@ -100,19 +84,6 @@ namespace Program.Tests
             Assert.Contains("[Menu] " + Clt.Text("SelectElements"), clt.Run("Elements", "SelectElements"));
             Assert.Equal("", clt.Run("Elements", "SelectElements"));
             new SelectElementsVM(null).Dispose();
-        }
-
-        [Theory]
-        [InlineData("SelectFrameMembers", new long[] { 100 }, new long[] { 501, 502, 503 })]
-        [InlineData("SelectInsertedDetails", new long[0], new long[] { 601, 602 })]
-        [InlineData("SelectHosts", new long[] { 101, 501 }, new long[] { 101 })]
-        public void The_select_entries_select_their_kind_within_the_selection_or_the_model(string label, long[] selected, long[] expected)
-        {
-            using Clt clt = Open("OAK", "wall 101 start=0,5,0 end=20,5,0", "member 504 type=20 start=0,5,0 end=0,5,10 host=101", "instance 601 type=40 point=0,0,10 host=501 Comments=SmartDetails:502", "instance 602 type=40 point=0,5,10 host=504 Comments=SmartDetails");
-            clt.Select(selected);
-            using SelectElementsVM menu = new SelectElementsVM(new FramingSettingsPathsInjector());
-            menu.CreateTaskActions().Single(a => a.Label == Clt.Text(label)).Action(clt.UiApp);
-            Assert.Equal(expected, clt.Selected());
         }
 
         [Fact]

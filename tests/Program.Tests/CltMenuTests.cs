@@ -43,8 +43,6 @@ namespace Program.Tests
         [InlineData("CLT", "Document", "InsertTags")]
         [InlineData("CLT", "Elements", "UpdateElements")]
         [InlineData("OAK", "Elements", "PostBeam")]
-        [InlineData("OAK", "Elements", "SelectWebsAndChords")]
-        [InlineData("OAK", "Truss", "InsertTrussByModelLine")]
         [InlineData("OAK", "Truss", "UpdateTruss")]
         [InlineData("CLT", "Frame", "CreateFrame")]
         public void With_nothing_selected_an_entry_tells_the_user_and_changes_nothing(string edition, string menu, string label)

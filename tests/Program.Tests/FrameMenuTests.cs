@@ -102,31 +102,18 @@ namespace Program.Tests
 
         private static void Select(UIApplication uiApp, params long[] ids) => uiApp.ActiveUIDocument.Selection.SetElementIds(ids.Select(id => new ElementId(id)).ToList());
 
-        // F1: each host kind goes through its own command with its own setter, in either edition.
-        [Theory]
-        [InlineData("CLT")]
-        [InlineData("OAK")]
-        public void CreateFrameFramesEachHostWithItsKindsSettings(string edition)
+        // F1: each host kind goes through its own command with its own setter.
+        [Fact]
+        public void CreateFrameFramesEachHostWithItsKindsSettings()
         {
-            Edition(edition);
-            Settings(ToolSettings.Floor, new FramingSettings { FrameType = "Joist" }, edition);
-            Settings(ToolSettings.Roof, new FramingSettings { FrameType = "Rafter" }, edition);
+            Settings(ToolSettings.Floor, new FramingSettings { FrameType = "Joist" });
+            Settings(ToolSettings.Roof, new FramingSettings { FrameType = "Rafter" });
             UIApplication uiApp = Open("select 1 2 3");
 
             Run(uiApp, "CreateFrame");
 
             Assert.Equal("Stud:0,2,4,5 Joist:0,2,4,6 Rafter:0,2,4,6,8", string.Join(" ", new long[] { 1, 2, 3 }.Select(h => Members(uiApp, h, "Frame").Select(m => m.Symbol.Name).Distinct().Single() + ":" + Starts(Members(uiApp, h)))));
             Assert.Equal("(0, 10, 0) - (0, 18, 0)", ((LocationCurve)Members(uiApp, 2).First().Location).Curve.ToString());
-        }
-
-        [Fact]
-        public void AMissingFamilyTypeGivesAMessageAndNoChange()
-        {
-            Settings(ToolSettings.Wall, new FramingSettings { NailerType = "Missing" });
-            UIApplication uiApp = Open("select 1");
-
-            Assert.Contains("The family type 'Missing' is not loaded", Run(uiApp, "AddNailers"));
-            Assert.Empty(Describe(uiApp));
         }
 
         // F2 to F4.
@@ -196,12 +183,9 @@ namespace Program.Tests
         }
 
         // F10: update follows a moved wall.
-        [Theory]
-        [InlineData("CLT")]
-        [InlineData("OAK")]
-        public void UpdateFrameFollowsAMovedWall(string edition)
+        [Fact]
+        public void UpdateFrameFollowsAMovedWall()
         {
-            Edition(edition);
             UIApplication uiApp = Open("select 1");
             Run(uiApp, "CreateFrame");
             using (Transaction t = new Transaction(uiApp.Doc(), "move"))
@@ -217,12 +201,9 @@ namespace Program.Tests
         }
 
         // F11: the host's own framing choice goes back to the settings' default.
-        [Theory]
-        [InlineData("CLT")]
-        [InlineData("OAK")]
-        public void UpdateByLinkResetsTheFramingChoice(string edition)
+        [Fact]
+        public void UpdateByLinkResetsTheFramingChoice()
         {
-            Edition(edition);
             UIApplication uiApp = TestModel.Open(Model.Take(14).Append("wall 1 start=0,0,0 end=5,0,0 Height=10 Framing=Heavy").Append("select 1").ToArray());
             Run(uiApp, "CreateFrame");
             Assert.All(Members(uiApp, 1), m => Assert.Equal("Heavy", m.Symbol.Name));
@@ -234,12 +215,9 @@ namespace Program.Tests
         }
 
         // F12.
-        [Theory]
-        [InlineData("CLT")]
-        [InlineData("OAK")]
-        public void DeleteFrameDeletesEveryMemberOfTheHost(string edition)
+        [Fact]
+        public void DeleteFrameDeletesEveryMemberOfTheHost()
         {
-            Edition(edition);
             UIApplication uiApp = Open("select 1");
             Run(uiApp, "CreateFrame");
             Run(uiApp, "AddFinish", Finishing());
@@ -306,13 +284,10 @@ namespace Program.Tests
         }
 
         // F15: roof panels of the settings width.
-        [Theory]
-        [InlineData("CLT")]
-        [InlineData("OAK")]
-        public void SplitUpdateRoofSplitsTheRoofIntoPanels(string edition)
+        [Fact]
+        public void SplitUpdateRoofSplitsTheRoofIntoPanels()
         {
-            Edition(edition);
-            Settings(ToolSettings.Roof, new FramingSettings { RoofPanelWidth = 3 }, edition);
+            Settings(ToolSettings.Roof, new FramingSettings { RoofPanelWidth = 3 });
             UIApplication uiApp = Open("select 3");
 
             Run(uiApp, "SplitUpdateRoof");

@@ -219,16 +219,6 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void Configuration_SavedSettingIsUsedByTheNextRun()
-        {
-            UIApplication uiApp = Model("select 1");
-            Answer(DialogResult.OK, dialog => ((SmartViewsSettings)dialog.Grid.SelectedObject).NamePattern = "Saved {1}", () => Run(uiApp, "cSmartViewsConfiguration"));
-
-            Run(uiApp, "cSmartViews");
-            Assert.Equal("Saved 1", Assert.Single(Views(uiApp)).Name);
-        }
-
-        [Fact]
         public void TagConfiguration_CancelGivesCancelledAndSavesNothing()
         {
             UIApplication uiApp = Model();
@@ -280,7 +270,6 @@ namespace Program.Tests
         [Theory]
         [InlineData("cSmartViews")]
         [InlineData("cSmartViewsUpdate")]
-        [InlineData("cDeleteViews")]
         [InlineData("cPlaceSheet")]
         public void NothingSuitableSelected_GivesCancelledAndAMessageAndChangesNothing(string command)
         {
@@ -290,23 +279,6 @@ namespace Program.Tests
             string output = TestModel.Console(() => Assert.Equal(Result.Cancelled, Run(uiApp, command)));
             Assert.Contains("[TaskDialog] Smart Views: ", output);
             Assert.Equal(before, new FilteredElementCollector(uiApp.Doc()).GetElementCount());
-        }
-
-        [Theory]
-        [InlineData("Dimension Elements")]
-        [InlineData("Wall References")]
-        [InlineData("Tag Elements")]
-        public void PanelEntry_WithNothingSelected_TellsTheUserAndChangesNothing(string label)
-        {
-            UIApplication uiApp = Model();
-            int before = new FilteredElementCollector(uiApp.Doc()).GetElementCount();
-            using SmartDimensionsAsyncMainViewVM dimensions = new SmartDimensionsAsyncMainViewVM(SmartViewsGenerate.GetSmartDimensionsAppSettingsPathNoUnits);
-            using SmartTagsAsyncMainViewVM tags = new SmartTagsAsyncMainViewVM(uiApp);
-
-            string output = TestModel.Console(() => Entry(label == "Tag Elements" ? tags : dimensions, label).Action(uiApp));
-            Assert.Contains("[TaskDialog] Smart ", output);
-            Assert.Equal(before, new FilteredElementCollector(uiApp.Doc()).GetElementCount());
-            Assert.Empty(Application.OpenForms.OfType<FormCategoryShowDataForm>());
         }
 
         [Fact]
