@@ -1,11 +1,9 @@
 using System.Windows.Controls;
 
-namespace Ac.WpfControls
+namespace Ac.WpfControls;
+/// <summary>
+/// A text box for a whole number.
+/// </summary>
+public class IntegerUpDown : TextBox
 {
-    /// <summary>
-    /// A text box for a whole number.
-    /// </summary>
-    public class IntegerUpDown : TextBox
-    {
-    }
 }

@@ -1,9 +1,7 @@
-namespace JalleZa.Common
+namespace JalleZa.Common;
+/// <summary>
+/// Constructed by Preloader.Load before the first window, so that this assembly is loaded.
+/// </summary>
+public class Preload
 {
-    /// <summary>
-    /// Constructed by Preloader.Load before the first window, so that this assembly is loaded.
-    /// </summary>
-    public class Preload
-    {
-    }
 }

@@ -1,9 +1,7 @@
-namespace JalleZa.Wpf.Styles
+namespace JalleZa.Wpf.Styles;
+/// <summary>
+/// Constructed by Preloader.Load before the first window, so that this assembly is loaded.
+/// </summary>
+public class WpfStylesPreload
 {
-    /// <summary>
-    /// Constructed by Preloader.Load before the first window, so that this assembly is loaded.
-    /// </summary>
-    public class WpfStylesPreload
-    {
-    }
 }

@@ -1,9 +1,7 @@
-namespace JalleZa.Wpf.HelpWindow.ToolTipModlessWindow
+namespace JalleZa.Wpf.HelpWindow.ToolTipModlessWindow;
+/// <summary>
+/// An entry of the help window.
+/// </summary>
+public class HelpItem
 {
-    /// <summary>
-    /// An entry of the help window.
-    /// </summary>
-    public class HelpItem
-    {
-    }
 }
