@@ -186,8 +186,6 @@ namespace Autodesk.Revit.DB
         public Reference(Element element) { ElementId = element.Id; }
 
         public ElementId ElementId { get; }
-
-        public XYZ GlobalPoint { get; set; }
     }
 
     public partial class ReferenceArray : IEnumerable<Reference>
@@ -197,8 +195,6 @@ namespace Autodesk.Revit.DB
         public int Size => _items.Count;
 
         public void Append(Reference reference) => _items.Add(reference);
-
-        public Reference get_Item(int index) => _items[index];
 
         public IEnumerator<Reference> GetEnumerator() => _items.GetEnumerator();
 

@@ -39,8 +39,8 @@ namespace JalleZa.Revit.FramingDimensioning.BusinessLogic.Measure
             view ??= _viewProvider?.Provide() ?? _uiDoc.ActiveView;
             Curve curve = location.Curve;
             ReferenceArray references = new ReferenceArray();
-            references.Append(new Reference(element) { GlobalPoint = curve.GetEndPoint(0) });
-            references.Append(new Reference(element) { GlobalPoint = curve.GetEndPoint(1) });
+            references.Append(new Reference(element));
+            references.Append(new Reference(element));
             Line line = Line.CreateBound(curve.GetEndPoint(0), curve.GetEndPoint(1));
             dimensions.Add(_uiDoc.Document.Create.NewDimension(view, line, references, Dimensioner.DimensionType));
             return dimensions;
