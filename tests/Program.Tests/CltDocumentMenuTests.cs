@@ -19,7 +19,7 @@ namespace Program.Tests
     {
         private static readonly string[] Numbered =
         {
-            "symbol 20 category=StructuralFraming family=Beam name=2x6", "symbol 21 category=GenericModel family=Box name=Box",
+            "symbol 20 category=StructuralFraming family=Beam name=2x6", "symbol 21 category=StructuralFramingTags family=Box name=Box",
             "member 501 type=20 start=4,0,0 end=6,0,0", "member 502 type=20 start=0,0,0 end=2,0,0",
             "instance 601 type=21 point=3,0,0", "instance 602 type=21 point=3,-1,0", "select 501 502 601 602",
         };
@@ -137,7 +137,7 @@ namespace Program.Tests
         [Fact]
         public void Insert_tags_cuts_the_selection_to_the_hosts_and_tags_each_at_its_middle()
         {
-            using Clt clt = new Clt("CLT", Trusses.Concat(new[] { "symbol 40 category=DetailComponents family=\"CLT Tags\" name=\"CLT Tags\"", "line 300 start=0,30,0 end=5,30,0", "select 100 300 700" }).ToArray());
+            using Clt clt = new Clt("CLT", Trusses.Concat(new[] { "symbol 40 category=StructuralFramingTags family=\"CLT Tags\" name=\"CLT Tags\"", "line 300 start=0,30,0 end=5,30,0", "select 100 300 700" }).ToArray());
             clt.Run("Document", "InsertTags");
             Assert.Equal(new long[] { 100, 700 }, clt.Selected());
             Assert.Equal("100 (10, 20, 0)|700 (5, 0, 10)", string.Join("|", InsertedDetails.All(clt.Doc).Select(d => $"{d.Host.Id} {((LocationPoint)d.Location).Point}")));

@@ -10,7 +10,7 @@ namespace Program.Tests
         private static readonly string[] Frame =
         {
             "symbol 20 category=StructuralFraming family=Beam name=2x6",
-            "symbol 40 category=DetailComponents family=Connector name=Connector",
+            "symbol 40 category=StructuralFramingTags family=Connector name=Connector",
             "wall 100 start=0,0,0 end=20,0,0 Height=10",
             "member 501 type=20 start=0,0,0 end=0,0,10 host=100",
             "member 502 type=20 start=0,0,10 end=10,0,10 host=100",
@@ -24,7 +24,7 @@ namespace Program.Tests
         [Fact]
         public void A_quick_insert_puts_its_detail_where_the_selected_members_meet_hosted_by_the_first()
         {
-            using Clt clt = Open("OAK", "symbol 41 category=DetailComponents family=\"Post - Beam\" name=\"Post - Beam\"", "select 501 502");
+            using Clt clt = Open("OAK", "symbol 41 category=StructuralFramingTags family=\"Post - Beam\" name=\"Post - Beam\"", "select 501 502");
             clt.Run("Elements", "PostBeam");
             FamilyInstance inserted = DetailAt(clt, new XYZ(0, 0, 10));
             Assert.Equal((41L, 501L, "SmartDetails:502"), (inserted.Symbol.Id.Value, inserted.Host.Id.Value, inserted.LookupParameter("Comments").AsString()));
@@ -59,7 +59,7 @@ namespace Program.Tests
         [Fact]
         public void Modify_elements_gives_the_selected_details_the_configured_detail()
         {
-            using Clt clt = Open("CLT", "symbol 42 category=DetailComponents family=Old name=Old", "instance 601 type=42 point=0,0,10 host=501 Comments=SmartDetails:502", "select 601");
+            using Clt clt = Open("CLT", "symbol 42 category=StructuralFramingTags family=Old name=Old", "instance 601 type=42 point=0,0,10 host=501 Comments=SmartDetails:502", "select 601");
             clt.Run("Elements", "ModifyElements");
             Assert.Equal(40L, clt.Get<FamilyInstance>(601).Symbol.Id.Value);
         }

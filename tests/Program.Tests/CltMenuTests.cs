@@ -47,7 +47,7 @@ namespace Program.Tests
         [InlineData("CLT", "Frame", "CreateFrame")]
         public void With_nothing_selected_an_entry_tells_the_user_and_changes_nothing(string edition, string menu, string label)
         {
-            using Clt clt = new Clt(edition, "symbol 41 category=DetailComponents family=\"Post - Beam\" name=\"Post - Beam\"", "trusstype 30 name=Truss", "wall 100 start=0,0,0 end=20,0,0");
+            using Clt clt = new Clt(edition, "symbol 41 category=StructuralFramingTags family=\"Post - Beam\" name=\"Post - Beam\"", "trusstype 30 name=Truss", "wall 100 start=0,0,0 end=20,0,0");
             Assert.Contains("[TaskDialog]", clt.Run(menu, label));
             Assert.Empty(clt.Changes);
             Assert.Empty(clt.Selected());

@@ -12,7 +12,7 @@ namespace Program.Tests
         {
             "trusstype 30 name=Truss", "trusstype 31 name=Big",
             "symbol 20 category=StructuralFraming family=Beam name=2x6",
-            "symbol 22 category=GenericModel family=\"3D Grid\" name=\"3D Grid\"",
+            "symbol 22 category=StructuralFramingTags family=\"3D Grid\" name=\"3D Grid\"",
             "truss 700 type=30 start=0,0,10 end=10,0,10", "member 501 type=20 start=0,0,10 end=10,0,10 host=700",
             "truss 701 type=31 start=0,-7,10 end=10,-7,10",
             "line 300 start=15,-5,10 end=15,5,10", "line 301 start=0,0,0 end=5,0,3", "line 302 start=5,0,3 end=10,0,0",

@@ -49,7 +49,7 @@ namespace Program.Tests
                 "cSmartViews cSmartViewsForStackElements (separator) cSmartViewsUpdate cSmartViewsUpdateForStackElements cDeleteViews (separator) cPlaceSheet (separator) " +
                 "cSmartDimension (separator) cSmartTags (separator) cSmartViewsConfiguration cSheetConfiguration cSmartDimensionsConfiguration cSmartTaggingConfiguration " +
                 "cConfigurePaths cDimensioningRuleConfigurePaths cEHelp",
-                string.Join(" ", items.Select(i => i.Name)));
+                string.Join(" ", items.Select(i => (i as PushButton)?.ClassName.Split('.').Last() ?? "(separator)")));
             Assert.All(items.OfType<PushButton>(), b => Assert.True(typeof(IExternalCommand).IsAssignableFrom(typeof(cEHelp).Assembly.GetType(b.ClassName))));
             Assert.Equal("Creates a section view around each selected element.", items[0].ToolTip);
         }

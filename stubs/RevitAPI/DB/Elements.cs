@@ -266,11 +266,9 @@ namespace Autodesk.Revit.DB
     {
         internal Viewport() { }
 
-        public ElementId SheetId { get; private set; }
-
         public ElementId ViewId { get; private set; }
 
-        internal override bool DependsOn(ElementId id) => SheetId == id || ViewId == id;
+        internal override bool DependsOn(ElementId id) => OwnerViewId == id || ViewId == id;
 
         public static bool CanAddViewToSheet(Document document, ElementId viewSheetId, ElementId viewId)
             => document.GetElement(viewSheetId) is ViewSheet && document.GetElement(viewId) is View v && !(v is ViewSheet)
@@ -286,7 +284,6 @@ namespace Autodesk.Revit.DB
             Viewport viewport = new Viewport
             {
                 Category = Category.GetCategory(document, BuiltInCategory.OST_Viewports),
-                SheetId = viewSheetId,
                 ViewId = viewId,
                 OwnerViewId = viewSheetId,
                 Location = new LocationPoint(point),

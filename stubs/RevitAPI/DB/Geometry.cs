@@ -8,8 +8,6 @@ namespace Autodesk.Revit.DB
 
         public ElementId(long id) { Value = id; }
 
-        public ElementId(int id) : this((long)id) { }
-
         public ElementId(BuiltInCategory category) : this((long)category) { }
 
         public long Value { get; }

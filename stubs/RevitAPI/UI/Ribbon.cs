@@ -11,9 +11,7 @@ namespace Autodesk.Revit.UI
         private readonly Dictionary<string, List<RibbonPanel>> _tabs = new Dictionary<string, List<RibbonPanel>>();
 
         /// <summary>The host makes one for each add-in it starts.</summary>
-        public UIControlledApplication(UIApplication application) { Application = application; }
-
-        internal UIApplication Application { get; }
+        public UIControlledApplication(UIApplication application) { }
 
         public ControlledApplication ControlledApplication { get; } = new ControlledApplication();
 
@@ -103,7 +101,6 @@ namespace Autodesk.Revit.UI
 
         protected T Fill<T>(T item) where T : RibbonItem
         {
-            item.Name = Name;
             item.ItemText = Text ?? Name;
             item.ToolTip = ToolTip;
             return item;
@@ -133,8 +130,6 @@ namespace Autodesk.Revit.UI
 
     public abstract partial class RibbonItem
     {
-        public string Name { get; internal set; }
-
         public string ItemText { get; set; }
 
         public string ToolTip { get; set; }
@@ -146,7 +141,6 @@ namespace Autodesk.Revit.UI
     /// <summary>The stand-in's record of a separator between a panel's items.</summary>
     public partial class RibbonSeparator : RibbonItem
     {
-        public RibbonSeparator() { Name = "(separator)"; }
     }
 
     public partial class PushButton : RibbonItem
