@@ -217,9 +217,13 @@ namespace JalleZa.Revit.TrussRT.Commands
                     foreach (LocationCurve member in t.Members.Select(id => Doc.GetElement(id).Location).OfType<LocationCurve>())
                     {
                         XYZ a = member.Curve.GetEndPoint(0), b = member.Curve.GetEndPoint(1);
-                        if (a.IsAlmostEqualTo(end) || b.IsAlmostEqualTo(end))
+                        if (a.IsAlmostEqualTo(end))
                         {
-                            member.Curve = a.IsAlmostEqualTo(end) ? Line.CreateBound(p, b) : Line.CreateBound(a, p);
+                            member.Curve = Line.CreateBound(p, b);
+                        }
+                        else if (b.IsAlmostEqualTo(end))
+                        {
+                            member.Curve = Line.CreateBound(a, p);
                         }
                     }
                 }
