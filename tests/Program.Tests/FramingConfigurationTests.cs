@@ -153,7 +153,7 @@ namespace Program.Tests
         }
 
         // L2: floor and roof trees prefix their preview keys and icon folders and hide the wall
-        // connections; steel and every material end with "Bridging" on Nogging2.
+        // connections; steel ends with "Bridging" on both noggings.
         [Theory]
         [InlineData(FrameHostType.FloorFrame, "Floor")]
         [InlineData(FrameHostType.RoofFrame, "Roof")]

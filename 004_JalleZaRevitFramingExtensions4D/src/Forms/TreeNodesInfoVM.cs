@@ -49,11 +49,11 @@ namespace JalleZa.Revit.FramingExtensions4D.Forms
         /// <summary>
         /// Each node takes a caption, an icon pack URI, a tag, and a preview image key. The preview
         /// key is not a URI; GetFloorInfo and GetRoofInfo prefix it with the host name, and SetTo
-        /// matches tree tabs by tag. WindowFraming is given a full URI as its preview key.
+        /// matches tree tabs by tag.
         /// </summary>
         public TreeNodeInfoVM CommonSettings { get; set; } = new TreeNodeInfoVM(FramingLocalizationUtils.GetString("globalCaptionCommonSettings", ""), "pack://application:,,,/JalleZa.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\Common_Settings.png", "CommonSettings", "WallFrame");
         public TreeNodeInfoVM WallFraming { get; set; } = new TreeNodeInfoVM("Wall Framing", "pack://application:,,,/JalleZa.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\Common_Settings.png", "WallFraming", "OpeningFrame");
-        public TreeNodeInfoVM WindowFraming { get; set; } = new TreeNodeInfoVM(FramingLocalizationUtils.GetString("globalCaptionWindowFraming", ""), "pack://application:,,,/JalleZa.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\Window_Framing.png", "WindowFraming", "pack://application:,,,/JalleZa.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\Window_Framing.png");
+        public TreeNodeInfoVM WindowFraming { get; set; } = new TreeNodeInfoVM(FramingLocalizationUtils.GetString("globalCaptionWindowFraming", ""), "pack://application:,,,/JalleZa.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\Window_Framing.png", "WindowFraming", "OpeningFrame");
         public TreeNodeInfoVM DoorFraming { get; set; } = new TreeNodeInfoVM(FramingLocalizationUtils.GetString("globalCaptionDoorFraming", ""), "pack://application:,,,/JalleZa.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\Door_Framing.png", "DoorFraming", "DoorFraming");
         public TreeNodeInfoVM OpeningFraming { get; set; } = new TreeNodeInfoVM(FramingLocalizationUtils.GetString("globalCaptionOpeningFraming", ""), "pack://application:,,,/JalleZa.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\Opening_Framing.png", "OpeningFraming", "OpeningFrame");
         public TreeNodeInfoVM LConnection { get; set; } = new TreeNodeInfoVM("L Connection", "pack://application:,,,/JalleZa.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\L_Connections.png", "LConnection", "OpeningFrame");
@@ -125,12 +125,8 @@ namespace JalleZa.Revit.FramingExtensions4D.Forms
 
                 Nogging2.ResourceImage = "pack://application:,,,/JalleZa.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\Bridging.png";
                 Nogging2.TAG = "Nogging";
+                Nogging2.PreviewResourceImage = "Bridging";
             }
-
-            // This runs for every material. For a floor or roof host it therefore replaces the
-            // "Floor"/"Roof"-prefixed preview key that GetFloorInfo or GetRoofInfo put on Nogging2
-            // with plain "Bridging".
-            Nogging2.PreviewResourceImage = "Bridging";
 
             // Must run after the steel block so that floor and roof hosts keep their host-specific
             // nogging icons.
@@ -916,7 +912,7 @@ namespace JalleZa.Revit.FramingExtensions4D.Forms
                 case DefaultConfig.Config.ConfigurationType.Wood:
                     if (Ft != FrameHostType.WallFrame)
                     {
-                        prefix = "Floor";
+                        prefix = Ft == FrameHostType.RoofFrame ? "Roof" : "Floor";
                     }
                     break;
 
@@ -1076,7 +1072,7 @@ namespace JalleZa.Revit.FramingExtensions4D.Forms
                                                         {
                                                             foreach (var item in rps)
                                                             {
-                                                                if (item != null && item.TAG != "CustomHeaderSill" && item.TAG != "CustomDisplayName")
+                                                                if (item != null && item.TAG != "CustomHeaderSill" && item.TAG != "JoinedOpeningBottomTrimmer" && item.TAG != "JoinedTrimmerCustomType" && item.TAG != "CustomDisplayName")
                                                                 {
                                                                     item.DisplayName = GetTabName(this.Ct, item.TAG, item.GroupName, item.StudsType, mt);
 

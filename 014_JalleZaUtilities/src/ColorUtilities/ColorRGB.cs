@@ -106,8 +106,8 @@ namespace JalleZa.Utilities.ColorUtilities
                 double num5 = L + L - num;
                 double num6 = (num - num5) / num;
                 // H is expected in 0..1 and is scaled to six 60-degree sectors. H=1.0 gives sector
-                // 6, which matches no case and leaves the channels at L (grey). H at or above 1,
-                // or below 0, does the same.
+                // 6, the full circle, which is read as sector 0 (red). H above 1, or below 0,
+                // matches no case and leaves the channels at L (grey).
                 H *= 6.0;
                 int num7 = (int)H;
                 // Fraction within the sector, used to ramp the one channel that changes there.
@@ -118,6 +118,7 @@ namespace JalleZa.Utilities.ColorUtilities
                 switch (num7)
                 {
                     case 0:
+                    case 6:
                         num2 = num;
                         num3 = num10;
                         num4 = num5;

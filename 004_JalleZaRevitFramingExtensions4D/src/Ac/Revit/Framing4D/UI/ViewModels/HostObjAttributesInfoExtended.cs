@@ -5,6 +5,7 @@ using JalleZa.Revit.FramingExtensions4D.FrameHost.HostObjAttributes;
 using System.Drawing;
 using System.Windows.Interop;
 using System.Windows;
+using System.Runtime.InteropServices;
 
 namespace Ac.Revit.Framing4D.UI.ViewModels;
 
@@ -47,10 +48,24 @@ public class HostObjAttributesInfoExtended : HostObjAttributesInfoBase
         FrameHostType = frameHostType;
 
         // Asks Revit for a 256 by 256 preview, which is then scaled to a 32 by 32 icon. If Revit
-        // returns no bitmap, PreviewImage stays null.
-        var bitmap = frameHostType.GetPreviewImage(new System.Drawing.Size(256, 256));
+        // returns no bitmap, PreviewImage stays null. The bitmap and its GDI handle are released
+        // once the icon is made.
+        using var bitmap = frameHostType.GetPreviewImage(new System.Drawing.Size(256, 256));
         if (bitmap != null)
-            PreviewImage = Imaging.CreateBitmapSourceFromHBitmap(bitmap.GetHbitmap(), IntPtr.Zero, Int32Rect.Empty,
-                BitmapSizeOptions.FromWidthAndHeight(32, 32));
+        {
+            var hBitmap = bitmap.GetHbitmap();
+            try
+            {
+                PreviewImage = Imaging.CreateBitmapSourceFromHBitmap(hBitmap, IntPtr.Zero, Int32Rect.Empty,
+                    BitmapSizeOptions.FromWidthAndHeight(32, 32));
+            }
+            finally
+            {
+                DeleteObject(hBitmap);
+            }
+        }
     }
+
+    [DllImport("gdi32.dll")]
+    private static extern bool DeleteObject(IntPtr hObject);
 }
