@@ -1,4 +1,4 @@
-// A short example for 004's configuration library, whose callers this repository does not hold:
+// A short example for the framing library's configuration trees, whose callers this repository does not hold:
 // builds the part configuration tree of a wall, prints its nodes with their tabs, hides the
 // opening node through the configuration's visibility settings and prints the tree again.
 //

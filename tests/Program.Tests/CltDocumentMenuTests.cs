@@ -14,7 +14,7 @@ using View = Autodesk.Revit.DB.View;
 
 namespace Program.Tests
 {
-    /// <summary>The Document menu's entries (jobs D1 to D10).</summary>
+    /// <summary>The Document menu's entries.</summary>
     public class CltDocumentMenuTests
     {
         private static readonly string[] Numbered =

@@ -4,7 +4,7 @@ using JalleZa.Revit.SmartDetails.Commands;
 
 namespace Program.Tests
 {
-    /// <summary>The Elements menu's entries (jobs E1 to E8) on a wall framed by a post, a beam and a post.</summary>
+    /// <summary>The Elements menu's entries on a wall framed by a post, a beam and a post.</summary>
     public class CltElementsMenuTests
     {
         private static readonly string[] Frame =

@@ -5,7 +5,7 @@ using JalleZa.Revit.Tools.Common;
 
 namespace Program.Tests
 {
-    /// <summary>The CLT add-in's start (job C0) and the rules its menus' tools share.</summary>
+    /// <summary>The CLT add-in's start and the rules its menus' tools share.</summary>
     public class CltMenuTests
     {
         private static readonly string[] Menus = { "Document", "Elements", "Frame", "Finishing", "Truss" };

@@ -5,7 +5,7 @@ using JalleZa.Revit.TrussRT.Commands;
 
 namespace Program.Tests
 {
-    /// <summary>The Truss menu's entries (jobs T1 to T10), with the truss settings' defaults (spacing 2, 3 copies).</summary>
+    /// <summary>The Truss menu's entries, with the truss settings' defaults (spacing 2, 3 copies).</summary>
     public class CltTrussMenuTests
     {
         private static readonly string[] Model =

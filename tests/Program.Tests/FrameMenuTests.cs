@@ -17,7 +17,7 @@ using JalleZa.Utilities.AppDomainUtils;
 namespace Program.Tests
 {
     /// <summary>
-    /// Jobs F1 to F19 and FN: the Frame and Finishing menus' entries, run through the menus' own
+    /// The Frame and Finishing menus' entries, run through the menus' own
     /// task actions on a model with a wall (5 ft), a floor (6 ft) and a roof (8 ft). The settings
     /// folders of both editions lie in a fresh temporary folder.
     /// </summary>
@@ -102,7 +102,7 @@ namespace Program.Tests
 
         private static void Select(UIApplication uiApp, params long[] ids) => uiApp.ActiveUIDocument.Selection.SetElementIds(ids.Select(id => new ElementId(id)).ToList());
 
-        // F1: each host kind goes through its own command with its own setter.
+        // Each host kind goes through its own command with its own setter.
         [Fact]
         public void CreateFrameFramesEachHostWithItsKindsSettings()
         {
@@ -116,7 +116,6 @@ namespace Program.Tests
             Assert.Equal("(0, 10, 0) - (0, 18, 0)", ((LocationCurve)Members(uiApp, 2).First().Location).Curve.ToString());
         }
 
-        // F2 to F4.
         [Theory]
         [InlineData("AddSecondaryFrame", "Secondary", "0,2,4,5")]
         [InlineData("AddNailers", "Nailer", "0,2,4,5")]
@@ -131,7 +130,7 @@ namespace Program.Tests
             Assert.All(Members(uiApp, 1, layer), m => Assert.Equal(layer, m.Symbol.Name));
         }
 
-        // F5 to F7: each sub-menu opens once and lists the add-member or edit-member entries.
+        // Each sub-menu opens once and lists the add-member or edit-member entries.
         [Theory]
         [InlineData("CLT", "AddModifyElements", typeof(AddModifyElementsVM), "CutMembersWithSolid")]
         [InlineData("CLT", "EditElements", typeof(EditElementsVM), "RestoreDeletedMembers")]
@@ -151,7 +150,7 @@ namespace Program.Tests
             Assert.Equal(string.Empty, Run(uiApp, key, frame));
         }
 
-        // F8: the selected member's host picks the host kind and its settings.
+        // The selected member's host picks the host kind and its settings.
         [Theory]
         [InlineData(1, FrameHostType.Wall, "Stud", "CLT")]
         [InlineData(2, FrameHostType.Floor, "Joist", "OAK")]
@@ -170,7 +169,7 @@ namespace Program.Tests
             Assert.Null(uiApp.Doc().GetElement(new ElementId(9)));
         }
 
-        // F9: the openings of walls only.
+        // The openings of walls only.
         [Fact]
         public void ModifyOpeningWritesItsFramingAndReframesTheWall()
         {
@@ -185,7 +184,7 @@ namespace Program.Tests
             Assert.Equal("Joist", Assert.Single(Members(uiApp, 2)).Symbol.Name);
         }
 
-        // F10: update follows a moved wall.
+        // Update follows a moved wall.
         [Fact]
         public void UpdateFrameFollowsAMovedWall()
         {
@@ -203,7 +202,7 @@ namespace Program.Tests
             Assert.Equal("10,12,14,15", Starts(Members(uiApp, 1)));
         }
 
-        // F11: the host's own framing choice goes back to the settings' default.
+        // The host's own framing choice goes back to the settings' default.
         [Fact]
         public void UpdateByLinkResetsTheFramingChoice()
         {
@@ -217,7 +216,6 @@ namespace Program.Tests
             Assert.Equal(4, Members(uiApp, 1).Count());
         }
 
-        // F12.
         [Fact]
         public void DeleteFrameDeletesEveryMemberOfTheHost()
         {
@@ -230,7 +228,7 @@ namespace Program.Tests
             Assert.Empty(Members(uiApp, 1));
         }
 
-        // F13: the add-member entries (OAK Frame menu), with a saved wall setting (brace length 1).
+        // The add-member entries (OAK Frame menu), with a saved wall setting (brace length 1).
         [Theory]
         [InlineData("AddAdditionalPost", "Additional|Additional|1|(2, 0, 0) - (2, 0, 10)", "select 1", "pick 2,0,0")]
         [InlineData("AddAdditionalBeam", "Additional|Additional|1|(1, 0, 3) - (4, 0, 3)", "select 1", "pick 1,0,3", "pick 4,0,5")]
@@ -251,7 +249,7 @@ namespace Program.Tests
             Assert.Contains(member + "||", Describe(uiApp));
         }
 
-        // F14: move a post and restore it.
+        // Move a post and restore it.
         [Fact]
         public void MovePostMovesByTheOffsetAndRestoreMovedPostsPutsItBack()
         {
@@ -266,7 +264,7 @@ namespace Program.Tests
             Assert.Equal("1", Starts(Members(uiApp, 1)));
         }
 
-        // F14: delete then restore gives back the members, from the OAK Frame menu or the CLT sub-menu.
+        // Delete then restore gives back the members, from the OAK Frame menu or the CLT sub-menu.
         [Theory]
         [InlineData(false)]
         [InlineData(true)]
@@ -287,7 +285,7 @@ namespace Program.Tests
             Assert.Equal(framed, Describe(uiApp));
         }
 
-        // F15: roof panels of the settings width.
+        // Roof panels of the settings width.
         [Fact]
         public void SplitUpdateRoofSplitsTheRoofIntoPanels()
         {
@@ -300,7 +298,7 @@ namespace Program.Tests
             Assert.Equal("3,3,2", Lengths(uiApp));
         }
 
-        // F16: the finish is cut into parts of the settings width.
+        // The finish is cut into parts of the settings width.
         [Fact]
         public void SplitPartsCutsTheFinishIntoPartsOfTheWidth()
         {
@@ -313,7 +311,6 @@ namespace Program.Tests
             Assert.Equal("1.5,1.5,1.5,0.5", Lengths(uiApp));
         }
 
-        // F17.
         [Fact]
         public void ModifyPartsSplitsAgainWithTheNewWidth()
         {
@@ -327,7 +324,6 @@ namespace Program.Tests
             Assert.Equal("3,2", Lengths(uiApp));
         }
 
-        // F18.
         [Fact]
         public void UpdatePartParametersWritesEachPartsIndexAndLength()
         {
@@ -342,7 +338,6 @@ namespace Program.Tests
                 .Select(p => p.LookupParameter("Part Index").AsString() + ":" + p.LookupParameter("Part Length").AsString())));
         }
 
-        // F19.
         [Fact]
         public void ResetPartsRemovesTheParts()
         {
@@ -356,7 +351,7 @@ namespace Program.Tests
             Assert.Single(Members(uiApp, 1, "Finish"));
         }
 
-        // FN with C0: a Finishing entry does not leave the Frame menu marked open.
+        // A Finishing entry does not leave the Frame menu marked open.
         [Fact]
         public void AfterAFinishingEntryTheFrameButtonOpensTheFrameMenu()
         {
@@ -368,7 +363,7 @@ namespace Program.Tests
             Assert.Contains("[Menu] Frame", TestModel.Console(() => new cFrameMenu().Execute(new ExternalCommandData(uiApp), ref message, null)));
         }
 
-        // FN: each Finishing entry does what the Frame entry of the same name does.
+        // Each Finishing entry does what the Frame entry of the same name does.
         [Theory]
         [InlineData("AddSecondaryFrame", false)]
         [InlineData("AddNailers", false)]

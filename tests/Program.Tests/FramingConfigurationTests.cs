@@ -22,7 +22,7 @@ using static JalleZa.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig
 
 namespace Program.Tests
 {
-    /// <summary>L1 to L3: the framing configuration library (004), through its callers' public calls.</summary>
+    /// <summary>The framing configuration library, through its callers' public calls.</summary>
     public class FramingConfigurationTests : IDisposable
     {
         private const string SubProduct = "ApplicationData_SubProductG26";
@@ -47,7 +47,7 @@ namespace Program.Tests
 
         private static object Data(ITreeViewTabProvider tab) => ((TreeViewTabProviderBase)tab).Data;
 
-        // L1: the part tree, its nodes, tabs and data; the CNC node carries the layout settings and
+        // The part tree, its nodes, tabs and data; the CNC node carries the layout settings and
         // shows only with the open-all-tree setting.
         [Fact]
         public void PartTreeIsBuiltFromTheConfiguration()
@@ -70,7 +70,7 @@ namespace Program.Tests
             Assert.Equal(new[] { true, true, true, true, true, true, true, true, true, false }, nodes.Select(n => n.IsVisible));
         }
 
-        // L1: the sheathing tree on a floor: floor icons, and the L, V and T nodes and the start/end
+        // The sheathing tree on a floor: floor icons, and the L, V and T nodes and the start/end
         // tabs hidden.
         [Fact]
         public void SheathingTreeOnAFloorHidesTheWallConnections()
@@ -91,7 +91,7 @@ namespace Program.Tests
             Assert.Equal(new[] { false, false, true, true }, Enumerable.Range(0, 4).Select(i => Tab(nodes[7], i).IsVisible));
         }
 
-        // L1: a visibility change hides nodes and corner tabs.
+        // A visibility change hides nodes and corner tabs.
         [Fact]
         public void VisibilityChangeHidesNodesAndTabs()
         {
@@ -106,7 +106,7 @@ namespace Program.Tests
             Assert.Equal(new[] { true, false }, new[] { Tab(nodes[5], 0).IsVisible, Tab(nodes[5], 1).IsVisible });
         }
 
-        // L1: a sheathing side switched off hides its tabs; on a floor the settings never show the
+        // A sheathing side switched off hides its tabs; on a floor the settings never show the
         // L node.
         [Fact]
         public void SheathingSideSwitchedOffHidesItsTabs()
@@ -122,7 +122,7 @@ namespace Program.Tests
             Assert.False(nodes[5].IsVisible);
         }
 
-        // L1: a property change of the configuration reaches the tabs' RefreshTabImages, which
+        // A property change of the configuration reaches the tabs' RefreshTabImages, which
         // brings a tab back to its default illustration.
         [Fact]
         public void PropertyChangeRefreshesTabImages()
@@ -139,7 +139,7 @@ namespace Program.Tests
             Assert.Equal(image, vTab.TabInnerImage);
         }
 
-        // L2: the wall tree's captions come from the host and the translations; on a roof host the
+        // The wall tree's captions come from the host and the translations; on a roof host the
         // framing node takes the roof caption.
         [Fact]
         public void WallTreeTakesItsCaptionsFromTheHost()
@@ -152,7 +152,7 @@ namespace Program.Tests
             Assert.Equal("Rafters and Plates", new TreeNodesInfoVM().WallFraming.DisplayName);
         }
 
-        // L2: floor and roof trees prefix their preview keys and icon folders and hide the wall
+        // Floor and roof trees prefix their preview keys and icon folders and hide the wall
         // connections; steel ends with "Bridging" on both noggings.
         [Theory]
         [InlineData(FrameHostType.FloorFrame, "Floor")]
@@ -169,7 +169,7 @@ namespace Program.Tests
             Assert.False(info.DoorFraming.IsVisible || info.LConnection.IsVisible);
         }
 
-        // L2: the log, siding, vertical siding and batten trees build on each other.
+        // The log, siding, vertical siding and batten trees build on each other.
         [Fact]
         public void LogSidingAndBattenTrees()
         {
@@ -187,7 +187,7 @@ namespace Program.Tests
             Assert.Equal((Batting, "Horizontal Nailer", "Vertical Nogging"), (batten.Ct, batten.Nogging.DisplayName, batten.VerticalNogging.DisplayName));
         }
 
-        // L2: the concrete tool hides the nailers' horizontal nogging unless the whole tree is open.
+        // The concrete tool hides the nailers' horizontal nogging unless the whole tree is open.
         [Theory]
         [InlineData("CONCRETE", false, false)]
         [InlineData("CONCRETE", true, true)]
@@ -200,7 +200,7 @@ namespace Program.Tests
             Assert.Equal(visible, TreeNodesInfoVM.GetNailerInfo(FrameHostType.WallFrame, Wood).Nogging.IsVisible);
         }
 
-        // L2: SetTo shares the nodes with another tree info, and pushes caption, icon and visibility
+        // SetTo shares the nodes with another tree info, and pushes caption, icon and visibility
         // onto the tree tabs by tag (visibility stays as it is with the open-all-tree setting).
         [Fact]
         public void SetToSharesNodesAndFillsTheTreeTabs()
@@ -224,7 +224,7 @@ namespace Program.Tests
             Assert.True(door.IsVisible);
         }
 
-        // L2: rule tabs are named by stud type and material, noggings get their numbers, nested
+        // Rule tabs are named by stud type and material, noggings get their numbers, nested
         // opening tabs are renamed one level deep, and custom or skipped tabs keep their names.
         [Fact]
         public void SetTabNamesNamesTheRuleTabs()
@@ -253,7 +253,7 @@ namespace Program.Tests
             Assert.Equal(("King Studs", "Keep"), (nested.DisplayName, skipped.DisplayName));
         }
 
-        // L2: the preview key from the configuration prefix, the tab and the stud type.
+        // The preview key from the configuration prefix, the tab and the stud type.
         [Theory]
         [InlineData(Batting, FrameHostType.WallFrame, "DoorFraming", StudType.KingStud, "BattenDoorFraming_King_Studs")]
         [InlineData(Wood, FrameHostType.FloorFrame, "WindowFraming", StudType.SillStud, "FloorWindowFraming_Sill")]
@@ -266,7 +266,7 @@ namespace Program.Tests
             Assert.Equal(key, new TreeNodesInfoVM { Ct = ct, Ft = ft }.GetPreviewImage(tag, studType));
         }
 
-        // L3: front stays on and locked while side or back is on.
+        // Front stays on and locked while side or back is on.
         [Fact]
         public void VisibilityVmKeepsFrontOnWhileSideOrBackIs()
         {
@@ -280,7 +280,7 @@ namespace Program.Tests
             Assert.False(vm.IsMainGeomentryFrontReadOnly);
         }
 
-        // L3: the tab builders: the image tab builder overwrites what the tab's constructor set; the
+        // The tab builders: the image tab builder overwrites what the tab's constructor set; the
         // add/remove tab calls its actions. (SheathingTrimmingTreeNodeBuilder holds the WPF window
         // and cannot load under Mono.)
         [Fact]
@@ -300,7 +300,7 @@ namespace Program.Tests
             Assert.EndsWith(@"CNC\SidingNailing_Tab_2D.png", tab.TabInnerImage);
         }
 
-        // L3: the framing and layer parameters and the mark are written on the element; the wood
+        // The framing and layer parameters and the mark are written on the element; the wood
         // grade only when asked.
         [Theory]
         [InlineData(false, "old")]
@@ -319,7 +319,7 @@ namespace Program.Tests
             Assert.Equal(new[] { "Wall A", "Studs", "S1", woodGrade }, new[] { "Framing", "Framing Layer", "Mark", "FM Wood Grade" }.Select(p => member.LookupParameter(p).AsString()));
         }
 
-        // L3: the data classes' rules: the "none" configuration, types matched without their size,
+        // The data classes' rules: the "none" configuration, types matched without their size,
         // translated view positions.
         [Fact]
         public void DataClassRules()

@@ -15,10 +15,10 @@ using JalleZa.SmartBrowser.Mui;
 
 namespace Program.Tests
 {
-    /// <summary>L5 to L12: the small library parts, through their callers' public calls.</summary>
+    /// <summary>The small library parts, through their callers' public calls.</summary>
     public class LibraryTests
     {
-        // L5 (001): the sheet number's end is padded to its original width.
+        // The sheet number's end is padded to its original width.
         [Theory]
         [InlineData(4, 7, "000")]
         [InlineData(4, 123, "0")]
@@ -28,7 +28,7 @@ namespace Program.Tests
             Assert.Equal(pad, new StringEndNumber { OriginalNumberLength = width }.GetStringToPad(number));
         }
 
-        // L6 (008): duplicate segments drop out of a set; a reversed segment is another line.
+        // Duplicate segments drop out of a set; a reversed segment is another line.
         [Fact]
         public void LineComparerFindsDuplicateSegments()
         {
@@ -41,7 +41,6 @@ namespace Program.Tests
             Assert.Equal(2, lines.Count);
         }
 
-        // L7 (015)
         [Fact]
         public void GetMaxGivesTheFirstOfEqualMaxima()
         {
@@ -49,7 +48,7 @@ namespace Program.Tests
             Assert.Throws<InvalidOperationException>(() => new string[0].GetMax(s => s.Length));
         }
 
-        // L8 (016): a key of the table, a missing key with and without a default.
+        // A key of the table, a missing key with and without a default.
         [Theory]
         [InlineData("globalCaptionSortMarkNumber", "", "Sort Mark Number")]
         [InlineData("noSuchKey", "Fallback", "Fallback")]
@@ -59,7 +58,7 @@ namespace Program.Tests
             Assert.Equal(expected, SmartBrowserMui.GetString(key, defaultValue));
         }
 
-        // L9 (010): the special parameter entries, captioned from the translations.
+        // The special parameter entries, captioned from the translations.
         [Fact]
         public void SpecialParameterEntriesAreRecognised()
         {
@@ -74,7 +73,6 @@ namespace Program.Tests
             Assert.False(sortMark.Uid.ToLower().IsCalculatedSortMarkParamGuid() || shared.Uid.IsByConfigParam());
         }
 
-        // L10 (006)
         [Theory]
         [InlineData(RevitAssemblyViewType.Assembly_Detail_Section_A, ViewTypeAbstarct.FrontBack)]
         [InlineData(RevitAssemblyViewType.Assembly_Detail_Section_B, ViewTypeAbstarct.LeftRight)]
@@ -88,7 +86,7 @@ namespace Program.Tests
             Assert.Equal(expected, ViewTypeAbstarctUtilities.GetViewPosition(viewType));
         }
 
-        // L11 (017): the null object hands back its own list, whatever it is given.
+        // The null object hands back its own list, whatever it is given.
         [Fact]
         public void EmptyPrecollectorGivesItsOwnCuts()
         {
@@ -98,7 +96,7 @@ namespace Program.Tests
             Assert.Same(precollector.Cuts, precollector.CollectPossibleCuts(null, null));
         }
 
-        // L12 (018): one dimension along the wall in the active view, of the rule's type.
+        // One dimension along the wall in the active view, of the rule's type.
         [Theory]
         [InlineData(true)]
         [InlineData(false)]

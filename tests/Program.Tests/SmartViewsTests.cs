@@ -16,7 +16,7 @@ using View = Autodesk.Revit.DB.View;
 
 namespace Program.Tests
 {
-    /// <summary>Jobs SV1 to SV11 and L13: the Smart Views add-in, run as the host runs it.</summary>
+    /// <summary>The Smart Views add-in, run as the host runs it.</summary>
     public class SmartViewsTests : IDisposable
     {
         private readonly string _settings = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "sv-" + Guid.NewGuid().ToString("N"))).FullName;

@@ -7,7 +7,7 @@ using static JalleZa.Utilities.AppDomainUtils.ApplicationData;
 namespace Program.Tests
 {
     /// <summary>
-    /// L4 (014): settings in AppDomain data, application-data paths, XML save and load, colours.
+    /// Settings in AppDomain data, application-data paths, XML save and load, colours.
     /// Each test works under its own product folder and puts the AppDomain keys back afterwards.
     /// </summary>
     public class UtilitiesTests : IDisposable

@@ -1,7 +1,7 @@
 // Plain stand-in for the suite's tools: where a tool keeps its settings. A tool reads its settings
 // from the folder that its settings-path key in AppDomain data names, when that key is set (the
 // CLT add-in's FramingSettingsPathsInjector sets it), and from its own folder otherwise. Settings
-// are XML, saved and loaded through 014's ApplicationData, and are created with their defaults when
+// are XML, saved and loaded through ApplicationData, and are created with their defaults when
 // missing.
 using System.IO;
 using JalleZa.Utilities.AppDomainUtils;

@@ -1,7 +1,7 @@
 // Plain stand-in for the suite's Smart Dimensions tool: its movable menu. One entry dimensions each
-// selected element in the active view through 018's SingleElementMeasurerGeneric, with the rule
+// selected element in the active view through SingleElementMeasurerGeneric, with the rule
 // from the tool's settings (read from the settings path given); the other shows, for the selected
-// wall, the dimension references that 005's form collects. One menu is open at a time (Disposed).
+// wall, the dimension references that FormCategoryShowDataForm collects. One menu is open at a time (Disposed).
 using System;
 using System.Collections.Generic;
 using System.Linq;

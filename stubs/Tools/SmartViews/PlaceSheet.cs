@@ -1,7 +1,7 @@
 // Plain stand-in for the suite's Smart Views tool: Place on Sheet makes a new sheet for the smart
 // views of the selected elements that are on no sheet yet, one viewport per view, spaced by the
 // sheet settings. The sheet's number follows the highest sheet number: its end number plus one, padded to
-// the same width (001's StringEndNumber); the first sheet takes the settings' number.
+// the same width (StringEndNumber); the first sheet takes the settings' number.
 using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit.DB;
