@@ -302,7 +302,7 @@ namespace Program.Tests
         private static List<View> Views(UIApplication uiApp)
             => new FilteredElementCollector(uiApp.Doc()).OfClass(typeof(ViewSection)).Cast<View>().ToList();
 
-        private static JalleZa.Revit.FramingDimensioning.Plugin.Providers.TaskAction Entry(IMovableMenuViewMainVM panel, string label)
+        private static TaskAction Entry(IMovableMenuViewMainVM panel, string label)
             => panel.CreateTaskActions().Single(a => a.Label == label);
 
         /// <summary>Runs the command while a timer answers its settings dialog, as the user would.</summary>
