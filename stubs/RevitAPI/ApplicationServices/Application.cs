@@ -48,7 +48,7 @@ namespace Autodesk.Revit.ApplicationServices
 
     internal static class ModelLoader
     {
-        private static readonly string[] Geometry = { "type", "start", "end", "point", "host", "name", "category", "family", "kind", "number" };
+        private static readonly string[] ReservedKeys = { "type", "start", "end", "point", "host", "name", "category", "family", "kind", "number" };
 
         internal static Document Load(Application application, string path)
         {
@@ -114,7 +114,7 @@ namespace Autodesk.Revit.ApplicationServices
                 element.AddParameter("Comments", StorageType.String, string.Empty);
             }
 
-            foreach (KeyValuePair<string, string> pair in values.Where(p => !Geometry.Contains(p.Key)))
+            foreach (KeyValuePair<string, string> pair in values.Where(p => !ReservedKeys.Contains(p.Key)))
             {
                 bool isNumber = double.TryParse(pair.Value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out double number);
                 Parameter existing = element.Parameters.FirstOrDefault(p => p.Name == pair.Key);
