@@ -255,9 +255,9 @@ namespace Autodesk.Revit.DB
             ViewSheet sheet = new ViewSheet { Category = Category.GetCategory(document, BuiltInCategory.OST_Sheets) };
             sheet.AddParameter("Sheet Number", StorageType.String, string.Empty);
             document.Add(sheet);
-            string last = document.Elements.OfType<ViewSheet>().Count().ToString();
+            string number = document.Elements.OfType<ViewSheet>().Count().ToString();
             sheet.Name = "Unnamed";
-            sheet.SheetNumber = last;
+            sheet.SheetNumber = number;
             return sheet;
         }
     }
