@@ -135,10 +135,10 @@ namespace JalleZa.Revit.FramingExtensions4D.Forms
                 // The enum name becomes a folder name in the image path, so
                 // FrameHostType.RoofFrame gives the folder "RoofFrame". The FloorFrame and
                 // RoofFrame image folders must keep the exact enum names.
-                string isRoof = ft.ToString();
+                string hostFolder = ft.ToString();
 
-                Nogging.ResourceImage = "pack://application:,,,/JalleZa.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + isRoof + "\\Noging.png";
-                Nogging2.ResourceImage = "pack://application:,,,/JalleZa.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + isRoof + "\\ContinuousNoging.png";
+                Nogging.ResourceImage = "pack://application:,,,/JalleZa.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + hostFolder + "\\Noging.png";
+                Nogging2.ResourceImage = "pack://application:,,,/JalleZa.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + hostFolder + "\\ContinuousNoging.png";
             }
         }
 
