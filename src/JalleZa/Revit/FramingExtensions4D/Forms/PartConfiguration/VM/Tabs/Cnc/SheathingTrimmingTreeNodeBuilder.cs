@@ -132,10 +132,10 @@ namespace JalleZa.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs.Cnc
                 }
 
                 // Create fresh copy with proper UID
-                var data = ((TreeViewTabProviderWithAddRemove)tabsProvider).Data as SheetingTrimmingConfig;
+                var data = tabsProvider.Data as SheetingTrimmingConfig;
                 // The copy is deep, so the new item does not share state with the item it came
                 // from.
-                var clone = JalleZa.Revit.FramingExtensions4D.Classes.Utils.ObjectCopier.CloneXML(data);
+                var clone = ObjectCopier.CloneXML(data);
                 // A null clone means the copy failed or the source data was null. In that case
                 // nothing is added.
                 if (clone == null)
@@ -182,7 +182,7 @@ namespace JalleZa.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs.Cnc
 
                 // The item is removed before the index is looked up. The index is taken from the
                 // tab list, not from the configuration list.
-                _config.ConfigItems.Remove(((TreeViewTabProviderWithAddRemove)tabsProvider).Data as SheetingTrimmingConfig);
+                _config.ConfigItems.Remove(tabsProvider.Data as SheetingTrimmingConfig);
                 // If the tab is not in the list, the index is -1, and the selection becomes -1
                 // (nothing selected).
                 var index = nodeProvider.TabsProvider.IndexOf(tabsProvider);
