@@ -5,8 +5,7 @@ using Ac.Mui;
 namespace JalleZa.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs.F
 {
     /// <summary>
-    /// Free-end end connection tab. It sits in namespace Tabs.F even though the file is in the
-    /// EndConnection folder.
+    /// Free-end end connection tab.
     /// </summary>
     public class FreeEndEndTabProvider : MouseMoveChangeImageTabBase
     {
