@@ -1044,7 +1044,7 @@ namespace JalleZa.Revit.FramingExtensions4D.Forms
                                             if (prp is NoggingInfoVM)
                                             {
                                                 // Adds a roman-number suffix from the nogging index;
-                                                // judging by the name, the first index gets none.
+                                                // the first index gets none.
                                                 prp.DisplayName += NoggingInfoVM.GetRomanNumberFromIndexSkipFirst((prp as NoggingInfoVM).Index);
                                             }
 
