@@ -135,10 +135,10 @@ namespace JalleZa.Revit.FramingExtensions4D.Forms
                 // The enum name becomes a folder name in the image path, so
                 // FrameHostType.RoofFrame gives the folder "RoofFrame". The FloorFrame and
                 // RoofFrame image folders must keep the exact enum names.
-                string isRoof = ft.ToString();
+                string hostFolder = ft.ToString();
 
-                Nogging.ResourceImage = "pack://application:,,,/JalleZa.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + isRoof + "\\Noging.png";
-                Nogging2.ResourceImage = "pack://application:,,,/JalleZa.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + isRoof + "\\ContinuousNoging.png";
+                Nogging.ResourceImage = "pack://application:,,,/JalleZa.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + hostFolder + "\\Noging.png";
+                Nogging2.ResourceImage = "pack://application:,,,/JalleZa.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + hostFolder + "\\ContinuousNoging.png";
             }
         }
 
@@ -1044,7 +1044,7 @@ namespace JalleZa.Revit.FramingExtensions4D.Forms
                                             if (prp is NoggingInfoVM)
                                             {
                                                 // Adds a roman-number suffix from the nogging index;
-                                                // judging by the name, the first index gets none.
+                                                // the first index gets none.
                                                 prp.DisplayName += NoggingInfoVM.GetRomanNumberFromIndexSkipFirst((prp as NoggingInfoVM).Index);
                                             }
 
