@@ -11,8 +11,6 @@ using System.Windows;
 using System.Xml.Serialization;
 using JalleZa.Revit.FramingExtensions4D.FrameHost.HostObjAttributes;
 using System.Windows.Interop;
-using S = JalleZa.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig.Config;
-using SE = JalleZa.Revit.FramingExtensions4D.Classes.DataClasses.ViewModels.EnumVm.StructuralMaterialTypeEnumVm;
 namespace Ac.Revit.Framing4D.UI.ViewModels;
 
 /// <summary>
@@ -25,8 +23,8 @@ public class FrameConfigurationBase
     private string _displayName;
     private string _guid;
 
-    private S.ConfigurationType _ct;
-    public S.ConfigurationType Ct
+    private Config.ConfigurationType _ct;
+    public Config.ConfigurationType Ct
     {
         get => _ct;
         set => _ct = value;
@@ -62,7 +60,7 @@ public class FrameConfigurationBase
     public FrameConfigurationBase()
     { 
     }
-    public FrameConfigurationBase(string name,string guid, S.ConfigurationType configurationType, int structuralMaterialType,  string displayName=null)
+    public FrameConfigurationBase(string name,string guid, Config.ConfigurationType configurationType, int structuralMaterialType,  string displayName=null)
     {
         _name = name;
         _guid = guid;
@@ -85,7 +83,7 @@ public class FrameConfigurationBase
     public static FrameConfigurationBase GetNone()
     {
 
-        return new FrameConfigurationBase(GetNoneString(), "-1", S.ConfigurationType.NONE, Convert.ToInt32(StructuralMaterialType.Undefined),  null);
+        return new FrameConfigurationBase(GetNoneString(), "-1", Config.ConfigurationType.NONE, Convert.ToInt32(StructuralMaterialType.Undefined),  null);
        
     }
 
@@ -95,7 +93,7 @@ public class FrameConfigurationBase
     /// </summary>
     public static string GetNoneString()
     {
-        return (EnumHellper.GetDescription(S.ConfigurationType.NONE));
+        return (EnumHellper.GetDescription(Config.ConfigurationType.NONE));
     }
     /// <summary>
     /// Wood unless a constructor sets another material.
