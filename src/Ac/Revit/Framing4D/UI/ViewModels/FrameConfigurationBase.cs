@@ -93,7 +93,7 @@ public class FrameConfigurationBase
     /// </summary>
     public static string GetNoneString()
     {
-        return (EnumHellper.GetDescription(Config.ConfigurationType.NONE));
+        return EnumHellper.GetDescription(Config.ConfigurationType.NONE);
     }
     /// <summary>
     /// Wood unless a constructor sets another material.
