@@ -13,7 +13,7 @@ public class VisibilityVM : INotifyPropertyChanged
     private bool _back;
     private bool _front = true;
     private bool _side = true;
-    private bool _isMainGeomentryFrontEnabled = true;
+    private bool _isMainGeomentryFrontReadOnly = true;
     public event PropertyChangedEventHandler? PropertyChanged;
 
 
@@ -77,10 +77,10 @@ public class VisibilityVM : INotifyPropertyChanged
     [XmlIgnore]
     public bool IsMainGeomentryFrontReadOnly
     {
-        get => _isMainGeomentryFrontEnabled;
+        get => _isMainGeomentryFrontReadOnly;
         set
         {
-            _isMainGeomentryFrontEnabled = value;
+            _isMainGeomentryFrontReadOnly = value;
             OnPropertyChanged(nameof(IsMainGeomentryFrontReadOnly));
         }
     }
