@@ -265,18 +265,18 @@ internal class DocumentAsyncMainViewVM : IMovableMenuViewMainVM, IDisposable
     /// </summary>
     private void InsertTags(UIApplication uiApp)
     {
-        UIDocument dc = uiApp.ActiveUIDocument;
+        UIDocument uiDocument = uiApp.ActiveUIDocument;
         // This sets process-wide state for every later FramingExtensions4D call, not just this
         // command. It must be set before the filter and the insert run.
         GLOBAL_STATE.FRAME_HOST_TYPE = FramingExtensions4D.Classes.DataClasses.FrameHostType.Trusses;
 
-        AvailableHostsFilter trufilter = new AvailableHostsFilter();
+        AvailableHostsFilter hostsFilter = new AvailableHostsFilter();
 
         // The result may be empty. In that case the selection is cleared and the insert still
         // runs.
-        List<Element> hostsFromSelect = uiApp.ActiveUIDocument.GetElementsFromSelection(trufilter);
+        List<Element> hostsFromSelect = uiApp.ActiveUIDocument.GetElementsFromSelection(hostsFilter);
 
-        dc.Selection.SetElementIds(hostsFromSelect.Select(x => x.Id).ToArray());
+        uiDocument.Selection.SetElementIds(hostsFromSelect.Select(x => x.Id).ToArray());
 
         // "CLT Tags" is passed through to cInsertSpecificDetails together with the smart
         // connections settings setter.
@@ -340,9 +340,9 @@ internal class DocumentAsyncMainViewVM : IMovableMenuViewMainVM, IDisposable
         // opened.
         _framingSettingsPathsInjectorCLT.SetSmartDimensionsToolSettingsPath();
 
-        string val = ConfigurationRepositoryPathUtils.GetPathToCommonToolFolder();
+        string commonToolFolder = ConfigurationRepositoryPathUtils.GetPathToCommonToolFolder();
 
-        SmartDimensionsCompositeRoot.InitSmartDimensions(uiApp, val);
+        SmartDimensionsCompositeRoot.InitSmartDimensions(uiApp, commonToolFolder);
 
         // The settings path comes from SmartViewsGenerate in its no-units form, not from the smart
         // dimensions setter above. Unlike SmartTags, this path has no disposed guard, so each

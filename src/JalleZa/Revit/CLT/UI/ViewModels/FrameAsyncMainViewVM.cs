@@ -56,9 +56,9 @@ public class FrameAsyncMainViewVM : IMovableMenuViewMainVM, IDisposable
     /// AddModifyElements, EditElements, AddModifyMembers and EditMembers all call Start on it, so
     /// they rely on this flag being true.
     /// </summary>
-    public FrameAsyncMainViewVM(UIApplication uiApp, FramingSettingsPathsInjector framingSettingsPathsIncestorCLT, bool createInsideNewCollapsableView = true)
+    public FrameAsyncMainViewVM(UIApplication uiApp, FramingSettingsPathsInjector framingSettingsPathsInjectorCLT, bool createInsideNewCollapsableView = true)
     {
-        _framingSettingsPathsInjectorCLT = framingSettingsPathsIncestorCLT;
+        _framingSettingsPathsInjectorCLT = framingSettingsPathsInjectorCLT;
 
         Title = PluginLocalization.GetString("CreateFrameMainView");
 
