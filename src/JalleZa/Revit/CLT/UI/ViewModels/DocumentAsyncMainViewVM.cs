@@ -70,9 +70,8 @@ internal class DocumentAsyncMainViewVM : IMovableMenuViewMainVM, IDisposable
         // still open.
         _disposed = false;
 
-        // The instance is never used after this line. Only the work the Preload constructor does
-        // takes effect.
-        Preload pr = new Preload();
+        // Only the work the Preload constructor does takes effect.
+        new Preload();
 
         // One opener is created per panel and reused by SmartDimensions and SmartTags to host
         // their asynchronous sub-views.

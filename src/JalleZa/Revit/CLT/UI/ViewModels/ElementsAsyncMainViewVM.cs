@@ -412,7 +412,7 @@ namespace JalleZa.Revit.CLT.UI.ViewModels
         {
             // Checked on every call, so the set returned follows the current mode each time the
             // menu asks for its actions.
-            if (CreateMenu.IsOAK() == true)
+            if (CreateMenu.IsOAK())
             {
                 return CreateTaskActionsOAK();
             }

@@ -91,11 +91,11 @@ public class FrameAsyncMainViewVM : IMovableMenuViewMainVM, IDisposable
         // not once in the constructor.
         if (CreateMenu.IsOAK())
         {
-            return (CreateTaskActionsOAK());
+            return CreateTaskActionsOAK();
         }
 
 
-        return (CreateTaskActionsCLT());
+        return CreateTaskActionsCLT();
     }
 
     /// <summary>

@@ -72,29 +72,25 @@ namespace JalleZa.Revit.CLT.UI.ViewModels
             /// </summary>
             private void InsertTrussByModelLine(RevitApplication uiApp)
             {
-                var commandAddAssemblies = new InsertTruss();
-                commandAddAssemblies.Start(uiApp, _framingSettingsPathsInjectorCLT.SetTrussToolSettingsPath, false);
+                new InsertTruss().Start(uiApp, _framingSettingsPathsInjectorCLT.SetTrussToolSettingsPath, false);
             }
 
             private void CreateSectionViewFromModelLine(RevitApplication uiApp)
             {
 
-                var commandAddAssemblies = new CreateSectionView();
-                commandAddAssemblies.Start(uiApp, _framingSettingsPathsInjectorCLT.SetTrussToolSettingsPath, false);
+                new CreateSectionView().Start(uiApp, _framingSettingsPathsInjectorCLT.SetTrussToolSettingsPath, false);
             }
 
             private void CreateTrussTypeByModelLine(RevitApplication uiApp)
             {
 
-                var commandAddAssemblies = new CreateTrussFromProfile();
-                commandAddAssemblies.Start(uiApp, _framingSettingsPathsInjectorCLT.SetTrussToolSettingsPath, false);
+                new CreateTrussFromProfile().Start(uiApp, _framingSettingsPathsInjectorCLT.SetTrussToolSettingsPath, false);
             }
 
             private void ModifyTrussType(RevitApplication uiApp)
             {
 
-                var commandAddWallAssemblies = new ModifyTrussReplaceWithNew();
-                commandAddWallAssemblies.Start(uiApp, _framingSettingsPathsInjectorCLT.SetTrussToolSettingsPath, false);
+                new ModifyTrussReplaceWithNew().Start(uiApp, _framingSettingsPathsInjectorCLT.SetTrussToolSettingsPath, false);
             }
 
             /// <summary>
@@ -103,15 +99,13 @@ namespace JalleZa.Revit.CLT.UI.ViewModels
             /// </summary>
             private void ReplaceTrussFromDatabase(RevitApplication uiApp)
             {
-                var commandAddFraming = new ReplaceTrussWithTrussTypeFromProject();
-                commandAddFraming.Start(uiApp, _framingSettingsPathsInjectorCLT.SetTrussToolSettingsPath, false);
+                new ReplaceTrussWithTrussTypeFromProject().Start(uiApp, _framingSettingsPathsInjectorCLT.SetTrussToolSettingsPath, false);
 
             }
 
             private void ReplaceTrussFromModelLine(RevitApplication uiApp)
             {
-                var commandAddFraming = new ReplaceTrussWithTrussTypeFromOtherTrussType();
-                commandAddFraming.Start(uiApp, _framingSettingsPathsInjectorCLT.SetTrussToolSettingsPath, false);
+                new ReplaceTrussWithTrussTypeFromOtherTrussType().Start(uiApp, _framingSettingsPathsInjectorCLT.SetTrussToolSettingsPath, false);
 
             }
 
@@ -120,28 +114,24 @@ namespace JalleZa.Revit.CLT.UI.ViewModels
 
                 // Fully qualified because this handler method has the same name, TrimExtendTruss.
                 // Inside the class, the short name would bind to the method, not the command type.
-                var commandAddFraming = new JalleZa.Revit.TrussRT.Commands.TrimExtendTruss();
-                commandAddFraming.Start(uiApp, _framingSettingsPathsInjectorCLT.SetTrussToolSettingsPath, false);
+                new JalleZa.Revit.TrussRT.Commands.TrimExtendTruss().Start(uiApp, _framingSettingsPathsInjectorCLT.SetTrussToolSettingsPath, false);
             }
 
             private void UpdateTruss(RevitApplication uiApp)
             {
                 // The "UpdateTruss" entry starts UpdateMultiPanelTruss.
-                var commandAddFraming = new UpdateMultiPanelTruss();
-                commandAddFraming.Start(uiApp, _framingSettingsPathsInjectorCLT.SetTrussToolSettingsPath, false);
+                new UpdateMultiPanelTruss().Start(uiApp, _framingSettingsPathsInjectorCLT.SetTrussToolSettingsPath, false);
             }
 
             private void CopyArrayAutoArrayTruss(RevitApplication uiApp)
             {
                 // One entry, CopyArrayAutoArrayTruss, starts the CopyTruss command.
-                var commandAddFraming = new CopyTruss();
-                commandAddFraming.Start(uiApp, _framingSettingsPathsInjectorCLT.SetTrussToolSettingsPath, false);
+                new CopyTruss().Start(uiApp, _framingSettingsPathsInjectorCLT.SetTrussToolSettingsPath, false);
             }
 
             private void AutoCopyTwoTrusses(RevitApplication uiApp)
             {
-                var commandAddFraming = new AutoCopyOnlyTwoTruss();
-                commandAddFraming.Start(uiApp, _framingSettingsPathsInjectorCLT.SetTrussToolSettingsPath, false);
+                new AutoCopyOnlyTwoTruss().Start(uiApp, _framingSettingsPathsInjectorCLT.SetTrussToolSettingsPath, false);
             }
 
             /// <summary>
@@ -149,8 +139,7 @@ namespace JalleZa.Revit.CLT.UI.ViewModels
             /// </summary>
             private void DeleteTruss(RevitApplication uiApp)
             {
-                var commandAddFraming = new DeleteTrussesByGrid();
-                commandAddFraming.Start(uiApp, _framingSettingsPathsInjectorCLT.SetTrussToolSettingsPath, false);
+                new DeleteTrussesByGrid().Start(uiApp, _framingSettingsPathsInjectorCLT.SetTrussToolSettingsPath, false);
             }
 
             /// <summary>
