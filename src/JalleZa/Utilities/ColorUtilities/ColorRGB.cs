@@ -11,26 +11,16 @@ namespace JalleZa.Utilities.ColorUtilities
     /// </summary>
     public class ColorRGB
     {
-        //
-        // Zusammenfassung:
-        //     RGBA representation of color.
+        /// <summary>RGBA representation of color.</summary>
         public byte R;
-        //
-        // Zusammenfassung:
-        //     RGBA representation of color.
+        /// <summary>RGBA representation of color.</summary>
         public byte G;
-        //
-        // Zusammenfassung:
-        //     RGBA representation of color.
+        /// <summary>RGBA representation of color.</summary>
         public byte B;
-        //
-        // Zusammenfassung:
-        //     RGBA representation of color.
+        /// <summary>RGBA representation of color.</summary>
         public byte A;
 
-        //
-        // Zusammenfassung:
-        //     Default constructor.
+        /// <summary>Default constructor.</summary>
         public ColorRGB()
         {
             // A new instance is opaque white, with all four channels at 255.
@@ -40,9 +30,7 @@ namespace JalleZa.Utilities.ColorUtilities
             A = byte.MaxValue;
         }
 
-        //
-        // Zusammenfassung:
-        //     Color Constructor
+        /// <summary>Color Constructor</summary>
         public ColorRGB(Color value)
         {
             R = value.R;
@@ -51,37 +39,35 @@ namespace JalleZa.Utilities.ColorUtilities
             A = value.A;
         }
 
-        //
-        // Zusammenfassung:
-        //     Converts a ColorRGB to System.Drawing.Color implicitly.
+        /// <summary>Converts a ColorRGB to System.Drawing.Color implicitly.</summary>
         public static implicit operator Color(ColorRGB rgb)
         {
             return Color.FromArgb(rgb.A, rgb.R, rgb.G, rgb.B);
         }
 
-        //
-        // Zusammenfassung:
-        //     Converts a System.Drawing.Color to ColorRGB explicitly.
+        /// <summary>Converts a System.Drawing.Color to ColorRGB explicitly.</summary>
         public static explicit operator ColorRGB(Color c)
         {
             return new ColorRGB(c);
         }
 
-        //
-        // Zusammenfassung:
-        //     Converts HSL to RGB. <param name="H">Hue</param> <param name="S">Saturation</param>
-        //     <param name="L">Lightness</param> <returns>an RGB color</returns>
+        /// <summary>Converts HSL to RGB.</summary>
+        /// <param name="H">Hue</param>
+        /// <param name="S">Saturation</param>
+        /// <param name="L">Lightness</param>
+        /// <returns>an RGB color</returns>
         public static ColorRGB FromHSL(double H, double S, double L)
         {
             // Alpha 1.0 becomes 255, so the result is always fully opaque.
             return FromHSLA(H, S, L, 1.0);
         }
 
-        //
-        // Zusammenfassung:
-        //     Converts an HSLA color to RGBA. <param name="H">Hue</param> <param name="S">Saturation</param>
-        //     <param name="L">Lightness</param> <param name="A">Alpha (Transparency)</param>
-        //     <returns>A color converted from a HSLA</returns>
+        /// <summary>Converts an HSLA color to RGBA.</summary>
+        /// <param name="H">Hue</param>
+        /// <param name="S">Saturation</param>
+        /// <param name="L">Lightness</param>
+        /// <param name="A">Alpha (Transparency)</param>
+        /// <returns>A color converted from a HSLA</returns>
         public static ColorRGB FromHSLA(double H, double S, double L, double A)
         {
             // Only values above 1 are clamped. A negative alpha reaches Convert.ToByte and throws
@@ -162,19 +148,13 @@ namespace JalleZa.Utilities.ColorUtilities
             };
         }
 
-        //
-        // Zusammenfassung:
-        //     Gets a value indicating hue.
+        /// <summary>Gets a value indicating hue.</summary>
         public float H => ((Color)this).GetHue() / 360f;
 
-        //
-        // Zusammenfassung:
-        //     Gets a value indicating Saturation
+        /// <summary>Gets a value indicating Saturation</summary>
         public float S => ((Color)this).GetSaturation();
 
-        //
-        // Zusammenfassung:
-        //     Gets a value indicating Lightness.
+        /// <summary>Gets a value indicating Lightness.</summary>
         public float L => ((Color)this).GetBrightness();
     }
 }
