@@ -77,62 +77,61 @@ namespace JalleZa.Utilities.ColorUtilities
                 A = 1.0;
             }
 
-            double num = 0.0;
-            double num2 = L;
-            double num3 = L;
-            double num4 = L;
+            double red = L;
+            double green = L;
+            double blue = L;
             // Upper bound of the channel range. For L=0.25, S=0.5 this gives 0.25*1.5 = 0.375. For
             // L=0.75, S=0.5 it gives 0.75+0.5-0.375 = 0.875.
-            num = ((!(L <= 0.5)) ? (L + S - L * S) : (L * (1.0 + S)));
+            double upper = L <= 0.5 ? L * (1.0 + S) : L + S - L * S;
             // When this is zero (black, or L=0) every channel keeps L, which gives grey or black.
-            if (num > 0.0)
+            if (upper > 0.0)
             {
                 // Lower bound of the channel range, mirrored about L. For L=0.25, S=0.5 it is
                 // 0.5-0.375 = 0.125.
-                double num5 = L + L - num;
-                double num6 = (num - num5) / num;
+                double lower = L + L - upper;
+                double relativeRange = (upper - lower) / upper;
                 // H is expected in 0..1 and is scaled to six 60-degree sectors. H=1.0 gives sector
                 // 6, the full circle, which is read as sector 0 (red). H above 1, or below 0,
                 // matches no case and leaves the channels at L (grey).
                 H *= 6.0;
-                int num7 = (int)H;
+                int sector = (int)H;
                 // Fraction within the sector, used to ramp the one channel that changes there.
-                double num8 = H - (double)num7;
-                double num9 = num * num6 * num8;
-                double num10 = num5 + num9;
-                double num11 = num - num9;
-                switch (num7)
+                double fraction = H - sector;
+                double ramp = upper * relativeRange * fraction;
+                double rising = lower + ramp;
+                double falling = upper - ramp;
+                switch (sector)
                 {
                     case 0:
                     case 6:
-                        num2 = num;
-                        num3 = num10;
-                        num4 = num5;
+                        red = upper;
+                        green = rising;
+                        blue = lower;
                         break;
                     case 1:
-                        num2 = num11;
-                        num3 = num;
-                        num4 = num5;
+                        red = falling;
+                        green = upper;
+                        blue = lower;
                         break;
                     case 2:
-                        num2 = num5;
-                        num3 = num;
-                        num4 = num10;
+                        red = lower;
+                        green = upper;
+                        blue = rising;
                         break;
                     case 3:
-                        num2 = num5;
-                        num3 = num11;
-                        num4 = num;
+                        red = lower;
+                        green = falling;
+                        blue = upper;
                         break;
                     case 4:
-                        num2 = num10;
-                        num3 = num5;
-                        num4 = num;
+                        red = rising;
+                        green = lower;
+                        blue = upper;
                         break;
                     case 5:
-                        num2 = num;
-                        num3 = num5;
-                        num4 = num11;
+                        red = upper;
+                        green = lower;
+                        blue = falling;
                         break;
                 }
             }
@@ -141,9 +140,9 @@ namespace JalleZa.Utilities.ColorUtilities
             // Any channel outside 0..1 (for example from S>1) throws OverflowException.
             return new ColorRGB
             {
-                R = Convert.ToByte(num2 * 255.0),
-                G = Convert.ToByte(num3 * 255.0),
-                B = Convert.ToByte(num4 * 255.0),
+                R = Convert.ToByte(red * 255.0),
+                G = Convert.ToByte(green * 255.0),
+                B = Convert.ToByte(blue * 255.0),
                 A = Convert.ToByte(A * 255.0)
             };
         }
