@@ -42,11 +42,10 @@ namespace JalleZa.Utilities.AppDomainUtils
             string subProduct = Properties.Resources.ApplicationData_SubProductG26;
             // An AppDomain value overrides the resource default. The _HACK key, read afterwards,
             // overrides both for the sub-folder.
-            string value = ConfigAppDomain.GetValue("ApplicationData_ProductG26", product);
-            string value2 = ConfigAppDomain.GetValue("ApplicationData_SubProductG26", subProduct);
-            value2 = ConfigAppDomain.GetValue("ApplicationData_SubProductG26_HACK", value2);
-            string path = Path.Combine(value, value2);
-            return Path.Combine(folderPath, path);
+            string productFolder = ConfigAppDomain.GetValue("ApplicationData_ProductG26", product);
+            string subProductFolder = ConfigAppDomain.GetValue("ApplicationData_SubProductG26", subProduct);
+            subProductFolder = ConfigAppDomain.GetValue("ApplicationData_SubProductG26_HACK", subProductFolder);
+            return Path.Combine(folderPath, Path.Combine(productFolder, subProductFolder));
         }
 
         public static string GetFolderInApplicationDataAndToolFolder(string folderName, bool createIfNotExist = true)
@@ -65,16 +64,14 @@ namespace JalleZa.Utilities.AppDomainUtils
         {
             string folderPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
             string product = Properties.Resources.ApplicationData_ProductG26;
-            string value = ConfigAppDomain.GetValue("ApplicationData_ProductG26", product);
-            string path = toolName;
-            string path2 = Path.Combine(value, path);
-            string text = Path.Combine(folderPath, path2);
-            if (createIfNotExist && !InputOutputUtilities.DirectoryExists(text))
+            string productFolder = ConfigAppDomain.GetValue("ApplicationData_ProductG26", product);
+            string toolFolder = Path.Combine(folderPath, Path.Combine(productFolder, toolName));
+            if (createIfNotExist && !InputOutputUtilities.DirectoryExists(toolFolder))
             {
-                InputOutputUtilities.CreateDirectory(text);
+                InputOutputUtilities.CreateDirectory(toolFolder);
             }
 
-            return text;
+            return toolFolder;
         }
 
         /// <summary>
@@ -90,8 +87,8 @@ namespace JalleZa.Utilities.AppDomainUtils
         {
             string folderPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
             string product = Properties.Resources.ApplicationData_ProductG26;
-            string value = ConfigAppDomain.GetValue("ApplicationData_ProductG26", product);
-            return Path.Combine(folderPath, value);
+            string productFolder = ConfigAppDomain.GetValue("ApplicationData_ProductG26", product);
+            return Path.Combine(folderPath, productFolder);
         }
 
         /// <summary>
@@ -104,88 +101,87 @@ namespace JalleZa.Utilities.AppDomainUtils
             string folderPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
             string product = Properties.Resources.ApplicationData_ProductG26;
             string subProduct = Properties.Resources.ApplicationData_SubProductG26;
-            string value = ConfigAppDomain.GetValue("ApplicationData_ProductG26", product);
-            string value2 = ConfigAppDomain.GetValue("ApplicationData_SubProductG26", subProduct);
+            string productFolder = ConfigAppDomain.GetValue("ApplicationData_ProductG26", product);
+            string subProductFolder = ConfigAppDomain.GetValue("ApplicationData_SubProductG26", subProduct);
             // CLT, OAK and DOCUMENTATION modes use the StaticFolder key. The resource default is
             // still the fallback, and _HACK still takes precedence over it.
             if (ConfigAppDomain.IsWoodFramingCltOrSmartDocumentation())
             {
-                value2 = ConfigAppDomain.GetValue("ApplicationData_SubProductG26StaticFolder", subProduct);
+                subProductFolder = ConfigAppDomain.GetValue("ApplicationData_SubProductG26StaticFolder", subProduct);
             }
 
-            value2 = ConfigAppDomain.GetValue("ApplicationData_SubProductG26_HACK", value2);
-            string text = Path.Combine(value, value2);
-            string path = Path.Combine(text, FileName);
+            subProductFolder = ConfigAppDomain.GetValue("ApplicationData_SubProductG26_HACK", subProductFolder);
+            string relativeFolder = Path.Combine(productFolder, subProductFolder);
+            string path = Path.Combine(relativeFolder, FileName);
             // FileName may carry a relative sub-path, so name and directory are split again after
             // combining.
             string fileName = Path.GetFileName(path);
-            text = Path.GetDirectoryName(path);
-            string text2 = Path.Combine(folderPath, text);
-            if (!Directory.Exists(text2))
+            relativeFolder = Path.GetDirectoryName(path);
+            string folder = Path.Combine(folderPath, relativeFolder);
+            if (!Directory.Exists(folder))
             {
                 // Creates one level at a time by splitting on backslash. A forward-slash path is
                 // not split here.
-                string[] array = text.Split('\\');
-                string text3 = folderPath;
-                string[] array2 = array;
-                foreach (string str in array2)
+                string[] folderNames = relativeFolder.Split('\\');
+                string currentFolder = folderPath;
+                foreach (string folderName in folderNames)
                 {
-                    text3 = Path.Combine(text3, str);
-                    if (!Directory.Exists(text3))
+                    currentFolder = Path.Combine(currentFolder, folderName);
+                    if (!Directory.Exists(currentFolder))
                     {
-                        Directory.CreateDirectory(text3);
+                        Directory.CreateDirectory(currentFolder);
                     }
                 }
             }
 
-            string text4 = text2 + "\\" + fileName;
-            if (File.Exists(text4))
+            string fullName = folder + "\\" + fileName;
+            if (File.Exists(fullName))
             {
                 switch (fileExistsAction)
                 {
                     case FileExistsAction.Delete:
-                        InputOutputUtilities.DeleteFile(text4);
+                        InputOutputUtilities.DeleteFile(fullName);
                         break;
                     case FileExistsAction.DeleteOrAddIndex:
                         // A delete that fails (for example because the file is locked) falls back
                         // to numbering, so the caller still gets a writable name.
                         try
                         {
-                            File.Delete(text4);
+                            File.Delete(fullName);
                         }
                         catch (Exception)
                         {
-                            int num2 = 1;
+                            int index = 1;
                             do
                             {
                                 // The index goes between the base name and the extension: "a.xml"
                                 // becomes "a1.xml", "a2.xml" and so on, using the first name that
                                 // does not exist. Any sub-folder in FileName is dropped from the
                                 // numbered name.
-                                string fileName3 = Path.GetFileNameWithoutExtension(FileName) + num2 + Path.GetExtension(FileName);
-                                text4 = Path.Combine(text2, fileName3);
-                                num2++;
+                                string indexedName = Path.GetFileNameWithoutExtension(FileName) + index + Path.GetExtension(FileName);
+                                fullName = Path.Combine(folder, indexedName);
+                                index++;
                             }
-                            while (File.Exists(text4));
+                            while (File.Exists(fullName));
                         }
 
                         break;
                     case FileExistsAction.AddIndex:
                         {
-                            int num = 1;
+                            int index = 1;
                             do
                             {
-                                string fileName2 = Path.GetFileNameWithoutExtension(FileName) + num + Path.GetExtension(FileName);
-                                text4 = Path.Combine(text2, fileName2);
-                                num++;
+                                string indexedName = Path.GetFileNameWithoutExtension(FileName) + index + Path.GetExtension(FileName);
+                                fullName = Path.Combine(folder, indexedName);
+                                index++;
                             }
-                            while (File.Exists(text4));
+                            while (File.Exists(fullName));
                             break;
                         }
                 }
             }
 
-            return text4;
+            return fullName;
         }
 
         /// <summary>
