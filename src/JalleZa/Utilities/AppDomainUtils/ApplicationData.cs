@@ -217,8 +217,7 @@ namespace JalleZa.Utilities.AppDomainUtils
 
         public static string GetFileNameInFolder(string FileName, string Folder, FileExistsAction fileExistsAction)
         {
-            string text = Folder;
-            if (!Directory.Exists(text))
+            if (!Directory.Exists(Folder))
             {
                 // Builds the folders from FileName's own directory part, not from Folder. Folder
                 // itself is created as the first level.
@@ -234,7 +233,7 @@ namespace JalleZa.Utilities.AppDomainUtils
                 }
             }
 
-            string text3 = text + "\\" + FileName;
+            string text3 = Folder + "\\" + FileName;
             if (File.Exists(text3))
             {
                 switch (fileExistsAction)
@@ -253,7 +252,7 @@ namespace JalleZa.Utilities.AppDomainUtils
                             do
                             {
                                 string fileName = Path.GetFileNameWithoutExtension(FileName) + num2 + Path.GetExtension(FileName);
-                                text3 = Path.Combine(text, fileName);
+                                text3 = Path.Combine(Folder, fileName);
                                 num2++;
                             }
                             while (File.Exists(text3));
@@ -266,7 +265,7 @@ namespace JalleZa.Utilities.AppDomainUtils
                             do
                             {
                                 string fileName2 = Path.GetFileNameWithoutExtension(FileName) + num + Path.GetExtension(FileName);
-                                text3 = Path.Combine(text, fileName2);
+                                text3 = Path.Combine(Folder, fileName2);
                                 num++;
                             }
                             while (File.Exists(text3));
@@ -311,11 +310,11 @@ namespace JalleZa.Utilities.AppDomainUtils
         {
             string folderPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
             string product = Properties.Resources.ApplicationData_ProductG26;
-            string value = ConfigAppDomain.GetValue("ApplicationData_ProductG26", product);
-            string path = Path.Combine(folderPath, value);
+            string productFolder = ConfigAppDomain.GetValue("ApplicationData_ProductG26", product);
+            string path = Path.Combine(folderPath, productFolder);
             if (!Directory.Exists(path))
             {
-                string[] array = value.Split('\\');
+                string[] array = productFolder.Split('\\');
                 string text = folderPath;
                 for (int i = 0; i <= array.Length - 1; i++)
                 {
@@ -444,48 +443,48 @@ namespace JalleZa.Utilities.AppDomainUtils
         /// </summary>
         public static string GetFullPath(string folder, string FileName, FileExistsAction fileExistsAction)
         {
-            string text = folder + "\\" + FileName;
-            if (File.Exists(text))
+            string fullName = folder + "\\" + FileName;
+            if (File.Exists(fullName))
             {
                 switch (fileExistsAction)
                 {
                     case FileExistsAction.Delete:
-                        InputOutputUtilities.DeleteFile(text);
+                        InputOutputUtilities.DeleteFile(fullName);
                         break;
                     case FileExistsAction.DeleteOrAddIndex:
                         try
                         {
-                            File.Delete(text);
+                            File.Delete(fullName);
                         }
                         catch (Exception)
                         {
-                            int num2 = 1;
+                            int index = 1;
                             do
                             {
-                                string fileName = Path.GetFileNameWithoutExtension(FileName) + num2 + Path.GetExtension(FileName);
-                                text = Path.Combine(folder, fileName);
-                                num2++;
+                                string indexedName = Path.GetFileNameWithoutExtension(FileName) + index + Path.GetExtension(FileName);
+                                fullName = Path.Combine(folder, indexedName);
+                                index++;
                             }
-                            while (File.Exists(text));
+                            while (File.Exists(fullName));
                         }
 
                         break;
                     case FileExistsAction.AddIndex:
                         {
-                            int num = 1;
+                            int index = 1;
                             do
                             {
-                                string fileName2 = Path.GetFileNameWithoutExtension(FileName) + num + Path.GetExtension(FileName);
-                                text = Path.Combine(folder, fileName2);
-                                num++;
+                                string indexedName = Path.GetFileNameWithoutExtension(FileName) + index + Path.GetExtension(FileName);
+                                fullName = Path.Combine(folder, indexedName);
+                                index++;
                             }
-                            while (File.Exists(text));
+                            while (File.Exists(fullName));
                             break;
                         }
                 }
             }
 
-            return text;
+            return fullName;
         }
 
         /// <summary>
@@ -498,13 +497,13 @@ namespace JalleZa.Utilities.AppDomainUtils
             string product = Properties.Resources.ApplicationData_ProductG26;
             string subProduct = Properties.Resources.ApplicationData_SubProductG26;
             string path = Path.Combine(product, subProduct);
-            string text = Path.Combine(folderPath, path);
-            string path2 = text + "\\test_Permissions.txt";
-            if (Directory.Exists(text))
+            string folder = Path.Combine(folderPath, path);
+            string probeFile = folder + "\\test_Permissions.txt";
+            if (Directory.Exists(folder))
             {
                 try
                 {
-                    using (FileStream stream = new FileStream(path2, FileMode.Create))
+                    using (FileStream stream = new FileStream(probeFile, FileMode.Create))
                     {
                         using (TextWriter textWriter = new StreamWriter(stream))
                         {
@@ -512,7 +511,7 @@ namespace JalleZa.Utilities.AppDomainUtils
                         }
                     }
 
-                    File.Delete(path2);
+                    File.Delete(probeFile);
                 }
                 catch (UnauthorizedAccessException)
                 {
@@ -525,10 +524,10 @@ namespace JalleZa.Utilities.AppDomainUtils
             }
             else
             {
-                path2 = folderPath + "\\test_Permissions.txt";
+                probeFile = folderPath + "\\test_Permissions.txt";
                 try
                 {
-                    using (FileStream stream2 = new FileStream(path2, FileMode.Create))
+                    using (FileStream stream2 = new FileStream(probeFile, FileMode.Create))
                     {
                         using (TextWriter textWriter2 = new StreamWriter(stream2))
                         {
@@ -536,7 +535,7 @@ namespace JalleZa.Utilities.AppDomainUtils
                         }
                     }
 
-                    File.Delete(path2);
+                    File.Delete(probeFile);
                 }
                 catch (UnauthorizedAccessException)
                 {
@@ -755,29 +754,29 @@ namespace JalleZa.Utilities.AppDomainUtils
             {
                 IDictionary<string, string> libraryPaths = application.ControlledApplication.GetLibraryPaths();
                 string key = "T4B " + displayName;
-                bool flag = false;
+                bool removed = false;
                 if (libraryPaths.ContainsKey(displayName))
                 {
                     libraryPaths.Remove(displayName);
-                    flag = true;
+                    removed = true;
                 }
 
                 if (libraryPaths.ContainsKey(key))
                 {
                     libraryPaths.Remove(key);
-                    flag = true;
+                    removed = true;
                 }
 
                 key = "T4R " + displayName;
                 if (libraryPaths.ContainsKey(key))
                 {
                     libraryPaths.Remove(key);
-                    flag = true;
+                    removed = true;
                 }
 
                 // Writes back only when something was removed, so the library path list is not
                 // written when nothing changed.
-                if (flag)
+                if (removed)
                 {
                     application.ControlledApplication.SetLibraryPaths(libraryPaths);
                 }
