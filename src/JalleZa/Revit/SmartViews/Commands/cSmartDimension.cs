@@ -42,7 +42,7 @@ namespace JalleZa.Revit.SmartViews.Commands
             // disposed. That keeps a single panel instance at a time.
             if (SmartDimensionsAsyncMainViewVM.Disposed)
             {
-                string userFolder = JalleZa.Utilities.AppDomainUtils.ConfigAppDomain.GetValue("PelreLiaRevitBidExtentionsG26.SpecialFolderForUserSpecificFiles", (string)null);
+                string userFolder = JalleZa.Utilities.AppDomainUtils.ConfigAppDomain.GetValue("PelreLiaRevitBidExtentionsG26.SpecialFolderForUserSpecificFiles", null);
                 userFolder = userFolder.EndsWith("Dimensioning Rule Path Configurations") ? userFolder : Path.Combine(userFolder, "Dimensioning Rule Path Configurations");
                 // This overwrites the shared user-folder setting with the dimensioning subfolder,
                 // and every later reader of that key sees the changed path. The subfolder is
