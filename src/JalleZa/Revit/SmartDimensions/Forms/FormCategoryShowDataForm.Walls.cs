@@ -18,7 +18,7 @@ namespace JalleZa.Revit.SmartDimensions.Forms
             Line line = (Line)location.Curve;
             List<Wall> joinedWalls = location.get_ElementsAtJoin(0).Concat(location.get_ElementsAtJoin(1)).OfType<Wall>().Distinct().ToList();
             List<DimensionedElement> dimensionElements = new List<DimensionedElement>();
-            TryDoSomething(wall, joinedWalls, new DimensionedElement(wall, null, null), line.GetEndPoint(0), dimensionElements, line, line.GetEndPoint(1), new List<Wall>());
+            CollectWallReferences(wall, joinedWalls, new DimensionedElement(wall, null, null), line.GetEndPoint(0), dimensionElements, line, line.GetEndPoint(1), new List<Wall>());
             foreach (DimensionedElement dimensioned in dimensionElements)
             {
                 listViewReferences.Items.Add(new System.Windows.Forms.ListViewItem(new[] { dimensioned.Element.ToString(), dimensioned.Face, dimensioned.Point.ToString() }));

@@ -21,7 +21,7 @@ namespace JalleZa.Revit.SmartDimensions.Forms
         /// gathers theOneWall's dimension references along myLine, either its own end faces or the
         /// outer faces of the joined walls.
         /// </summary>
-        private void TryDoSomething(Autodesk.Revit.DB.Wall theOneWall, List<Wall> joinedWalls,
+        private void CollectWallReferences(Autodesk.Revit.DB.Wall theOneWall, List<Wall> joinedWalls,
             FormCategoryShowDataForm.DimensionedElement dimTheOneWall, XYZ oneStart,
             List<FormCategoryShowDataForm.DimensionedElement> dimensionElements, Line myLine, XYZ oneEnd,
             List<Wall> masterWalls)
