@@ -233,48 +233,48 @@ namespace JalleZa.Utilities.AppDomainUtils
                 }
             }
 
-            string text3 = Folder + "\\" + FileName;
-            if (File.Exists(text3))
+            string fullName = Folder + "\\" + FileName;
+            if (File.Exists(fullName))
             {
                 switch (fileExistsAction)
                 {
                     case FileExistsAction.Delete:
-                        InputOutputUtilities.DeleteFile(text3);
+                        InputOutputUtilities.DeleteFile(fullName);
                         break;
                     case FileExistsAction.DeleteOrAddIndex:
                         try
                         {
-                            File.Delete(text3);
+                            File.Delete(fullName);
                         }
                         catch (Exception)
                         {
-                            int num2 = 1;
+                            int index = 1;
                             do
                             {
-                                string fileName = Path.GetFileNameWithoutExtension(FileName) + num2 + Path.GetExtension(FileName);
-                                text3 = Path.Combine(Folder, fileName);
-                                num2++;
+                                string indexedName = Path.GetFileNameWithoutExtension(FileName) + index + Path.GetExtension(FileName);
+                                fullName = Path.Combine(Folder, indexedName);
+                                index++;
                             }
-                            while (File.Exists(text3));
+                            while (File.Exists(fullName));
                         }
 
                         break;
                     case FileExistsAction.AddIndex:
                         {
-                            int num = 1;
+                            int index = 1;
                             do
                             {
-                                string fileName2 = Path.GetFileNameWithoutExtension(FileName) + num + Path.GetExtension(FileName);
-                                text3 = Path.Combine(Folder, fileName2);
-                                num++;
+                                string indexedName = Path.GetFileNameWithoutExtension(FileName) + index + Path.GetExtension(FileName);
+                                fullName = Path.Combine(Folder, indexedName);
+                                index++;
                             }
-                            while (File.Exists(text3));
+                            while (File.Exists(fullName));
                             break;
                         }
                 }
             }
 
-            return text3;
+            return fullName;
         }
 
         public static string GetToolNameFolderName()
@@ -326,48 +326,48 @@ namespace JalleZa.Utilities.AppDomainUtils
                 }
             }
 
-            string text2 = path + "\\" + FileName;
-            if (File.Exists(text2))
+            string fullName = path + "\\" + FileName;
+            if (File.Exists(fullName))
             {
                 switch (fileExistsAction)
                 {
                     case FileExistsAction.Delete:
-                        InputOutputUtilities.DeleteFile(text2);
+                        InputOutputUtilities.DeleteFile(fullName);
                         break;
                     case FileExistsAction.DeleteOrAddIndex:
                         try
                         {
-                            File.Delete(text2);
+                            File.Delete(fullName);
                         }
                         catch (Exception)
                         {
-                            int num2 = 1;
+                            int index = 1;
                             do
                             {
-                                string fileName = Path.GetFileNameWithoutExtension(FileName) + num2 + Path.GetExtension(FileName);
-                                text2 = Path.Combine(path, fileName);
-                                num2++;
+                                string indexedName = Path.GetFileNameWithoutExtension(FileName) + index + Path.GetExtension(FileName);
+                                fullName = Path.Combine(path, indexedName);
+                                index++;
                             }
-                            while (File.Exists(text2));
+                            while (File.Exists(fullName));
                         }
 
                         break;
                     case FileExistsAction.AddIndex:
                         {
-                            int num = 1;
+                            int index = 1;
                             do
                             {
-                                string fileName2 = Path.GetFileNameWithoutExtension(FileName) + num + Path.GetExtension(FileName);
-                                text2 = Path.Combine(path, fileName2);
-                                num++;
+                                string indexedName = Path.GetFileNameWithoutExtension(FileName) + index + Path.GetExtension(FileName);
+                                fullName = Path.Combine(path, indexedName);
+                                index++;
                             }
-                            while (File.Exists(text2));
+                            while (File.Exists(fullName));
                             break;
                         }
                 }
             }
 
-            return text2;
+            return fullName;
         }
 
         public static void SerializeXml(object oSerializationObject, string sFileName)
