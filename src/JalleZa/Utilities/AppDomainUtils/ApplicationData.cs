@@ -627,10 +627,10 @@ namespace JalleZa.Utilities.AppDomainUtils
         {
             try
             {
-                string fileName = GetFileName(pathOld, false);
-                string fileName2 = GetFileName(pathNew, true);
-                File.Copy(fileName, fileName2);
-                File.Delete(fileName);
+                string oldFile = GetFileName(pathOld, false);
+                string newFile = GetFileName(pathNew, true);
+                File.Copy(oldFile, newFile);
+                File.Delete(oldFile);
             }
             catch (Exception)
             {
