@@ -11,26 +11,16 @@ namespace JalleZa.Utilities.ColorUtilities
     /// </summary>
     public class ColorRGB
     {
-        //
-        // Zusammenfassung:
-        //     RGBA representation of color.
+        /// <summary>RGBA representation of color.</summary>
         public byte R;
-        //
-        // Zusammenfassung:
-        //     RGBA representation of color.
+        /// <summary>RGBA representation of color.</summary>
         public byte G;
-        //
-        // Zusammenfassung:
-        //     RGBA representation of color.
+        /// <summary>RGBA representation of color.</summary>
         public byte B;
-        //
-        // Zusammenfassung:
-        //     RGBA representation of color.
+        /// <summary>RGBA representation of color.</summary>
         public byte A;
 
-        //
-        // Zusammenfassung:
-        //     Default constructor.
+        /// <summary>Default constructor.</summary>
         public ColorRGB()
         {
             // A new instance is opaque white, with all four channels at 255.
@@ -40,9 +30,7 @@ namespace JalleZa.Utilities.ColorUtilities
             A = byte.MaxValue;
         }
 
-        //
-        // Zusammenfassung:
-        //     Color Constructor
+        /// <summary>Color Constructor</summary>
         public ColorRGB(Color value)
         {
             R = value.R;
@@ -51,37 +39,35 @@ namespace JalleZa.Utilities.ColorUtilities
             A = value.A;
         }
 
-        //
-        // Zusammenfassung:
-        //     Converts a ColorRGB to System.Drawing.Color implicitly.
+        /// <summary>Converts a ColorRGB to System.Drawing.Color implicitly.</summary>
         public static implicit operator Color(ColorRGB rgb)
         {
             return Color.FromArgb(rgb.A, rgb.R, rgb.G, rgb.B);
         }
 
-        //
-        // Zusammenfassung:
-        //     Converts a System.Drawing.Color to ColorRGB explicitly.
+        /// <summary>Converts a System.Drawing.Color to ColorRGB explicitly.</summary>
         public static explicit operator ColorRGB(Color c)
         {
             return new ColorRGB(c);
         }
 
-        //
-        // Zusammenfassung:
-        //     Converts HSL to RGB. <param name="H">Hue</param> <param name="S">Saturation</param>
-        //     <param name="L">Lightness</param> <returns>an RGB color</returns>
+        /// <summary>Converts HSL to RGB.</summary>
+        /// <param name="H">Hue</param>
+        /// <param name="S">Saturation</param>
+        /// <param name="L">Lightness</param>
+        /// <returns>an RGB color</returns>
         public static ColorRGB FromHSL(double H, double S, double L)
         {
             // Alpha 1.0 becomes 255, so the result is always fully opaque.
             return FromHSLA(H, S, L, 1.0);
         }
 
-        //
-        // Zusammenfassung:
-        //     Converts an HSLA color to RGBA. <param name="H">Hue</param> <param name="S">Saturation</param>
-        //     <param name="L">Lightness</param> <param name="A">Alpha (Transparency)</param>
-        //     <returns>A color converted from a HSLA</returns>
+        /// <summary>Converts an HSLA color to RGBA.</summary>
+        /// <param name="H">Hue</param>
+        /// <param name="S">Saturation</param>
+        /// <param name="L">Lightness</param>
+        /// <param name="A">Alpha (Transparency)</param>
+        /// <returns>A color converted from a HSLA</returns>
         public static ColorRGB FromHSLA(double H, double S, double L, double A)
         {
             // Only values above 1 are clamped. A negative alpha reaches Convert.ToByte and throws
@@ -91,62 +77,61 @@ namespace JalleZa.Utilities.ColorUtilities
                 A = 1.0;
             }
 
-            double num = 0.0;
-            double num2 = L;
-            double num3 = L;
-            double num4 = L;
+            double red = L;
+            double green = L;
+            double blue = L;
             // Upper bound of the channel range. For L=0.25, S=0.5 this gives 0.25*1.5 = 0.375. For
             // L=0.75, S=0.5 it gives 0.75+0.5-0.375 = 0.875.
-            num = ((!(L <= 0.5)) ? (L + S - L * S) : (L * (1.0 + S)));
+            double upper = L <= 0.5 ? L * (1.0 + S) : L + S - L * S;
             // When this is zero (black, or L=0) every channel keeps L, which gives grey or black.
-            if (num > 0.0)
+            if (upper > 0.0)
             {
                 // Lower bound of the channel range, mirrored about L. For L=0.25, S=0.5 it is
                 // 0.5-0.375 = 0.125.
-                double num5 = L + L - num;
-                double num6 = (num - num5) / num;
+                double lower = L + L - upper;
+                double relativeRange = (upper - lower) / upper;
                 // H is expected in 0..1 and is scaled to six 60-degree sectors. H=1.0 gives sector
                 // 6, the full circle, which is read as sector 0 (red). H above 1, or below 0,
                 // matches no case and leaves the channels at L (grey).
                 H *= 6.0;
-                int num7 = (int)H;
+                int sector = (int)H;
                 // Fraction within the sector, used to ramp the one channel that changes there.
-                double num8 = H - (double)num7;
-                double num9 = num * num6 * num8;
-                double num10 = num5 + num9;
-                double num11 = num - num9;
-                switch (num7)
+                double fraction = H - sector;
+                double ramp = upper * relativeRange * fraction;
+                double rising = lower + ramp;
+                double falling = upper - ramp;
+                switch (sector)
                 {
                     case 0:
                     case 6:
-                        num2 = num;
-                        num3 = num10;
-                        num4 = num5;
+                        red = upper;
+                        green = rising;
+                        blue = lower;
                         break;
                     case 1:
-                        num2 = num11;
-                        num3 = num;
-                        num4 = num5;
+                        red = falling;
+                        green = upper;
+                        blue = lower;
                         break;
                     case 2:
-                        num2 = num5;
-                        num3 = num;
-                        num4 = num10;
+                        red = lower;
+                        green = upper;
+                        blue = rising;
                         break;
                     case 3:
-                        num2 = num5;
-                        num3 = num11;
-                        num4 = num;
+                        red = lower;
+                        green = falling;
+                        blue = upper;
                         break;
                     case 4:
-                        num2 = num10;
-                        num3 = num5;
-                        num4 = num;
+                        red = rising;
+                        green = lower;
+                        blue = upper;
                         break;
                     case 5:
-                        num2 = num;
-                        num3 = num5;
-                        num4 = num11;
+                        red = upper;
+                        green = lower;
+                        blue = falling;
                         break;
                 }
             }
@@ -155,26 +140,20 @@ namespace JalleZa.Utilities.ColorUtilities
             // Any channel outside 0..1 (for example from S>1) throws OverflowException.
             return new ColorRGB
             {
-                R = Convert.ToByte(num2 * 255.0),
-                G = Convert.ToByte(num3 * 255.0),
-                B = Convert.ToByte(num4 * 255.0),
+                R = Convert.ToByte(red * 255.0),
+                G = Convert.ToByte(green * 255.0),
+                B = Convert.ToByte(blue * 255.0),
                 A = Convert.ToByte(A * 255.0)
             };
         }
 
-        //
-        // Zusammenfassung:
-        //     Gets a value indicating hue.
+        /// <summary>Gets a value indicating hue.</summary>
         public float H => ((Color)this).GetHue() / 360f;
 
-        //
-        // Zusammenfassung:
-        //     Gets a value indicating Saturation
+        /// <summary>Gets a value indicating Saturation</summary>
         public float S => ((Color)this).GetSaturation();
 
-        //
-        // Zusammenfassung:
-        //     Gets a value indicating Lightness.
+        /// <summary>Gets a value indicating Lightness.</summary>
         public float L => ((Color)this).GetBrightness();
     }
 }
