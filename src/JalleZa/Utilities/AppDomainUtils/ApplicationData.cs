@@ -190,29 +190,29 @@ namespace JalleZa.Utilities.AppDomainUtils
         public static string GetFileNameInUserLocal(string Folder, string FileName, FileExistsAction fileExistsAction)
         {
             string folderPath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
-            string text = Path.Combine(folderPath, Folder);
-            if (!Directory.Exists(text))
+            string folder = Path.Combine(folderPath, Folder);
+            if (!Directory.Exists(folder))
             {
-                string[] array = Folder.Split('\\');
-                string text2 = folderPath;
-                for (int i = 0; i <= array.Length - 1; i++)
+                string[] folderNames = Folder.Split('\\');
+                string currentFolder = folderPath;
+                for (int i = 0; i <= folderNames.Length - 1; i++)
                 {
-                    text2 = text2 + "\\" + array[i];
-                    if (!Directory.Exists(text2))
+                    currentFolder = currentFolder + "\\" + folderNames[i];
+                    if (!Directory.Exists(currentFolder))
                     {
-                        Directory.CreateDirectory(text2);
+                        Directory.CreateDirectory(currentFolder);
                     }
                 }
             }
 
-            string text3 = Path.Combine(text, FileName);
+            string fullName = Path.Combine(folder, FileName);
             // Delete applies only when the file exists. Any other action leaves it in place.
-            if (File.Exists(text3) && fileExistsAction == FileExistsAction.Delete)
+            if (File.Exists(fullName) && fileExistsAction == FileExistsAction.Delete)
             {
-                InputOutputUtilities.DeleteFile(text3);
+                InputOutputUtilities.DeleteFile(fullName);
             }
 
-            return text3;
+            return fullName;
         }
 
         public static string GetFileNameInFolder(string FileName, string Folder, FileExistsAction fileExistsAction)
@@ -221,14 +221,14 @@ namespace JalleZa.Utilities.AppDomainUtils
             {
                 // Builds the folders from FileName's own directory part, not from Folder. Folder
                 // itself is created as the first level.
-                string[] array = (Path.GetDirectoryName(FileName) ?? string.Empty).Split('\\');
-                string text2 = Folder;
-                for (int i = 0; i <= array.Length - 1; i++)
+                string[] folderNames = (Path.GetDirectoryName(FileName) ?? string.Empty).Split('\\');
+                string currentFolder = Folder;
+                for (int i = 0; i <= folderNames.Length - 1; i++)
                 {
-                    text2 = text2 + "\\" + array[i];
-                    if (!Directory.Exists(text2))
+                    currentFolder = currentFolder + "\\" + folderNames[i];
+                    if (!Directory.Exists(currentFolder))
                     {
-                        Directory.CreateDirectory(text2);
+                        Directory.CreateDirectory(currentFolder);
                     }
                 }
             }
@@ -288,22 +288,22 @@ namespace JalleZa.Utilities.AppDomainUtils
         /// </summary>
         public static string GetFolderNameInFolder(string FolderName, string Folder, FileExistsAction fileExistsAction)
         {
-            string text = Path.Combine(Folder, FolderName);
-            if (!Directory.Exists(text))
+            string folder = Path.Combine(Folder, FolderName);
+            if (!Directory.Exists(folder))
             {
-                string[] array = FolderName.Split('\\');
-                string text2 = Folder;
-                for (int i = 0; i <= array.Length - 1; i++)
+                string[] folderNames = FolderName.Split('\\');
+                string currentFolder = Folder;
+                for (int i = 0; i <= folderNames.Length - 1; i++)
                 {
-                    text2 = text2 + "\\" + array[i];
-                    if (!Directory.Exists(text2))
+                    currentFolder = currentFolder + "\\" + folderNames[i];
+                    if (!Directory.Exists(currentFolder))
                     {
-                        Directory.CreateDirectory(text2);
+                        Directory.CreateDirectory(currentFolder);
                     }
                 }
             }
 
-            return text;
+            return folder;
         }
 
         public static string GetFileNameInToolsFolder(string FileName, FileExistsAction fileExistsAction)
@@ -314,14 +314,14 @@ namespace JalleZa.Utilities.AppDomainUtils
             string path = Path.Combine(folderPath, productFolder);
             if (!Directory.Exists(path))
             {
-                string[] array = productFolder.Split('\\');
-                string text = folderPath;
-                for (int i = 0; i <= array.Length - 1; i++)
+                string[] folderNames = productFolder.Split('\\');
+                string currentFolder = folderPath;
+                for (int i = 0; i <= folderNames.Length - 1; i++)
                 {
-                    text = text + "\\" + array[i];
-                    if (!Directory.Exists(text))
+                    currentFolder = currentFolder + "\\" + folderNames[i];
+                    if (!Directory.Exists(currentFolder))
                     {
-                        Directory.CreateDirectory(text);
+                        Directory.CreateDirectory(currentFolder);
                     }
                 }
             }
@@ -372,32 +372,32 @@ namespace JalleZa.Utilities.AppDomainUtils
 
         public static void SerializeXml(object oSerializationObject, string sFileName)
         {
-            string text = GetFileName(sFileName, true);
-            Serializer.SerializeXml(oSerializationObject, text);
+            string fileName = GetFileName(sFileName, true);
+            Serializer.SerializeXml(oSerializationObject, fileName);
         }
 
         public static void SerializeXml(object oSerializationObject, string sFileName, string productFolder, string subProductFolder)
         {
             string path = Path.Combine(productFolder, subProductFolder);
             string folderPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-            string text = Path.Combine(folderPath, path);
-            if (!Directory.Exists(text))
+            string folder = Path.Combine(folderPath, path);
+            if (!Directory.Exists(folder))
             {
-                string[] array = path.Split('\\');
-                string text2 = folderPath;
-                for (int i = 0; i <= array.Length - 1; i++)
+                string[] folderNames = path.Split('\\');
+                string currentFolder = folderPath;
+                for (int i = 0; i <= folderNames.Length - 1; i++)
                 {
-                    text2 = text2 + "\\" + array[i];
-                    if (!Directory.Exists(text2))
+                    currentFolder = currentFolder + "\\" + folderNames[i];
+                    if (!Directory.Exists(currentFolder))
                     {
-                        Directory.CreateDirectory(text2);
+                        Directory.CreateDirectory(currentFolder);
                     }
                 }
             }
 
             // The sub-folders were created just above, so Delete here only clears an old file
             // before writing.
-            string fullPath = GetFullPath(text, sFileName, FileExistsAction.Delete);
+            string fullPath = GetFullPath(folder, sFileName, FileExistsAction.Delete);
             Serializer.SerializeXml(oSerializationObject, fullPath);
         }
 
@@ -423,10 +423,10 @@ namespace JalleZa.Utilities.AppDomainUtils
         {
             string path = Path.Combine(productFolder, subProductFolder);
             // Nothing is created or deleted, so a missing folder simply leads to null.
-            string text = GetFullPath(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), path), sFileName, FileExistsAction.None);
-            if (File.Exists(text))
+            string fullPath = GetFullPath(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), path), sFileName, FileExistsAction.None);
+            if (File.Exists(fullPath))
             {
-                return Serializer.DeserializeXml(oSerializationClass, text, false, false);
+                return Serializer.DeserializeXml(oSerializationClass, fullPath, false, false);
             }
 
             return null;
@@ -527,11 +527,11 @@ namespace JalleZa.Utilities.AppDomainUtils
                 probeFile = folderPath + "\\test_Permissions.txt";
                 try
                 {
-                    using (FileStream stream2 = new FileStream(probeFile, FileMode.Create))
+                    using (FileStream stream = new FileStream(probeFile, FileMode.Create))
                     {
-                        using (TextWriter textWriter2 = new StreamWriter(stream2))
+                        using (TextWriter textWriter = new StreamWriter(stream))
                         {
-                            textWriter2.WriteLine("sometext");
+                            textWriter.WriteLine("sometext");
                         }
                     }
 
