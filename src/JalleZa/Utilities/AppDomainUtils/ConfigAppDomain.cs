@@ -16,7 +16,7 @@ namespace JalleZa.Utilities.AppDomainUtils
 
         public static string GetComponentLibaryPathToMetricOrImperial()
         {
-            return GetValue("PelreLiaRevitBidExtentionsG26.LibraryPathFull", "").ToString();
+            return GetValue("PelreLiaRevitBidExtentionsG26.LibraryPathFull", "");
         }
 
         public static void SetComponentLibaryPath(string path)
@@ -32,7 +32,7 @@ namespace JalleZa.Utilities.AppDomainUtils
 
         public static string GetComponentLibaryPath()
         {
-            return GetValue("PelreLiaRevitBidExtentionsG26.LibraryPath", "").ToString();
+            return GetValue("PelreLiaRevitBidExtentionsG26.LibraryPath", "");
         }
 
         public static void SetComponentLibaryPathDomain(string path)
@@ -50,7 +50,7 @@ namespace JalleZa.Utilities.AppDomainUtils
         {
             try
             {
-                return GetValue("JalleZa.Domain.LibraryPath", "").ToString();
+                return GetValue("JalleZa.Domain.LibraryPath", "");
             }
             catch
             {
@@ -63,7 +63,7 @@ namespace JalleZa.Utilities.AppDomainUtils
         {
             try
             {
-                return GetValue("Ac.Domain.DataFolderPath", "").ToString();
+                return GetValue("Ac.Domain.DataFolderPath", "");
             }
             catch
             {
@@ -195,7 +195,7 @@ namespace JalleZa.Utilities.AppDomainUtils
 
         public static string GetActiveFunction()
         {
-            return GetValue("PelreLiaRevitBidExtentionsG26.ActiveFunction", "").ToString();
+            return GetValue("PelreLiaRevitBidExtentionsG26.ActiveFunction", "");
         }
 
         public static string GetComponentName()
@@ -210,7 +210,7 @@ namespace JalleZa.Utilities.AppDomainUtils
 
         public static string GetDisplayVersion()
         {
-            return GetValue("PelreLiaRevitBidExtentionsG26.DisplayVersion", "").ToString();
+            return GetValue("PelreLiaRevitBidExtentionsG26.DisplayVersion", "");
         }
 
         public static void SetComponentProgramDataForlder(string programDataForlder)
@@ -220,7 +220,7 @@ namespace JalleZa.Utilities.AppDomainUtils
 
         public static string GetComponentProgramDataForlder()
         {
-            return GetValue("PelreLiaRevitBidExtentionsG26.ProgramDataForlder", "").ToString();
+            return GetValue("PelreLiaRevitBidExtentionsG26.ProgramDataForlder", "");
         }
 
         public static void ShowHelp()
