@@ -5,10 +5,8 @@ using JalleZa.Geometry;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Structure;
 using System.Collections.Generic;
-using System.Diagnostics.Eventing.Reader;
 using System.Windows.Forms;
 using static JalleZa.Revit.SmartDimensions.Forms.FormCategoryShowDataForm;
-using static System.Windows.Forms.VisualStyles.VisualStyleElement.TrackBar;
 using XYZ = Autodesk.Revit.DB.XYZ;
 
 namespace JalleZa.Revit.SmartDimensions.Forms
